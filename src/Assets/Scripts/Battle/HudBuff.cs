@@ -1,0 +1,75 @@
+using UnityEngine;
+
+public class HudBuff : MonoBehaviour
+{
+    public int m_EffectStep = 0;
+    public float m_EffectTime = 0;
+    public float m_MaxEffectTime = 0;
+
+    public UILabel m_Time;
+    public UILabel m_Nums;
+    public UISprite m_Icon;
+    public UISprite m_IconBG;
+
+    private bool isShow = true;
+
+    public void Init()
+    {
+        m_Time = transform.FindChild("Time").GetComponent<UILabel>();
+        m_Nums = transform.FindChild("Num").GetComponent<UILabel>();
+        m_Icon = transform.FindChild("Bg").GetComponent<UISprite>();
+        m_IconBG = m_Icon.transform.FindChild("Bg").GetComponent<UISprite>();
+        m_EffectStep = 0;
+    }
+
+    public void SetShowEffect()
+    {
+        m_EffectStep = 1;
+        m_EffectTime = 0;
+        m_MaxEffectTime = 0.3f;
+        transform.localScale = Vector3.one * 0.3f;
+        this.isShow = true;
+    }
+
+    public void SetHidenEffect()
+    {
+        m_EffectStep = 1;
+        m_EffectTime = 0;
+        m_MaxEffectTime = 0.2f;
+        transform.localScale = Vector3.one;
+
+        this.isShow = false;
+    }
+
+    public void Update()
+    {
+        if(m_EffectStep != 0)
+        {
+            m_EffectTime += Time.deltaTime;
+
+            if(m_EffectStep == 1)
+            {
+                float _per = m_EffectTime / m_MaxEffectTime;
+                if(m_EffectTime > m_MaxEffectTime)
+                {
+                    m_EffectStep = 0;
+                    m_EffectTime = 0;
+                    transform.localScale = Vector3.one;
+                    m_Time.alpha = 1;
+                    m_Icon.alpha = 1;
+                    m_IconBG.alpha = 1;
+                    m_Nums.alpha = 1;
+                }
+                else
+                {
+                    this.transform.localScale = Vector3.one * Mathf.Lerp(0.3f, 1, _per);
+                    float _value = Mathf.Lerp(0.3f, 1, _per);
+                    m_Time.alpha = _value;
+                    m_Icon.alpha = _value;
+                    m_Nums.alpha = _value;
+                    m_IconBG.alpha = _value;
+                }
+            }
+        }
+    }
+}

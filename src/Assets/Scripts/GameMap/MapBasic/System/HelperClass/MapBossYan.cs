@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class MapBossYan : MonoBehaviour {
+
+    //被隐藏
+    void OnDisable()
+    {
+        gameObject.SetActive(false);
+    }
+}

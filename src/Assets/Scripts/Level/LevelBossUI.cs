@@ -1,0 +1,10 @@
+using UnityEngine;
+public class LevelBossUI : MonoBehaviour {
+
+	void Update () {
+        if (transform.gameObject.layer != (int)GameLayer.LM_NGUI_MODEL)
+        {
+            UtilTools.SetLayer(transform.gameObject, (int)GameLayer.LM_NGUI_MODEL);
+        }
+	}
+}

@@ -1,0 +1,43 @@
+namespace guildcopy
+{
+	using System;
+	
+	using System.Collections.Generic;
+	using ProtoBuf;
+	
+		[global::ProtoBuf.ProtoContract(Name="C2000_GuildCopyPanelRespMessage")]
+		[Serializable]
+		public class C2000_GuildCopyPanelRespMessage : global::ProtoBuf.IExtensible
+		{
+			private int _result;
+			[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+			[System.ComponentModel.DefaultValue(default(int))]
+			public int result
+			{
+				get { return _result; }
+				set { _result = value; }
+			}
+			private string _info = "";
+			[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+			[System.ComponentModel.DefaultValue("")]
+			public string info
+			{
+				get { return _info; }
+				set { _info = value; }
+			}
+			private readonly List<global::guildcopy.GuildCopyInfoItem> _copyInfoItems = new List<global::guildcopy.GuildCopyInfoItem>();
+			[global::ProtoBuf.ProtoMember(3, Name="copyInfoItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+			public List<global::guildcopy.GuildCopyInfoItem> copyInfoItems
+			{
+				get { return _copyInfoItems; }
+			}
+		
+			private global::ProtoBuf.IExtension extensionObject;
+			global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{
+				return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+			}
+		
+		}
+	
+}

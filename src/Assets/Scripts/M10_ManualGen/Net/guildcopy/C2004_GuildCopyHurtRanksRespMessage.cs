@@ -1,0 +1,51 @@
+namespace guildcopy
+{
+	using System;
+	
+	using System.Collections.Generic;
+	using ProtoBuf;
+	
+		[global::ProtoBuf.ProtoContract(Name="C2004_GuildCopyHurtRanksRespMessage")]
+		[Serializable]
+		public class C2004_GuildCopyHurtRanksRespMessage : global::ProtoBuf.IExtensible
+		{
+			private int _result;
+			[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+			[System.ComponentModel.DefaultValue(default(int))]
+			public int result
+			{
+				get { return _result; }
+				set { _result = value; }
+			}
+			private string _info = "";
+			[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+			[System.ComponentModel.DefaultValue("")]
+			public string info
+			{
+				get { return _info; }
+				set { _info = value; }
+			}
+			private readonly List<global::guildcopy.GuildCopyHurtRankItem> _hurtRankItems = new List<global::guildcopy.GuildCopyHurtRankItem>();
+			[global::ProtoBuf.ProtoMember(3, Name="hurtRankItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+			public List<global::guildcopy.GuildCopyHurtRankItem> hurtRankItems
+			{
+				get { return _hurtRankItems; }
+			}
+		
+			private int _selfHurt;
+			[global::ProtoBuf.ProtoMember(4, IsRequired = false, Name="selfHurt", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+			[System.ComponentModel.DefaultValue(default(int))]
+			public int selfHurt
+			{
+				get { return _selfHurt; }
+				set { _selfHurt = value; }
+			}
+			private global::ProtoBuf.IExtension extensionObject;
+			global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{
+				return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+			}
+		
+		}
+	
+}

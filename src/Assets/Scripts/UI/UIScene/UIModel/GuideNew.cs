@@ -1,0 +1,482 @@
+public enum GuideNew13
+{
+    Talking_1,
+    Touch_TanSuo,
+    Waiting_1,
+    Talking_2,
+    Move_601,
+    Touch_601,
+    Waiting_Open,
+    Touch_Ok,
+    MessageBack,
+    Talking_3,
+    Touch_Icon,
+    Waiting_Open2,
+    Touch_Attack,
+    Waiting_InFeiTing,
+    Touch_OpenFight,
+    Waiting_BattleOver,
+    Talking_4,
+}
+public enum GuideNew14
+{
+    Touch_BackMainCity,
+    Talking_1,
+    Touch_InBuildPanel,
+    Touch_JianTaIcon,
+    Waiting_JianTaLoadOver,
+    Touch_CreateJianTa,
+}
+public enum GuideNew15
+{
+    Touch_BackMainCity,
+    Talking_1,
+    Touch_TuQian,
+    Touch_Hero,
+    Waiting_Show2,
+    Show_Hero2,
+    Talking_3,
+    Touch_InHeroPanel,
+    Waiting_HeroPanelLoad,
+    Touch_LevelButton,
+    Touch_ExpGoods,
+    Waiting_Result3,
+    Talking_6,
+    Touch_InZhanYi,
+    Waiting_ZhanYiLoadOver,
+    Touch_Battle,
+    Touch_InFeiTing,
+    Waiting_InFeiTing,
+    Talking_4,
+    Touch_HeroIcon,
+    Talking_5,
+    Touch_ZhanShu,
+    Talking_11,
+    Touch_ZhanShuItem,
+    Talking_17,
+    Touch_BackZhanShu,
+    Touch_Fight,
+}
+public enum GuideNew16
+{
+    Touch_BackMainCity,
+    Talking_1,
+    Touch_Hero,
+    Waiting_HeroOpen,
+    Talking_2,
+    Touch_Equip,
+    Touch_QiangHua,
+    Message_Back,
+    Talking_3,
+    Touch_OneKeyQiangHua,
+}
+public enum GuideNew17
+{
+    Touch_BackMainCity,
+    Touch_Hero,
+    Waiting_HeroOpen,
+    Talking_1,
+    Touch_Equip,
+    Touch_OnKeyQiangHua,
+    Message_Back1,
+    Touch_TuPo,
+    Message_Back,
+    Talking_2
+}
+public enum GuideNew18
+{
+    Touch_BackMainCity,
+    Talking_2,
+    Touch_Task,
+    Waiting_TaskLoadOver,
+}
+public enum GuideNew19
+{
+    Talking_1,
+    Move_Shop,
+    Touch_FunctionIcon,
+    MessageBack1,
+    Talking_2,
+    Touch_Button,
+    MessageBack2,
+    Touch_Ok,
+    Talking_3,
+    Touch_Hero,
+    Waiting_Load,
+    Talking_4,
+    Touch_Equip,
+    Touch_JueXing,
+    Talking_5,
+}
+public enum GuideNew2
+{
+    Waiting_RaoChang,
+    Talking_199,
+    Waiting_RaoChang1,
+    Taling_200,
+    Waiting_MoveCamera,
+    Talking_18,
+    Touch_InBuildPanel,
+    Touch_JiTanIcon,
+    Waiting_JiTanLoadOver,
+    Touch_CreateJiTan,
+    Waiting_MessageBack,
+    Waiting_BuildOver,
+    Talking_14,
+    Move_JiTan,
+    Touch_JiTanTopIcon,
+    Waiting_ZhaoHuanPanelLoadOver,
+    Touch_NBZhaoHuan,
+    Waiting_Show,
+    Show_Hero,
+    Touch_BackJiTan,
+    Talking_2,
+    Move_10001,
+    Touch_10001,
+    Waiting_InFeiTing,
+    Touch_Fight,
+    Waiting_HeroAttack1,
+    Talking_19,
+    Drag_Skill,
+    Waiting_HeroAttack3,
+    Talking_25,
+    Touch_Skill,
+    Waiting_FightOver,
+    Touch_LevelUpPanelBack,
+    Touch_GetGold,
+    Talking_3,
+    Move_BaoXiang,
+    Touch_BaoXiang,
+    Wating_GetGoods,
+    Touch_Ok,
+    Talking_24,
+    Move_JinKuang,
+    Touch_JinKuangTopIcon,
+    Waiting_MessageBack8,
+    Talking_6,
+    Move_10002,
+    Touch_10002,
+    Waiting_InFeiTing2,
+    Touch_Fight2,
+    Waiting_StartFight,
+    Talking_195,
+    Waiting_FightOver2,
+    Touch_LevelUpPanelBack2,
+    Talking_5,
+    Move_10003,
+    Talking_190,
+    Touch_10003,
+    Waiting_InFeiTing3,
+    Touch_Fight3,
+    Waiting_HeroAttack4,
+    Talking_191,
+    Touch_Arrow4,
+    Waiting_HeroAttack5,
+    Talking_251,
+    Waiting_FightOver3,
+    Touch_LevelUpPanelBack3,
+    Move_BaoXiang2,
+    Touch_BaoXiang2,
+    Wating_GetGoods2,
+    Touch_Ok2,
+    Waiting_Show3,
+    Show_Hero3,
+    Talking_8,
+    Touch_TuQian,
+    Touch_Hero,
+    Waiting_Show2,
+    Show_Hero2,
+    Talking_16,
+    Move_10004,
+    Talking_7,
+    Touch_10004,
+    Waiting_InFeiTing4,
+    Talking_9,
+    Touch_HeroIcon,
+    Touch_Fight4,
+    Waiting_FightOver4,
+    Touch_LevelUpPanelBack4,
+    Touch_NewFunction,
+    Talking_12,
+    Touch_InHeroPanel2,
+    Waiting_HeroPanelLoadOver2,
+    Talking_23,
+    Touch_JinJie,
+    Waiting_MessageBack7,
+    Touch_ClosBG,
+    Talking_13,
+    Touch_TanSuo,
+    Waiting_TanSuo,
+    Taking_14,
+    Touch_CloseTanSuo,
+    Touch_InBuildPanel2,
+    Talking_192,
+    Touch_MinFangIcon,
+    Waiting_MinFangLoadOver,
+    Touch_CreateMinFang,
+    Waiting_MessageBack4,
+    Taking_15,
+    Touch_TanSuo2,
+    Waiting_TanSuo2,
+    Waiting_Effect,
+    Talking_197,
+    Touch_Play,
+    Waiting_FightOver6,
+    Touch_Back,
+    Talking_193,
+    Move_401,
+    Talking_194,
+    Touch_401,
+    Waiting_InFeiTing5,
+    Touch_Fight5
+
+}
+public enum GuideNew20
+{
+    Talking_1,
+    Move_Gonghui,
+    Touch_Build,
+    Waiting_FunctionOpen,
+    Touch_Function,
+    MessageBack,
+    Waiting_BuildOver,
+    Talking_2,
+    Touch_Icon,
+}
+public enum GuideNew21
+{
+    Touch_Hero,
+    Waiting_Open,
+    Talking_1,
+    Touch_Equip,
+    Talking_2,
+}
+public enum GuideNew22
+{
+    Touch_InZhanYi,
+}
+public enum GuideNew23
+{
+    Waiting_BuildOver,
+    Move_Build,
+    Talking_1,
+    Touch_Icon,
+    Talking_2,
+    Touch_ZhanXing,
+    Talking_3,
+}
+public enum GuideNew24
+{
+    Talking_1,
+    Touch_Discovery,
+    Waiting_Load,
+    Move_Build,
+    Touch_Build,
+    Waiting_Open,
+    Touch_Button,
+    Wating_Load2,
+    Talking_2,
+}
+public enum GuideNew25
+{
+    Touch_Back,
+    Talking_1,
+    Tuoch_Discovery,
+    Waiting_Load,
+    Talking_2,
+    Move_Build,
+}
+public enum GuideNew26
+{
+    Touch_Back,
+    Waiting_Load,
+    Talking1,
+    Touch_Button,
+    Talking2,
+}
+public enum GuideNew3
+{
+    Waiting_FightStart,
+    Talking_14,
+    Touch_Auto
+}
+public enum GuideNew4
+{
+    Touch_LevelUpPanelBack7,
+    Talking_16,
+    Waiting_MoveMainBuild,
+    Touch_MainBuildTopIcon,
+    Touch_LevelUp,
+    Waiting_MessageBack9,
+    Touch_CloseBG,
+    Talking_1,
+    Touch_InBuildPanel3,
+    Touch_WoodBuildIcon,
+    Waiting_WoodBuildLoadOver,
+    Touch_CreateWoodBuild,
+    Waiting_MessageBack10,
+    Talking_17,
+}
+public enum GuideNew5
+{
+    Touch_BackMainCity,
+    Talking_1,
+    Touch_InHeroPanel,
+    Waiting_HeroPanelLoad,
+    Touch_AddStarButton,
+    Touch_OK,
+    Waiting_Result,
+    Touch_Button,
+    Talking_2,
+}
+public enum GuideNew6
+{
+    Touch_BackMainCity,
+    Touch_BaoXiang,
+    Waiting_Back,
+    Touch_OK2,
+    Waiting_Show3,
+    Show_Hero3,
+    Talking_1,
+    Touch_Task,
+    Waiting_TaskLoadOver,
+    Touch_TaskItem,
+    Waiting_Result,
+    Touch_OK,
+    Talking_2,
+    Touch_InHeroPanel,
+    Waiting_HeroPanelLoad,
+    Touch_LevelButton,
+    Touch_ExpGoods,
+    Waiting_Result2,
+    Talking_4,
+    Touch_NewFunction,
+    Talking_3
+}
+public enum GuideNew7
+{
+    Touch_BackZhanYi,
+    Talking_1,
+    Touch_NBPanel,
+}
+public enum GuideNew8
+{
+    Touch_BackZhanYi,
+    Waiting_LoadZhanYi,
+    Talking_1,
+    Touch_Elite,
+    Waiting_Time2,
+    Talking_3,
+    Touch_LevelSelect,
+    Touch_InFeiTing,
+    Waiting_SelectHero,
+    Touch_Fight,
+}
+public enum GuideNew9
+{
+    Touch_BackMainCity,
+    Talking_1,
+    Touch_Hero,
+    Waiting_HeroOpen,
+    Talking_3,
+    Touch_AddSkill,
+    Talking_2,
+}
+public enum GuideOpenShowFight2
+{
+    Talk_1,
+}
+public enum GuideSpecailTalkingType
+{
+    None = -1,
+    Left,
+    Right,
+    Up,
+    Down
+}
+public enum GuideTouchType
+{
+    Touch_UI,
+    Touch_3D,
+    Touch_Talk,
+    Touch_Wait,
+    Touch_Img,
+    Touch_Other,
+    Touch_Drag,
+    None,
+}
+public enum GuideType
+{
+    Guide_ShiKongLieXi = 1,
+    Guide_1V1,
+    Guide_ZhanChang,
+    Guide_WuJinYuanHang,
+
+    Guide_MiBaoDongKu,
+    Guide_HeiAnRuQin,
+    Guide_OpenFog,
+    Guide_ZiYuan,
+    Guide_Beattack,
+    Guide_YingXiongShiLian
+,    Guide_NewGuide14,
+    Guide_NewGuide15,
+    Guide_NewGuide16,
+    Guide_NewGuide17,
+    Guide_ShiJieZhiShu,
+    Guide_NewGuide18,
+    Guide_JuDian,
+    Guide_ZiYuan2,
+    Guide_NewGuide19,
+    Guide_NewGuide20,
+    Guide_NewGuide22,
+    Guide_NewGuide23,
+    Guide_NewGuide24,
+    GUide_NewGuide25,
+    Guide_DiaoWen,
+    Guide_NewGuide21,
+    Guide_NewGuide26,
+    Guide_NewGuide13,
+
+    Guide_NewGuide2,
+    Guide_NewGuide3,
+    Guide_NewGuide4 = 31,
+    Guide_NewGuide5 = 32,
+    Guide_NewGuide6 = 33,
+    Guide_NewGuide7 = 34,
+    Guide_NewGuide8 = 35,
+    Guide_NewGuide9 = 36,
+    Guide_NewGuide10 = 37,
+    Guide_NewGuide11 = 38,
+    Guide_NewGuide12 = 39,
+    Guide_NewGuide27 = 40,
+
+    Guide_None = 41,
+}
+public enum GuideWorld
+{
+    Touch_ZhanYi,
+    Waiting_Open,
+    Talk_Info,
+    Waiting_Move, 
+    Touch_Build,
+}
+public enum GuideZiYuan
+{
+    Talk_ZiYuanStart,
+    Waiting_Move,
+    Touch_Build2,
+    Touch_Ok,
+}
+public enum GuideZiYuan2
+{
+    Touch_1,
+    Waiting_1,
+    Touch_2,
+    Talk_ZiYuan,
+    Touch_Build,
+    Waiting_PanelOpen,
+    Touch_Start,
+    Waiting_Over,
+    Touch_Back,
+    Talk_Over,
+}

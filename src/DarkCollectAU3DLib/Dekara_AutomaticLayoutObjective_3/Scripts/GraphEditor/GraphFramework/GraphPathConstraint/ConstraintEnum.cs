@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum DisPolType
+{
+    Good = 0,
+    Bad,
+    All,
+}

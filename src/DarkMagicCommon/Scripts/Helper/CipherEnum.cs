@@ -1,0 +1,12 @@
+using System.Security.Cryptography;
+
+namespace DarkMagicCommon
+{
+    public enum ConfirmationType
+    {
+
+        OK_And_Canel = 0,
+        OK = 1,
+        Content_And_Title
+    }
+}

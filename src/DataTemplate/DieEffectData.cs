@@ -1,0 +1,10 @@
+public class DieEffectData
+{
+    public string EffectName;
+
+    public BuffPos m_Pos;
+
+    public bool isFollow;
+
+    public bool Scale;
+}

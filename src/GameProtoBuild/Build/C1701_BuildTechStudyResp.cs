@@ -1,0 +1,36 @@
+using System;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using System.ComponentModel;
+
+using buildtech;
+namespace buildtech
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name="C1701_BuildTechStudyRespMessage")]
+	public class C1701_BuildTechStudyRespMessage : global::ProtoBuf.IExtensible
+	{
+		public C1701_BuildTechStudyRespMessage(){}
+		
+		private int _result = default(int);
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int result
+		{
+			get { return _result; }
+			set { _result = value; }
+		}
+
+		private string _info = string.Empty;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string info
+		{
+			get { return _info; }
+			set { _info = value; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

@@ -1,0 +1,27 @@
+namespace operate_active
+{
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C1331_LimitPromoteBuyRespMessage")]
+    public partial class C1331_LimitPromoteBuyRespMessage : global::ProtoBuf.IExtensible
+    {
+        private int _result = default(int);
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int result
+        {
+            get { return _result; }
+            set { _result = value; }
+        }
+        private string _info = "";
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string info
+        {
+            get { return _info; }
+            set { _info = value; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using DarkMagicCommon;
+
+public enum CinemaType
+{
+	CinemaTypeCity = 0,
+	CinemaTypeBattle //战斗镜头
+}

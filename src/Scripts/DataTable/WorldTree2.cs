@@ -1,0 +1,5 @@
+public class WorldTree2
+{
+    public int m_Limit;
+    public string m_Tips;
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using ProtoBuf;
+using ItemInfo;
+
+public enum Error_TYPE
+{
+	NONE,
+	NO_DIAMOND,
+	NO_GOLD,
+	PassPortError,
+	Error_In_Battle,
+	Error_In_BattleFight,
+}

@@ -1,0 +1,12 @@
+public enum EGlyphsUI
+{
+	GlyphsInfo = 0,
+	GlyphsIntensify,
+	GlyphsChange,
+	GlyphsSelect,
+	GlyphsInfo2,
+	GlyphsXiLian,
+	GlyphsChuanCheng,
+	GlyphsRongLian,
+	Null,
+}

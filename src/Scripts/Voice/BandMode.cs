@@ -1,0 +1,5 @@
+public enum BandMode
+{
+	Narrow = 0,
+	Wide,
+}

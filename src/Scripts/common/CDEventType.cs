@@ -1,0 +1,4 @@
+public enum CD_Event_Type
+{
+	ArenaCD = 0,
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using DarkMagicCommon;
+using ProtoBuf;
+
+public enum ConnectionType
+{
+	Connection = 0,
+	ModifyNode = 1,
+}

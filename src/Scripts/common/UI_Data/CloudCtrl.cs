@@ -1,0 +1,11 @@
+using UnityEngine;
+using ProtoBuf;
+using DarkMagicCommon;
+using GameUser;
+
+public static class CloudUIFlag
+{
+    public const int CloudUIOpen = 1;
+    public const int CloudUIClose = 2;
+    public const int ReadyCloudUIClose = 4;
+}

@@ -1,0 +1,30 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace team_copy
+{
+[Serializable, ProtoContract(Name="C1953_TeamCopySettingRespMessage")]
+public class C1953_TeamCopySettingRespMessage : IExtensible
+{
+	private int _status;
+	[ProtoMember(1, IsRequired = false, Name="status", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+	public int status
+	{
+		get { return _status; }
+		set { _status = value; }
+	}
+	private string _info = string.Empty;
+	[ProtoMember(2, IsRequired = false, Name="info", DataFormat = DataFormat.Default)]
+	[DefaultValue("")]
+	public string info
+	{
+		get { return _info; }
+		set { _info = value; }
+	}
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+
+}

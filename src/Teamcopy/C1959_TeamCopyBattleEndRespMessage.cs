@@ -1,0 +1,37 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace team_copy
+{
+[Serializable, ProtoContract(Name="C1959_TeamCopyBattleEndRespMessage")]
+public class C1959_TeamCopyBattleEndRespMessage : IExtensible
+{
+	private int _status;
+	[ProtoMember(1, IsRequired = false, Name="status", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+	public int status
+	{
+		get { return _status; }
+		set { _status = value; }
+	}
+	private string _info = string.Empty;
+	[ProtoMember(2, IsRequired = false, Name="info", DataFormat = DataFormat.Default)]
+	[DefaultValue("")]
+	public string info
+	{
+		get { return _info; }
+		set { _info = value; }
+	}
+	private int _fee;
+	[ProtoMember(3, IsRequired = false, Name="fee", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+	public int fee
+	{
+		get { return _fee; }
+		set { _fee = value; }
+	}
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+
+}

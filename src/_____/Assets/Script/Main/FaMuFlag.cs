@@ -1,0 +1,3 @@
+public class FaMuFlag{
+	public static bool EmolpoyeeSuccess = false;
+}

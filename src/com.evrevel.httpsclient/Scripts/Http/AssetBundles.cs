@@ -1,0 +1,8 @@
+using UnityEngine;
+using ProtoBuf;
+using System;
+using DarkMagicCommon;
+
+public delegate void DownLoadOver(int name);
+
+public delegate void FromStreamingLoadOver(UnityEngine.Object obj);

@@ -1,0 +1,9 @@
+using UnityEngine;
+using ProtoBuf;
+using DarkMagicCommon;
+
+public static class CampaignUIFlag
+{
+    public const int CloseUI = 1;
+    public const int GuideNext = 4;
+}

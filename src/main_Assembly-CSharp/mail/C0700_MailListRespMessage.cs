@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Net.Sockets;
+using ProtoBuf;
+
+namespace mail
+{
+    [ProtoContract(Name=@"C0700_MailListRespMessage")]
+    [global::System.Serializable]
+    public partial class C0700_MailListRespMessage : IExtensible
+    {
+        public C0700_MailListRespMessage() {}
+
+        private int _result = default(int);
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+        public int result
+        {
+            get { return _result; }
+            set { _result = value; }
+        }
+
+        private string _info = "";
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValueAttribute("")]
+        public string info
+        {
+            get { return _info; }
+            set { _info = value; }
+        }
+
+        private readonly System.Collections.Generic.List<MailItem> _mails = new System.Collections.Generic.List<MailItem>();
+
+        [global::ProtoBuf.ProtoMember(3, Name=@"mails", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public List<MailItem> mails
+        {
+            get { return _mails; }
+        }
+
+        IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+    
+}

@@ -1,0 +1,31 @@
+namespace operate_active
+{
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name="C1443_TargetDoneNumAwardRespMessage")]
+    public class C1443_TargetDoneNumAwardRespMessage : global::ProtoBuf.IExtensible
+    {
+        private int _result;
+        private string _info = string.Empty;
+
+        public C1443_TargetDoneNumAwardRespMessage() {}
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int result
+        {
+            get { return _result; }
+            set { _result = value; }
+        }
+
+        [global::System.ComponentModel.DefaultValue("")]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string info
+        {
+            get { return _info; }
+            set { _info = value; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    
+}

@@ -1,0 +1,14 @@
+using System;
+using ProtoBuf;
+
+namespace user_login
+{
+[Serializable, ProtoContract(Name="C0001_ActiveTestRespMessage")]
+public class C0001_ActiveTestRespMessage : IExtensible
+{
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+
+}

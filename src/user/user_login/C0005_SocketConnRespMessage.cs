@@ -1,0 +1,30 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace user_login
+{
+[Serializable, ProtoContract(Name="C0005_SocketConnRespMessage")]
+public class C0005_SocketConnRespMessage : IExtensible
+{
+	private int _result;
+	[ProtoMember(1, IsRequired = false, Name="result", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+	public int result
+	{
+		get { return _result; }
+		set { _result = value; }
+	}
+	private string _info = string.Empty;
+	[ProtoMember(2, IsRequired = false, Name="info", DataFormat = DataFormat.Default)]
+	[DefaultValue("")]
+	public string info
+	{
+		get { return _info; }
+		set { _info = value; }
+	}
+	private IExtension extensionObject;
+	IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+}
+
+}
