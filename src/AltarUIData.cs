@@ -16,6 +16,10 @@ public class AltarUIFlag
 public class AltarUIData :Flagable
 {
 	private static AltarUIData _instance = null ;
+	public const int INIT = (int)AltarFlag.RECONFIG;
+	public const int REFRASHONLY = (int)AltarFlag.ALTAR_AGAIN_CONSUME;
+	public const int BEGIN_TALK = (int)AltarFlag.INTO_ALTAR;
+	public const int BEGIN = (int)AltarFlag.LANTERN_ROTATION;
 	public AltarType mAltarType = AltarType.None;
 	public float angle = 0.5f;
 	public int index = 0;	

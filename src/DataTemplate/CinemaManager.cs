@@ -40,7 +40,7 @@ public class CinemaManager : MonoBehaviour
         if (m_pUIDialog != null && m_pUIDialog.Count() > 0)
         {
             PauseLoop();
-            UIManager.Instance().ShowCinemaDialog(m_pUIDialog, this, null, isShow: true, 5f, isSkip: false);
+            UIManager.Instance().ShowCinemaDialog(m_pUIDialog, this, null, true, 5f, false);
             m_pUIDialog = string.Empty;
         }
         if (m_pEffect != null && m_pEffect.Count() > 0)

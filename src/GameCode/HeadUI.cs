@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DataMode;
 public class HeadUI : MonoBehaviour {
     private GameObject HeadUI_HeadUIOffset;
     private GameObject HeadUI_SystemSetting;

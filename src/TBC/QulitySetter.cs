@@ -1,4 +1,3 @@
-using Proxy;
 using UnityEngine;
 
 public class QulitySetter

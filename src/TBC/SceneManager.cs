@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using TLBattle;
 using Pathfinding;
 
 public class SceneManager

@@ -110,7 +110,9 @@ public class DataManager
         ZHUSHOU,
         PVP3,
         DIAOXINAG,
-        TIANFU
+        TIANFU,
+        HERO_EQUIPPMENT = SHENQI,
+        HERO_TALENT = DIAOXINAG
     }
 
     public class DataLoadTime

@@ -601,7 +601,7 @@ public class BattleTipUI : MonoBehaviour
 
         if (m_MainUI.m_arrowState)
         {
-            if (MainUIData.curSelectUI != GAMEUI.BATTLE_CITY || CampaignUIData.s_WantedLevelID == -1)
+            if (MainUIData.curSelectUI != MENU_UI_TYPE.MENU_UI_CITY || CampaignUIData.s_WantedLevelID == -1)
             {
                 if (UIManager.Instance().IsCityOrLevelOrHeroUIStackFirst())
                 {

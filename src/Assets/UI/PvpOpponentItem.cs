@@ -1,6 +1,5 @@
 using UnityEngine;
 using hero;
-using hero.pvp2;
 
 public class PvpOPITemUI : MonoBehaviour 
 {

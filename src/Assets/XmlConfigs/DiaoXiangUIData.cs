@@ -6,6 +6,13 @@ using statue;
 
 public class DiaoXiangUIData : Flagable
 {
+    // the DiaoXiangUIDataFlag bits SinglePanelUI checks
+    public enum DiaoXiangFlag
+    {
+        UpTitle = DiaoXiangUIDataFlag.UpdateSinglePanel,
+        UpJinJie = DiaoXiangUIDataFlag.UpdateSingleHero,
+    }
+
     private static DiaoXiangUIData _instance;
 
     public List<DiaoXiangQuilityItem> mQuilityList;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Utility;
-using Games.GlobalDefine;
 
 public class CampaignItemUI : MonoBehaviour
 {

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Utility;
-using boosttest;
-using Games.Item;
 using JsonFx.Json;
 
 //  这个Item用来管理小关卡

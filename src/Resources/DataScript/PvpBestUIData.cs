@@ -26,6 +26,25 @@ public class PvpBestUIData : Flagable
 
     public float m_OpenStateTime = 60f;
 
+    //界面(PvpBestUI)检查的标记
+    public const int FLAG_MSG_SHOW_LINEUP = 4;
+    public const int FLAG_MSG_SHOW_Info = 8;
+    public const int FLAG_MSG_SHOW_INFO2 = 16;
+    public const int FLAG_MSG_SHOW_FIND = 32;
+    public const int FLAG_MSG_HIDE_FIND = 64;
+    public const int FLAG_MSG_SHOW_CANCEL_RESULT = 256;
+    public const int FLAGS_MSG_CONNECT = 512;
+    public const int FLAG_MSG_SHOW_HELP = 1024;
+    public const int FLAG_MSG_SHOW_AWARD = 2048;
+    public const int FLAG_MSG_SHOW_CANCEL = 4096;
+
+    //m_OpenStatus
+    public const int OPEN_NOT = 0;
+    public const int OPEN_YES = 1;
+    public const int OPEN_ING = 2;
+    //m_RoleState
+    public const int ROLE_READY = 1;
+
     public static PvpBestUIData _instance = null;
     public static C1650_PvpGroupPanelReqMessage s_InitMsg;
 

@@ -22,7 +22,7 @@ public class HelpUI : BaseUI
     {
         UIInit("UIGameObject");
 
-        if (param.helpType != HELPTYPE.NULL)
+        if (param.helpType != EHelpType.None)
         {
             help_config_help config = help_configManager.GetSingleton().GetData((int)param.helpType);
             if (config != null)

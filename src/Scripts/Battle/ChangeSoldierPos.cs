@@ -1,12 +1,10 @@
 using UnityEngine;
-using BattlePos;
-using Blame;
-using BattleMessage;
 using ProtoBuf;
 
 public enum ChangePosType
 {
 	NONE = 0,
+	NOCHANGE = NONE,
 	BACK,
 	FRONT,
 	CHANGEROW,

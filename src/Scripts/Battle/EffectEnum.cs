@@ -43,6 +43,7 @@ public enum EffectPos
 public enum EffectSkillType
 {
 	NormalNear = 0,
+	Normal = NormalNear,
 	NormalFar,
 	Summon,
 }

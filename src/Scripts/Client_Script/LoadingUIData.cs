@@ -152,7 +152,7 @@ public class LoadingUIData : Flagable
 		switch (m_curLoadingType)
 		{
 		case LOADING_TYPE.ENTER_HOME:
-			GameManager.Instance().ShowSplash(show: false, bFade : false);
+			GameManager.Instance().ShowSplash(false, false);
 			UIManager.Instance().ShowUI(GAMEUI.UI_LOADING);
 			SetFlag(8);
 			m_LoadingStep = 0;
@@ -347,13 +347,13 @@ public class LoadingUIData : Flagable
 			GameStateManager.Instance().SetState(GAMESTATE.BATTLE);
 			break;
 		case LOADING_TYPE.GUIDE_FIGHT:
-			GameManager.Instance().ShowSplash(show: false, bFade : false);
+			GameManager.Instance().ShowSplash(false, false);
 			BattleMsgManager.Instance().Init();
 			GameStateManager.Instance().SetStateNow(GAMESTATE.FAKE_LEVEL_NEW);
 			break;
 		case LOADING_TYPE.GUIDE_FIGHT2:
 			GameManager.SendGameStep(GAME_STEP.LOADING);
-			GameManager.Instance().ShowSplash(show: false, bFade : false);
+			GameManager.Instance().ShowSplash(false, false);
 			BattleMsgManager.Instance().Init();
 			GameStateManager.Instance().SetState(GAMESTATE.BATTLE);
 			break;
@@ -470,28 +470,28 @@ public class LoadingUIData : Flagable
 			}
 			else
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_LEVEL, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_LEVEL, true);
 			}
 		}
 		else if (m_LoadingStep == 5)
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_HERO))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_HERO, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_HERO, true);
 			}
 			NotifyLoadingStep();
-			UIManager.Instance().CloseUI(GAMEUI.UI_HERO, bForce: false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_HERO, false, false);
 		}
 		else if (m_LoadingStep == 6)
 		{
-			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_HERO, bLoadAsyn: false);
+			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_HERO, false);
 			if (uIObject.transform.childCount <= 0)
 			{
 				m_LoadingStep--;
 				SetFlag(2);
 				return;
 			}
-			UIManager.Instance().CloseUI(GAMEUI.UI_MAIN, bForce: false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_MAIN, false, false);
 			PlatFormManager.SendBindFace();
 			NotifyLoadingStep();
 		}
@@ -527,28 +527,28 @@ public class LoadingUIData : Flagable
 			}
 			else
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_LEVEL, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_LEVEL, true);
 			}
 		}
 		else if (m_LoadingStep == 5)
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_HERO))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_HERO, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_HERO, true);
 			}
 			NotifyLoadingStep();
-			UIManager.Instance().CloseUI(GAMEUI.UI_HERO, bForce: false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_HERO, false, false);
 		}
 		else if (m_LoadingStep == 6)
 		{
-			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_HERO, bLoadAsyn: false);
+			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_HERO, false);
 			if (uIObject.transform.childCount <= 0)
 			{
 				m_LoadingStep--;
 				SetFlag(2);
 				return;
 			}
-			UIManager.Instance().CloseUI(GAMEUI.UI_MAIN, bForce: false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_MAIN, false, false);
 			if (GameManager.s_InFirstGuide)
 			{
 				ActorDataManager.CurBattleID = 9999;
@@ -563,12 +563,12 @@ public class LoadingUIData : Flagable
 			{
 				TouchManager.sSelectGameEffect.gameObject.SetActive(value: false);
 			}
-			UIManager.Instance().RelaseUI(GAMEUI.UI_NOTICE, force: false);
-			UIManager.Instance().RelaseUI(GAMEUI.UI_LOGIN, force: false);
-			UIManager.Instance().RelaseUI(GAMEUI.UI_SERVER, force: false);
-			UIManager.Instance().RelaseUI(GAMEUI.UI_ENTRY, force: false);
-			UIManager.Instance().RelaseUI(GAMEUI.UI_READING, force: false);
-			UIManager.Instance().RelaseUI(GAMEUI.UI_SERVER, force: true);
+			UIManager.Instance().RelaseUI(GAMEUI.UI_NOTICE, false);
+			UIManager.Instance().RelaseUI(GAMEUI.UI_LOGIN, false);
+			UIManager.Instance().RelaseUI(GAMEUI.UI_SERVER, false);
+			UIManager.Instance().RelaseUI(GAMEUI.UI_ENTRY, false);
+			UIManager.Instance().RelaseUI(GAMEUI.UI_READING, false);
+			UIManager.Instance().RelaseUI(GAMEUI.UI_SERVER, true);
 			SceneManager.Instance().LoadBattleScene();
 		}
 		else if (m_LoadingStep == 8)
@@ -617,14 +617,14 @@ public class LoadingUIData : Flagable
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_BATTLE))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, true);
 			}
 			NotifyLoadingStep();
-			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, bForce : false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, false, false);
 		}
 		else if (m_LoadingStep == 15)
 		{
-			GameObject uIObject2 = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: false);
+			GameObject uIObject2 = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, false);
 			if (uIObject2.transform.childCount <= 0)
 			{
 				m_LoadingStep--;
@@ -651,7 +651,7 @@ public class LoadingUIData : Flagable
 	{
 		if (m_LoadingStep == 2)
 		{
-			UIManager.Instance().CloseUI(GAMEUI.UI_PRELOADING, bForce : false, bDestory: true);
+			UIManager.Instance().CloseUI(GAMEUI.UI_PRELOADING, false, true);
 			SceneManager.Instance().LoadHomeScene();
 		}
 		if (m_LoadingStep == 4)
@@ -678,22 +678,22 @@ public class LoadingUIData : Flagable
 			}
 			else
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_LEVEL, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_LEVEL, true);
 			}
 		}
 		else if (m_LoadingStep == 8)
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_HERO))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_HERO, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_HERO, true);
 			}
-			UIManager.Instance().CloseUI(GAMEUI.UI_HERO, bForce: false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_HERO, false, false);
 			PlatFormManager.SendBindFace();
 			NotifyLoadingStep();
 		}
 		else if (m_LoadingStep == 9)
 		{
-			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_HERO, bLoadAsyn: false);
+			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_HERO, false);
 			if (uIObject.transform.childCount <= 0)
 			{
 				m_LoadingStep--;
@@ -845,14 +845,14 @@ public class LoadingUIData : Flagable
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_BATTLE))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, true);
 			}
 			NotifyLoadingStep();
-			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, bForce : false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, false, false);
 		}
 		else if (m_LoadingStep == 9)
 		{
-			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: false);
+			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, false);
 			if (uIObject.transform.childCount <= 0)
 			{
 				m_LoadingStep--;
@@ -923,14 +923,14 @@ public class LoadingUIData : Flagable
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_BATTLE))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, true);
 			}
 			NotifyLoadingStep();
-			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, bForce : false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, false, false);
 		}
 		else if (m_LoadingStep == 9)
 		{
-			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: false);
+			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, false);
 			if (uIObject.transform.childCount <= 0)
 			{
 				m_LoadingStep--;
@@ -1001,14 +1001,14 @@ public class LoadingUIData : Flagable
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_BATTLE))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, true);
 			}
 			NotifyLoadingStep();
-			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, bForce : false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, false, false);
 		}
 		else if (m_LoadingStep == 9)
 		{
-			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: false);
+			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, false);
 			if (uIObject == null || uIObject.transform.childCount <= 0)
 			{
 				m_LoadingStep--;
@@ -1155,14 +1155,14 @@ public class LoadingUIData : Flagable
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_BATTLE))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, true);
 			}
 			NotifyLoadingStep();
-			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, bForce : false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, false, false);
 		}
 		else if (m_LoadingStep == 9)
 		{
-			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: false);
+			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, false);
 			if (uIObject.transform.childCount <= 0)
 			{
 				m_LoadingStep--;
@@ -1241,14 +1241,14 @@ public class LoadingUIData : Flagable
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_BATTLE))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, true);
 			}
 			NotifyLoadingStep();
-			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, bForce : false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, false, false);
 		}
 		else if (m_LoadingStep == 9)
 		{
-			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: false);
+			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, false);
 			if (uIObject.transform.childCount <= 0)
 			{
 				m_LoadingStep--;
@@ -1319,14 +1319,14 @@ public class LoadingUIData : Flagable
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_BATTLE))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, true);
 			}
 			NotifyLoadingStep();
-			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, bForce : false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, false, false);
 		}
 		else if (m_LoadingStep == 9)
 		{
-			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: false);
+			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, false);
 			if (uIObject.transform.childCount <= 0)
 			{
 				m_LoadingStep--;
@@ -1397,14 +1397,14 @@ public class LoadingUIData : Flagable
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_BATTLE))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, true);
 			}
 			NotifyLoadingStep();
-			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, bForce : false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, false, false);
 		}
 		else if (m_LoadingStep == 9)
 		{
-			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: false);
+			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, false);
 			if (uIObject.transform.childCount <= 0)
 			{
 				m_LoadingStep--;
@@ -1478,14 +1478,14 @@ public class LoadingUIData : Flagable
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_BATTLE))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, true);
 			}
 			NotifyLoadingStep();
-			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, bForce : false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, false, false);
 		}
 		else if (m_LoadingStep == 9)
 		{
-			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: false);
+			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, false);
 			if (uIObject.transform.childCount <= 0)
 			{
 				m_LoadingStep--;
@@ -1556,14 +1556,14 @@ public class LoadingUIData : Flagable
 		{
 			if (!UIManager.Instance().isUILoaded(GAMEUI.UI_BATTLE))
 			{
-				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: true);
+				UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, true);
 			}
 			NotifyLoadingStep();
-			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, bForce : false, bDestory: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BATTLE, false, false);
 		}
 		else if (m_LoadingStep == 9)
 		{
-			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, bLoadAsyn: false);
+			GameObject uIObject = UIManager.Instance().GetUIObject(GAMEUI.UI_BATTLE, false);
 			if (uIObject.transform.childCount <= 0)
 			{
 				m_LoadingStep--;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using arena;
-using defend;
 
 public class UITuZao : MonoBehaviour
 {

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Resources;
 using System.Runtime.Serialization.Formatters.Binary;
 using ProtoBuf;
-using DarkMagicCommon;
-using ItemInfo;
 public enum Build_Camera_BuildType
 {
     DEPOT = 1,

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using ItemInfo;
 
 public enum Error_TYPE
 {

@@ -66,6 +66,7 @@ public enum GAMEUI
 	UI_DiaoXiang,       //雕镌神符
 	UI_QuanMinQiangGou,	//全民抢购
 	UI_ActiveSend,// 我要送双倍金币
+	UI_SummonResult,    //召唤结果
     UI_COUNT            // 最大界面状态
 }
 

@@ -1,9 +1,7 @@
 using System.Security.Cryptography;
 using System.Xml.Serialization;
-using Common;
 using ProtoBuf;
 using UnityEngine;
-using DarkMagicCommon;
 
 public enum GuideAir
 {

@@ -645,7 +645,7 @@ public class ResManager
 		GameManager.Instance().StartCoroutine(this.StartLoad(dataPath, 92, typeof(GameObject), _param, 0));
 	}
 
-	public void LoadLoadingTexture(string dataPath, int _param)
+	public void LoadLoadingTexture(string dataPath, int _param = 0)
 	{
 		GameManager.Instance().StartCoroutine(this.StartLoad(dataPath, 98, typeof(Texture), _param, 0));
 	}

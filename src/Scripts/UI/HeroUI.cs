@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using common;
 using equip;
-using role;
 
 /// <summary>
 /// 英雄属性界面

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DarkMagicCommon;
 using ProtoBuf;
 
 public enum ConnectionType

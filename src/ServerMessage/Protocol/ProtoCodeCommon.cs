@@ -1,4 +1,3 @@
-using Common;
 
 public static class ServerMessageInit
 {

@@ -5,6 +5,13 @@ using worldtree;
 
 public class WorldTreeUIdata : Flagable
 {
+	public const int BEGIN = 8;
+
+	public enum WorldTreeUI_Flag : uint
+	{
+		WorldTreeUIData_Active = 4,
+	}
+
 	public static WorldTreeUIdata _instance = null;
 
 	public static WorldTreeUI s_WorldTreeUI = null;

@@ -204,7 +204,7 @@ public class ConfirmationUI : MonoBehaviour
         mDec.alignment = type;
     }
 
-    public void Show(ConfirmationType type, string dec, int functionID, string name = null, string name2 = null, bool showCloseBtn = false, string title = null, bool inNet = false, string ServerCmd = "")
+    public void Show(ConfirmationType type, string dec, int functionID = 0, string name = null, string name2 = null, bool showCloseBtn = false, string title = null, bool inNet = false, string ServerCmd = "")
     {
         mFunctionID = functionID;
         mServerCmd = ServerCmd;
@@ -241,7 +241,7 @@ public class ConfirmationUI : MonoBehaviour
             mType2Panel.gameObject.SetActive(true);
             mType3Panel.gameObject.SetActive(false);
         }
-        else if (type == ConfirmationType.OKCancle)
+        else if (type == ConfirmationType.OK_And_Canel)
         {
             mType1Panel.gameObject.SetActive(true);
             mType2Panel.gameObject.SetActive(false);

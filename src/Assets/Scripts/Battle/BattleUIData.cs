@@ -10,7 +10,7 @@ public class SKillToShow
     public Vector3 m_Pos;
 }
 
-public class BattleUIData : Flagable
+public partial class BattleUIData : Flagable
 {
     public static List<GoodsItem> s_BattleGoods;
 

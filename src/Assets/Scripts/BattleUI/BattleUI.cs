@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameStruct;
 
 public partial class BattleUI : MonoBehaviour
 {

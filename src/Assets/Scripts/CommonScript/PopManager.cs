@@ -250,7 +250,7 @@ public class PopMsgData
     {
         ShowPopMsg(pMsg, pos, pColor, pObj, 1f, 1f);
     }
-    public void ShowPopMsg(string pMsg, Vector3 pos, Color color, GameObject obj ,float size, float lastTime, bool needGradient = false, float delayTime = 0.2f, bool showWhenDelay = false)
+    public void ShowPopMsg(string pMsg, Vector3 pos, Color color, GameObject obj = null, float size = 1f, float lastTime = 1f, bool needGradient = false, float delayTime = 0.2f, bool showWhenDelay = false)
     {
         PopMsgInfo pInfo = new PopMsgInfo();
         pInfo.m_Info = pMsg;

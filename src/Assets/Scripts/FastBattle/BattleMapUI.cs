@@ -1,5 +1,4 @@
 using System;
-using Battle;
 using wargulch;
 using UnityEngine;
 

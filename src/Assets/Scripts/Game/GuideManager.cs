@@ -2884,7 +2884,7 @@ public class GuideManager : MonoBehaviour
                     if (sGuideMark.GetStep((int)GuideType.Guide_NewGuide10, false) == 0)
                     {//活动。完成后，会检查一遍
                         bool canOpen = true;
-                        foreach (MenuInfo info in MenuActivityData.Instance().MenuList)
+                        foreach (menu.MenuItem info in MenuActivityData.Instance().MenuList)
                         {
                             if (info.menuType == 2)
                             {

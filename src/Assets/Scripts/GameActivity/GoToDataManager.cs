@@ -240,7 +240,7 @@ public class GoToDataManager
         MapSystem.s_nNextFunction = (int)FunctionType.Function_HeroCheck;
     }
 
-    public void RechargeUI(GAMEUI closeUI, int currentUI = 0)
+    public void RechargeUI(GAMEUI closeUI = GAMEUI.UI_NONE, int currentUI = 0)
     {
         s_CurrentUIIndex = currentUI;
         if (closeUI != GAMEUI.UI_NONE)

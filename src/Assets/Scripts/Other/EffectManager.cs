@@ -220,7 +220,7 @@ public class EffectManager
         return effect;
     }
 
-    public GameEffect GetEffect2(string effectName, bool _NotFollow = false, GameEffectType _type = GameEffectType.Skill)
+    public GameEffect GetEffect2(string effectName, bool isAddWait = false, GameEffectType _type = GameEffectType.Skill)
     {
         GameEffect effect = null;
         GameObject m;

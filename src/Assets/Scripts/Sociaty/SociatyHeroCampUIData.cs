@@ -5,6 +5,10 @@ using UnityEngine;
 
 public class SociatyHeroCampUIData : Flagable
 {
+    public const int SENGLECAMP = 4;
+    public const int BACK = 8;
+    public const int BACK_AFTER = 64;
+    public const int BACKALL = 128;
     public SociatyHeroCampHeroItem mCurSelect;
     public List<guild.MercenarySelfItem> mDispatchHeroList;
     public List<GameObject> mDispatchHeroObjList;

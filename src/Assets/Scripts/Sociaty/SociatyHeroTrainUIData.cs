@@ -4,6 +4,12 @@ using herotrain;
 public class SociatyHeroTrainUIData : Flagable
 {
     static SociatyHeroTrainUIData _instance = null;
+    public const int SELF_QUICK_COMP = (int)ESociatyFlagHeroTrain.R_SELECT_HERO_SUCCUSS;
+    public const int SELF_TIME = (int)ESociatyFlagHeroTrain.BL_SPEED_PANEL_SHOW;
+    public const int OTHER_TRAIN_REQUEST = (int)ESociatyFlagHeroTrain.BL_OTHER_SPEED_PANEL_SHOW;
+    public const int SELF_QUICK = (int)ESociatyFlagHeroTrain.R_HERO_TRAIN_HELP_SUCCUSS;
+    public const int HELP_UI = (int)ESociatyFlagHeroTrain.R_UPDATE_COUNT;
+    public const int OK = (int)ESociatyFlagHeroTrain.L_UNLOCK_ALTAR;
 
     public C1900_HeroTrainAltarPanelRespMessage mData;
     public C1902_HeroTrainCampRespMessage mDataSpeed;

@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using Object = UnityEngine.Object;
 
-public class MainUIData : Flagable
+public partial class MainUIData : Flagable
 {
 	private static MainUIData _instance;
 

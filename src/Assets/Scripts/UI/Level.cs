@@ -6,7 +6,7 @@ using JsonFx.Json;
 /// <summary>
 /// 关卡列表检索部分
 /// </summary>
-public class LevelUIData : Flagable
+public partial class LevelUIData : Flagable
 {
     //记录是否在检索界面需要进行隐藏
     public static ArrayList CheckHideLevelData = new ArrayList();

@@ -104,11 +104,13 @@ public static class LevelUIFlag
     public const int MapFakeRecordOpen = 0x40000000;
     public const int ShowHiddenBuild = unchecked((int)0x80000000);
     public const int HiddenBuild = 0x00000001;
+    public const int ResIdChanged = 0x00002000;
 }
 
 public enum MSG_RES
 {
     SKILL = 0,		// 技能名
+    BLACK = SKILL,
     YELLOW,			// 物理伤害
     RED,			// 暴击伤害
     GREEN,			// 治疗
@@ -362,6 +364,7 @@ public enum LINEUPTYPE
     ATTACK0,
     ATTACK1,
     ATTACK2,
+    NORMAL_THIRD = ATTACK2,
     ARENA_DEFENCE,
     RESLOOT_DEFENCE,
     TBC,
@@ -419,6 +422,7 @@ public enum LOADING_TYPE
 public enum LineUpRangType
 {
     All,
+    Main = All,
     Near,
     Far,
     Guild,
@@ -443,6 +447,7 @@ public enum MainPro
 {
     None = -1,
     Strength,
+    Force = Strength,
     Agile,
     Intelligence,
 }

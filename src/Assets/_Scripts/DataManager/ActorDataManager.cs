@@ -213,7 +213,7 @@ public class ActorDataManager
 				_ActorData.m_PieceID = _Reader.ReadInt16();		
 				_ActorData.m_Icon = _Reader.ReadInt16();
 				_ActorData.m_Name = DataManager.ReadStringFrombytesFile(_Reader, true);
-				_ActorData.m_MaxCarray = (int)_Reader.ReadByte();
+				_ActorData.m_MaxCarray = _Reader.ReadByte();
 				_ActorData.m_Race = (Race)_Reader.ReadByte();
 				_ActorData.m_Food = _Reader.ReadSingle();
 				_ActorData.m_FlyType = (UnitFlyType)_Reader.ReadByte();
@@ -222,7 +222,7 @@ public class ActorDataManager
 				_ActorData.m_MainPro = (MainPro)_Reader.ReadByte();
 				_ActorData.m_AttackType = (SkillAttackType)_Reader.ReadByte();
 				_ActorData.m_DefenceType = (SkillDefenceType)_Reader.ReadByte();
-				_ActorData.m_AttackRange = (int)_Reader.ReadByte();
+				_ActorData.m_AttackRange = _Reader.ReadByte();
 				_ActorData.m_Range = (RangeType)_Reader.ReadByte();
 				_ActorData.m_HealthRatio = _Reader.ReadSingle();
 				_ActorData.m_ProsAdd[0] = _Reader.ReadSingle();

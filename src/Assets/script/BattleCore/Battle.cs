@@ -3588,7 +3588,7 @@ public class Battle : MonoBehaviour
         // 检查援军死亡
         if (BattleManager.Instance().m_BattleType == BattleType.NORMAL)
         {
-            battle_npc _battleData = DataManager.GetBattleInfo(ActorDataManager.CurBattleID);
+            battle_info _battleData = DataManager.GetBattleInfo(ActorDataManager.CurBattleID);
             if(_battleData.helperId.Count>0 && _battleData.helperFail == 0)
             {
                 for (int i = 0; i < MAX_ACTORS; ++i)
@@ -4595,7 +4595,7 @@ public class Battle : MonoBehaviour
             if (curMod > 1)
             {
                 int modify = (int)curMod;
-                _attacker.Hurt(HPModifyType.ChangeBlood, modify);
+                _attacker.Hurt(HPModifyType.ChangeBlood, modify, Vector3.zero, 0f);
             }
         }
         if (_activeSkill.m_SkillType == 1)

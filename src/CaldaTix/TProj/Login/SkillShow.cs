@@ -1,5 +1,4 @@
 using UnityEngine;
-using HOTA;
 
 //主动战法，开启界面
 public class SkillShow : MonoBehaviour

@@ -1,7 +1,5 @@
 using System.Security.Cryptography;
 
-namespace DarkMagicCommon
-{
     public enum ConfirmationType
     {
 
@@ -9,4 +7,3 @@ namespace DarkMagicCommon
         OK = 1,
         Content_And_Title
     }
-}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using EUlt.Store;
 
 public class GameTools
 {

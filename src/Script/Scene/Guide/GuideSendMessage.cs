@@ -79,7 +79,7 @@ public class GuideSendMessage : MonoBehaviour
                     {
                         if (BattleManager.Instance().m_Battles != null && BattleManager.Instance().m_Battles[0] != null)
                         {
-                            if (BattleManager.Instance().GetCurBattle().m_curAttackActor != null && BattleManager.Instance().GetCurBattle().m_curAttackActor.GetTempleType() == TempleType.JUNSHI)
+                            if (BattleManager.Instance().GetCurBattle().m_curAttackActor != null && BattleManager.Instance().GetCurBattle().m_curAttackActor.GetTempleType() == ActorTempleType.JUNSHI)
                             {
                                 mEventListener.onClick = OnClickInvalid;
                                 mSpeacialCurIndex = -1;

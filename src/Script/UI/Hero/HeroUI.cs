@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using xc;
 using hero;
 
 public partial class HeroUI : BaseUI {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using common;
-using UI.Equipment;
 using glyphs;
 using UnityEngine;
 using game.main;

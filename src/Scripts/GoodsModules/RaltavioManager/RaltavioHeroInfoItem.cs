@@ -150,10 +150,10 @@ public class RaltavioHeroInfoItem : RaltavioBase
                         break;
                     for (int j = 0; j < tAtts.m_realAtts.Count; ++j)
                     {
-                        IxdaNia.glyphs_AttBase tAtt = tAtts.m_realAtts[j];
+                        glyphs_AttBase tAtt = tAtts.m_realAtts[j];
                         if(tAtt.m_type == 0)
                         {
-                            IxdaNia.glyphs_Att_Att tAAtt = (IxdaNia.glyphs_Att_Att)tAtt;
+                            glyphs_Att_Att tAAtt = (glyphs_Att_Att)tAtt;
                             int type = tAAtt.m_Att;
                             if ((type >= BattleProperty.PhysicalDamage) && (type <= BattleProperty.Max))
                             {
@@ -229,10 +229,10 @@ public class RaltavioHeroInfoItem : RaltavioBase
                         break;
                     for (int j = 0; j < tAtts.m_realAtts.Count; ++j)
                     {
-                        IxdaNia.glyphs_AttBase tAtt = tAtts.m_realAtts[j];                        
+                        glyphs_AttBase tAtt = tAtts.m_realAtts[j];                        
                         if (tAtt.m_type == 1)
                         {
-                            IxdaNia.glyphs_Att_Skill tAAtt = (IxdaNia.glyphs_Att_Skill)tAtt;
+                            glyphs_Att_Skill tAAtt = (glyphs_Att_Skill)tAtt;
                             int skID = tAAtt.m_SkillID;
                             for (int k = 0; k < _List.size; ++k)                           
                             {
@@ -301,10 +301,10 @@ public class RaltavioHeroInfoItem : RaltavioBase
                         break;
                     for (int j = 0; j < tAtts.m_realAtts.Count; ++j)
                     {
-                        IxdaNia.glyphs_AttBase tAtt = tAtts.m_realAtts[j];
+                        glyphs_AttBase tAtt = tAtts.m_realAtts[j];
                         if (tAtt.m_type == 1)
                         {
-                            IxdaNia.glyphs_Att_Skill tAAtt = (IxdaNia.glyphs_Att_Skill)tAtt;
+                            glyphs_Att_Skill tAAtt = (glyphs_Att_Skill)tAtt;
                             int skID = tAAtt.m_SkillID;
                             for (int k = 0; k < _List.size; ++k)
                             {
@@ -343,10 +343,10 @@ public class RaltavioHeroInfoItem : RaltavioBase
                         break;
                     for (int j = 0; j < tAtts.m_realAtts.Count; ++j)
                     {
-                        IxdaNia.glyphs_AttBase tAtt = tAtts.m_realAtts[j];
+                        glyphs_AttBase tAtt = tAtts.m_realAtts[j];
                         if (tAtt.m_type == 0)
                         {
-                            IxdaNia.glyphs_Att_Att tAAtt = (IxdaNia.glyphs_Att_Att)tAtt;
+                            glyphs_Att_Att tAAtt = (glyphs_Att_Att)tAtt;
                             if (tAAtt.m_Att == 49 || tAAtt.m_Att == 50)
                             {
                                 score += tAAtt.m_Value;

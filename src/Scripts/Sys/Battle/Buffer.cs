@@ -206,11 +206,11 @@ public class Buffer
 		}
 		if (m_SpecialType == BuffSpecialType.XUWU)
 		{
-			m_Owner.GetActor().m_ModeFlag.SetBaiNiuColor(isAdd: true);
+			m_Owner.GetActor().m_ModeFlag.SetBaiNiuColor(true);
 		}
 		if (m_ID == 11044 || m_ID == 20078 || m_ID == 59)
 		{
-			m_Owner.GetActor().m_ModeFlag.SetTianShenShader(isAdd: false);
+			m_Owner.GetActor().m_ModeFlag.SetTianShenShader(false);
 		}
 		if (m_SpecialType == BuffSpecialType.Riding)
 		{
@@ -472,7 +472,7 @@ public class Buffer
 					num *= m_Owner.m_Info.GetHealEffect();
 				}
 				num *= (float)m_Numbers;
-				m_Owner.Hurt(HPModifyType.Normal, (int)(0f - num), Vector3.zero, 0.1f * (float)s_JumpIndex, null, (num < 0f) ? TIPTYPE.BufferRight : TIPTYPE.BufferLeft, isChaofeng: false, m_Data.m_Icon.ToString(), m_Data.m_SpecialType != BuffSpecialType.BeiTunShi);
+				m_Owner.Hurt(HPModifyType.Normal, (int)(0f - num), Vector3.zero, 0.1f * (float)s_JumpIndex, null, (num < 0f) ? TIPTYPE.BufferRight : TIPTYPE.BufferLeft, false, m_Data.m_Icon.ToString(), m_Data.m_SpecialType != BuffSpecialType.BeiTunShi);
 				s_JumpIndex++;
 				if (m_HurtIndex >= 0)
 				{
@@ -490,7 +490,7 @@ public class Buffer
 					num *= m_Owner.m_Info.GetHealEffect();
 				}
 				num *= (float)m_Numbers;
-				m_Owner.Hurt(HPModifyType.Normal, (int)(0f - num), Vector3.zero, 0.1f * (float)s_JumpIndex, null, (num < 0f) ? TIPTYPE.BufferRight : TIPTYPE.BufferLeft, isChaofeng: false, m_Data.m_Icon.ToString(), m_Data.m_SpecialType != BuffSpecialType.BeiTunShi);
+				m_Owner.Hurt(HPModifyType.Normal, (int)(0f - num), Vector3.zero, 0.1f * (float)s_JumpIndex, null, (num < 0f) ? TIPTYPE.BufferRight : TIPTYPE.BufferLeft, false, m_Data.m_Icon.ToString(), m_Data.m_SpecialType != BuffSpecialType.BeiTunShi);
 				s_JumpIndex++;
 				if (m_HurtIndex >= 0)
 				{
@@ -934,11 +934,11 @@ public class Buffer
 			}
 			if (m_Owner.IsActorAlive() && m_Owner.m_Info.GetBuffByType(BuffSpecialType.DUNPAI) != null)
 			{
-				m_Owner.SetAnim("idle2", m_Owner.IsCurAnimLoop(), isDefault: false);
+				m_Owner.SetAnim("idle2", m_Owner.IsCurAnimLoop(), false);
 			}
 			else
 			{
-				m_Owner.SetAnim(m_Owner.m_curAnimName, m_Owner.IsCurAnimLoop(), isDefault: false);
+				m_Owner.SetAnim(m_Owner.m_curAnimName, m_Owner.IsCurAnimLoop(), false);
 			}
 		}
 		if (_e.m_Effect <= 0 || Battle.s_isAutoToEnd)
@@ -991,11 +991,11 @@ public class Buffer
 		}
 		if (m_SpecialType == BuffSpecialType.XUWU)
 		{
-			m_Owner.GetActor().m_ModeFlag.SetBaiNiuColor(isAdd: false);
+			m_Owner.GetActor().m_ModeFlag.SetBaiNiuColor(false);
 		}
 		if (m_ID == 11044 || m_ID == 20078)
 		{
-			m_Owner.GetActor().m_ModeFlag.ResetShader(canMatch: false);
+			m_Owner.GetActor().m_ModeFlag.ResetShader(false);
 		}
 		if (m_SpecialType == BuffSpecialType.Riding)
 		{

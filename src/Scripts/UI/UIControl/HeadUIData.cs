@@ -5,6 +5,9 @@ using UnityEngine;
 public class HeadUIData : Flagable
 {
     private static HeadUIData _instance;
+    public const int CHANGEHEAD = (int)ConstDefineEnum.HeadUIData_Falg_HEADUIICON_INIT;
+    public const int CHANGENAME = (int)ConstDefineEnum.HeadUIData_Falg_NameProto_INIT;
+    public const int SENDREQUEST = (int)ConstDefineEnum.HeadUIData_Falg_GMPROTO_INIT;
 
     public List<int> HaveIcons;
     public int exit;

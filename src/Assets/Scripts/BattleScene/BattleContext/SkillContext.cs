@@ -1343,12 +1343,12 @@ public class SkillContext
 	public void DoModifyEffect(ActorControler _defender, ModifyEffect _effect, int _wave = 0)
 	{
 		ActorControler actorControler = _defender;
-		if (_effect.m_EffectBase == EffectType.Attacker)
+		if (_effect.m_EffectBase == EffectBase.Attacker)
 		{
 			actorControler = this.m_attacker;
 		}
 		ActorControler actorControler2 = _defender;
-		if (_effect.m_Target == EffectType.Attacker)
+		if (_effect.m_Target == EffectBase.Attacker)
 		{
 			actorControler2 = this.m_attacker;
 		}

@@ -1,8 +1,4 @@
-using strTypeDefine;
-using XEngineActor;
-using XEngineCommon;
 using UnityEngine;
-using XNetwork;
 
 public enum HPModifyType
 {
@@ -25,6 +21,7 @@ public enum HPModifyType
     BuffHurt,
     BuffHealth,
     SkillCast,
+    MaxHurt,
 }
 
 public enum HUDState

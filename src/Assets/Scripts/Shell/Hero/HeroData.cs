@@ -10,6 +10,7 @@ public class HeroData
     public static readonly int FAMU_SHOW_LVLIMIT = 17;
     public static readonly int RI_CHANG_TASK_LVLIMIT = 11;
     public static readonly int SKILL_OPEN_LVLIMIT = 5;
+    public enum Quality { GREEN = 1 }
     public int m_RoleID;
     public int m_SociatyStep;
     public int m_MoBaiMaxCount;

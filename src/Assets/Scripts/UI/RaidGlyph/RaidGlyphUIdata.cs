@@ -10,7 +10,7 @@ public class RaidGlyphBattleInfo
     public List<int> Bosses = new List<int>();
 }
 
-public class RaidGlyphUIdata : Flagable
+public partial class RaidGlyphUIdata : Flagable
 {
     static public RaidGlyphUIdata _instance = null;
     static public battle_info s_SelectBattle;

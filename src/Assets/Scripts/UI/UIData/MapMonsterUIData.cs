@@ -33,7 +33,7 @@ public class MapBossBattleInfo
     public List<MapBossBattle> battles = new List<MapBossBattle>();
 }
 
-public class MapMonsterUIData : Flagable
+public partial class MapMonsterUIData : Flagable
 {
     public static int s_MapMonsterType = (int)MAP_MONSTER.MONSRTER;
     public static int s_Index = 0;

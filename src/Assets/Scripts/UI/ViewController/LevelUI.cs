@@ -2282,7 +2282,7 @@ public class LevelUI : MonoBehaviour
 
 		UIEventListener OnCloseButtonControl = UIEventListener.Get(LineUpCloseButton);
 
-		OnCloseButtonControl.onClick = OnClickCloseButton;
+		OnCloseButtonControl.onClick = delegate(GameObject go) { OnClickCloseButton(go); };
 
 		UIEventListener OnButtonControl0 = UIEventListener.Get(HeroHeadButtonPanel);
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using pvp_1v1;
-using drama_data_transmit;
 using arena;
 public enum PVPUIMSG
 {
@@ -48,6 +47,23 @@ public class PvpUIData : Flagable
     public GameObject m_PvpUIRoot = null;
     public string m_TempMsgString;
     public int m_SaiJi = 1;
+    //界面(PvpUI2)检查的标记
+    public const int RECORD_SHOW = (int)PVPSTATEDATA.RECORD;
+    public const int RECORD_HIDE = 8192;
+    public const int LINE_SAVE_SUCCESS = 256;
+    public const int LINE_SAVE_FAIL = 512;
+    public const int FIGHT_SUCCESS = 1024;
+    public const int BATTLE_COVER_SHOW = 2097152;
+    public const int BATTLE_COVER_HIDE = 4194304;
+    public const int CLOSE_SCENE = (int)PVPSTATEMODEL.ISINBATTLE;
+    public const int CLOSE_SCENE_IN_PVP = 16777216;
+    //关卡界面(LevelUI)设的标记
+    public enum PvpUI_Flag
+    {
+        PvpUIData_Active = 32,
+        PvpUIData_EnterFormationSelectPadIndex = 65536,
+        PvpUIData_EnterFormationSelectPadIndex_DiWeiFinish = 262144,
+    }
     #region 单例
     public static PvpUIData Instance()
     {

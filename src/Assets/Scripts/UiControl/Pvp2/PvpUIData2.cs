@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using pvp_1v1;
-using drama_data_transmit;
 using arena;
 using hero;
 using arena_team;
@@ -53,6 +52,26 @@ public class PvpUIData2 : Flagable
     public ArenaRecord[] m_Records;
     public PVPUIPAGE m_PageToSet = PVPUIPAGE.NONE;
     public string m_TempMsgString;
+    //界面(PvpUI2)检查的标记
+    public const int HIDE_SELF = 1;
+    public const int REFRESH_ALL_UI = (int)PVPMODELSTATE.NEEDINIT;
+    public const int SET_AWARDLIST = (int)PVPSTATEDATA.NEEDSETAWARDS;
+    public const int BUZHEN_REFRESH_TEAM = (int)PVPSTATEDATA.NEEDREFUSHPLAYERFIGHT;
+    public const int BUZHEN_REFRESH_TAG_SKILL = (int)PVPSTATEDATA.NEEDINITSKILL;
+    public const int BUZHEN_REFRESH_TAB = (int)PVPSTATEDATA.ALREADYINIT;
+    public const int SKILL_DEFRESH_NAME = (int)PVPSTATEDATA.NEEDINITTACTICSDATA;
+    public const int CHANGE_PAGE = (int)PVPSTATEDATA.NEEDLOADPAGE;
+    public const int DUISHOU_INIT_PLAYERINFO = (int)PVPSTATEDATA.NEEDINITOPPLAYER;
+    public const int REFRESH_JIANSHEN = (int)PVPSTATEDATA.NEEDUPTATESKILL;
+    public const int NEXTSTATE = (int)PVPSTATEDATA.NEEDSENDFIGHT;
+    public const int SETDUISHOU = 16384;
+    public const int FIGHT_DISHOU = 32768;
+    //队伍线状态
+    public const int BUZHENING = (int)TEAMSTATE.MODIFY;
+    //m_NextState
+    public const int HIDE_PAGE = (int)PVPMODEL.HIDE_PAGE;
+    public const int SAVE_DEF = (int)PVPMODEL.SAVE_DEF;
+    public const int SAVE_ATK = (int)PVPMODEL.SAVE_ATK;
     public void Clear()
     {
         if (m_AtkLineUps != null)

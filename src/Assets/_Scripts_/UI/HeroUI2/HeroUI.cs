@@ -1,11 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using equip;
-using NetRpc;
 using System;
-using ClientProtocol;
-using com.GaldeVio.Almighty.Shared.Protocol;
-using Message;
 
 public partial class HeroUI : BaseUI
 {
@@ -404,7 +400,6 @@ public partial class HeroUI : BaseUI
         MObj.Obj = reqMessage;
         NetManger.Instance().AddHttpMsg(MObj);
     }
-    int reBornState = 0;
 
     private void RefreshReborn()
     {
@@ -474,7 +469,6 @@ public partial class HeroUI : BaseUI
 		m_RebornDetail.SetActive(false);
 	}
 
-    private bool m_bHighReborn = false;
     public void OnClickHigh(GameObject _O)
     {
         m_bHighReborn = !m_bHighReborn;
@@ -502,7 +496,6 @@ public partial class HeroUI : BaseUI
         }
     }
 
-	C0208_RebornReturnRespMessage m_RetunObj;
     private void OnMessage208(MessageObject Obj)
     {
         m_RetunObj = (C0208_RebornReturnRespMessage)Obj.Obj;

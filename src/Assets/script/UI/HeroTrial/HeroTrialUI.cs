@@ -38,6 +38,7 @@ public class hero_trial_info
 
 public class HeroTrialUIData:Flagable {
 
+    public const int BEGIN = 0x0008;
     public static bool s_CloseHeroTrail = false;
 	public static GameObject s_HeroTrialUIRoot;
     public static HeroTrialUIData _instance;
@@ -91,9 +92,9 @@ public class HeroTrialUIData:Flagable {
     // 收到重新刷新英雄试炼的协议
     public static void RefreshHeroTrial(herotrial.C1551_HeroTrialPanelRespMessage pMsg)
     {
-        LevelUIData.Instance().SetFlag((int)LevelUiEnum.UIMASK_HERO_PANEL, (int)ClearFlag.FLAG_END);
-        HeroTrialUIData.Instance().SetFlag((int)HeroTrialUIEnum.UIMASK_OPEN_RESP, (int)ClearFlag.FLAG_BEGIN);
-        _instance.ClearFlag((int)HeroTrialUIEnum.UIMASK_Destory, (int)ClearFlag.FLAG_BEGIN);
+        LevelUIData.Instance().SetFlag((int)LevelUiEnum.UIMASK_HERO_PANEL, (int)global::ClearFlag.FLAG_END);
+        HeroTrialUIData.Instance().SetFlag((int)HeroTrialUIEnum.UIMASK_OPEN_RESP, (int)global::ClearFlag.FLAG_BEGIN);
+        _instance.ClearFlag((int)HeroTrialUIEnum.UIMASK_Destory, (int)global::ClearFlag.FLAG_BEGIN);
 
         foreach (herotrial.HeroTrialPanelItem panel_item in pMsg.panelItems)
         {

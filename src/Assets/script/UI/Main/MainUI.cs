@@ -388,9 +388,9 @@ public class MainUI : MonoBehaviour
 			MainUIData.Instance().ClearFlag(1, 0);
 		}
 		SetEnetShow();
-		if (GuideManager.sGuideMark.GetStep(33, showError: false) != -1 && GuideManager.sGuideMark.GetStep(29, showError: false) != -1)
+		if (GuideManager.sGuideMark.GetStep(33, false) != -1 && GuideManager.sGuideMark.GetStep(29, false) != -1)
 		{
-			if (GuideManager.sGuideMark.GetStep(29, showError: false) < 95)
+			if (GuideManager.sGuideMark.GetStep(29, false) < 95)
 			{
 				MainUI_Discovery_Button.spriteName = "MainUI_H_discovery";
 			}
@@ -785,13 +785,13 @@ public class MainUI : MonoBehaviour
 		levelTipListener.onClick = OnClick_MainUI_LevelTip;
 		levelTipListener = UIEventListener.Get(m_LevelTipClose);
 		levelTipListener.onClick = OnClick_MainUI_LevelTipClose;
-		if (GuideManager.sGuideMark.GetStep(33, showError: false) == -1)
+		if (GuideManager.sGuideMark.GetStep(33, false) == -1)
 		{
 			return;
 		}
-		if (GuideManager.sGuideMark.GetStep(29, showError: false) != -1)
+		if (GuideManager.sGuideMark.GetStep(29, false) != -1)
 		{
-			if (GuideManager.sGuideMark.GetStep(29, showError: false) < 95)
+			if (GuideManager.sGuideMark.GetStep(29, false) < 95)
 			{
 				MainUI_Discovery_Button.spriteName = "MainUI_H_discovery";
 			}
@@ -842,7 +842,7 @@ public class MainUI : MonoBehaviour
 	{
 		GoToDataManager.Instance().CloseCurrentActiveUI();
 		AudioManager.Instance().PlayUIAudio("ButtonOK");
-		UIManager.Instance().CloseUI(GAMEUI.UI_ALTAR, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_ALTAR, false, false);
 		int appSwitchOpenLevel = DataManager.GetAppSwitchOpenLevel(DataManager.APP_SWITCH_TYPE.FAMU_ROBOT);
 		if (HeroData.s_heroData.m_Level < appSwitchOpenLevel)
 		{
@@ -992,7 +992,7 @@ public class MainUI : MonoBehaviour
 			}
 			MainUIData.Instance().heroChip = false;
 			PopMsgData.s_ShowBGStyle = 2;
-			PopMsgData.Instance().ShowPopMsg(TextIndex.MAINUI_714_0 + MainUIData.Instance().stars + TextIndex.MAINUI_714_1 + convertCount + TextIndex.MAINUI_714_2, new Vector3(0f, -0.6f, 0f), Color.white, null, 1f, 1f, isAdditive: false, 0.5f);
+			PopMsgData.Instance().ShowPopMsg(TextIndex.MAINUI_714_0 + MainUIData.Instance().stars + TextIndex.MAINUI_714_1 + convertCount + TextIndex.MAINUI_714_2, new Vector3(0f, -0.6f, 0f), Color.white, null, 1f, 1f, false, 0.5f);
 			PopMsgData.s_ShowBGStyle = 0;
 		}
 		if (BuildFunctionPanel._instance != null)
@@ -1048,8 +1048,8 @@ public class MainUI : MonoBehaviour
 			return;
 		}
 		AudioManager.Instance().PlayUIAudio("ButtonOK");
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING, false, false);
 		BuildingMoveUI.Close();
 		if (m_MainUI_arrowhead_ButtonEnable)
 		{
@@ -1101,8 +1101,8 @@ public class MainUI : MonoBehaviour
 
 	private void OnClick_MainUI_arrowhead(GameObject button)
 	{
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING, false, false);
 		UIManager.Instance().CloseHelpUI();
 		BuildingMoveUI.Close();
 		if (!m_MainUI_arrowhead_ButtonEnable)
@@ -1301,7 +1301,7 @@ public class MainUI : MonoBehaviour
 		BuildingMoveUI.Close();
 		MainUIData.Instance().EnterBuildingUI();
 		MainUIData.Instance().PanelOpenPackupConfig();
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 	}
 
 	private void OnClick_MainUI_Task(GameObject button)
@@ -1324,7 +1324,7 @@ public class MainUI : MonoBehaviour
 		MessageSendManager.Instance().Send400Proto();
 		MainUIData.Instance().PanelOpenPackupConfig();
 		UIManager.Instance().ShowUI(GAMEUI.UI_TASK, HidenUIType.NO);
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 	}
 
 	private void OnClick_MainUI_battle(GameObject button)
@@ -1355,7 +1355,7 @@ public class MainUI : MonoBehaviour
 			GuideManager.sStartLocalGuide = false;
 		}
 		PackupComponentSetUp();
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 		SceneManager.Instance().BackUpdateCurSceneCamera();
 		CampaignUIData.GetLastID();
 		int last_id = CampaignUIData.s_LastNormalLevelID;
@@ -1372,7 +1372,7 @@ public class MainUI : MonoBehaviour
 			last_id = CampaignUIData.s_LastNormalLevelID;
 			CampaignUIData.s_CampaignLastFinishLevel = -1;
 		}
-		MainUIData.Instance().EnterLevelUI(fromCity: false, last_id, isScene: true);
+		MainUIData.Instance().EnterLevelUI(false, last_id, true);
 	}
 
 	public void GuidePackupComponentSetUp()
@@ -1442,9 +1442,9 @@ public class MainUI : MonoBehaviour
 		{
 			MainUIData.curSelectUI = MENU_UI_TYPE.MENU_UI_BATTLE;
 			PackupComponentSetUp();
-			UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 			SceneManager.Instance().BackUpdateCurSceneCamera();
-			MainUIData.Instance().EnterLevelUI(fromCity: false, -1, isScene: false);
+			MainUIData.Instance().EnterLevelUI(false, -1, false);
 		}
 	}
 
@@ -1487,9 +1487,9 @@ public class MainUI : MonoBehaviour
 		{
 			MainUIData.curSelectUI = MENU_UI_TYPE.MENU_UI_BATTLE;
 			PackupComponentSetUp();
-			UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 			SceneManager.Instance().BackUpdateCurSceneCamera();
-			MainUIData.Instance().EnterLevelUI(fromCity: false, -1, isScene: true);
+			MainUIData.Instance().EnterLevelUI(false, -1, true);
 		}
 	}
 
@@ -1497,7 +1497,7 @@ public class MainUI : MonoBehaviour
 	{
 		GoToDataManager.Instance().CloseCurrentActiveUI();
 		AudioManager.Instance().PlayUIAudio("ButtonOK");
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 		BuildingMoveUI.Close();
 		MainUIData.Instance().EnterRechargeUI();
 	}
@@ -1508,7 +1508,7 @@ public class MainUI : MonoBehaviour
 		if (HeroData.s_heroData.m_Level >= HeroData.DIAN_JIN_SHOW_LVLIMIT)
 		{
 			AudioManager.Instance().PlayUIAudio("ButtonOK");
-			UIManager.Instance().CloseUI(GAMEUI.UI_ALTAR, playCloseAudio: false, packUp: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_ALTAR, false, false);
 			MainUIData.Instance().SetFlag(131072, 0);
 		}
 		else
@@ -1570,7 +1570,7 @@ public class MainUI : MonoBehaviour
 	{
 		((Component)mSmallFunctionUI).gameObject.SetActive(value: false);
 		AudioManager.Instance().PlayUIAudio("ButtonOK");
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 		BuildingMoveUI.Close();
 		MainUIData.Instance().EnterHeadUIScene();
 	}
@@ -1578,7 +1578,7 @@ public class MainUI : MonoBehaviour
 	private void OnClick_MainUI_Rank(GameObject button)
 	{
 		AudioManager.Instance().PlayUIAudio("ButtonOK");
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 		BuildingMoveUI.Close();
 		MessageSendManager.Instance().Send1100Proto(8);
 	}
@@ -1586,7 +1586,7 @@ public class MainUI : MonoBehaviour
 	private void OnClick_MainUI_ZhanBao(GameObject button)
 	{
 		AudioManager.Instance().PlayUIAudio("ButtonOK");
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 		BuildingMoveUI.Close();
 		MainUIData.Instance().EnterZhanBaoUI();
 	}
@@ -1594,7 +1594,7 @@ public class MainUI : MonoBehaviour
 	private void OnClick_MainUI_CangKu(GameObject button)
 	{
 		AudioManager.Instance().PlayUIAudio("ButtonOK");
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 		BuildingMoveUI.Close();
 		DepotUIData.CurItemFliter = goods_fliter_type.goods_type_fliter_all;
 		DepotUIData.Instance().SetFlag(256, 0);
@@ -1610,7 +1610,7 @@ public class MainUI : MonoBehaviour
 	private void OnClick_MainUI_friend(GameObject button)
 	{
 		AudioManager.Instance().PlayUIAudio("ButtonOK");
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 		BuildingMoveUI.Close();
 		UIManager.Instance().ShowUI(GAMEUI.UI_Friend, HidenUIType.NO);
 	}
@@ -1618,7 +1618,7 @@ public class MainUI : MonoBehaviour
 	private void OnClick_MainUI_activity(GameObject button)
 	{
 		AudioManager.Instance().PlayUIAudio("ButtonOK");
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 		BuildingMoveUI.Close();
 		MessageSendManager.Instance().Send700Proto();
 	}
@@ -1626,7 +1626,7 @@ public class MainUI : MonoBehaviour
 	private void OnClick_MainUI_chat(GameObject button)
 	{
 		AudioManager.Instance().PlayUIAudio("ButtonOK");
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 		BuildingMoveUI.Close();
 		MainUIData.Instance().EnterChatUI();
 		MainUI_chat_Button.SetActive(value: false);
@@ -1635,7 +1635,7 @@ public class MainUI : MonoBehaviour
 	private void OnClick_MainUI_Library(GameObject button)
 	{
 		AudioManager.Instance().PlayUIAudio("ButtonOK");
-		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+		UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 		BuildingMoveUI.Close();
 		SummonUIData.Instance().m_ForceRefresh = true;
 		SummonUIData.Instance().m_SourceID = -1;
@@ -1898,7 +1898,7 @@ public class MainUI : MonoBehaviour
 				return;
 			}
 			MainUIData.curSelectUI = MENU_UI_TYPE.MENU_UI_HERO;
-			UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, playCloseAudio: false, packUp: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false, false);
 			SceneManager.Instance().BackUpdateCurSceneCamera();
 			WaitingUIData.Instance().ShowWaitingUI(null, -1);
 			if (HeroUIData.HeroActorObject == null)
@@ -1944,11 +1944,11 @@ public class MainUI : MonoBehaviour
 				LevelUIData.Instance().s_LevelUI.ExitLevelScence();
 				LevelUIData.Instance().s_LevelUI.NotOpenMenu = true;
 			}
-			UIManager.Instance().CloseUI(GAMEUI.UI_LEVEL, playCloseAudio: false, packUp: false);
-			UIManager.Instance().CloseUI(GAMEUI.UI_MAIN, playCloseAudio: false, packUp: false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_LEVEL, false, false);
+			UIManager.Instance().CloseUI(GAMEUI.UI_MAIN, false, false);
 			if (UIManager.Instance().GetUIObject(GAMEUI.UI_CITY, false).activeSelf)
 			{
-				UIManager.Instance().CloseUI(GAMEUI.UI_CITY, playCloseAudio: false, packUp: false);
+				UIManager.Instance().CloseUI(GAMEUI.UI_CITY, false, false);
 				BattleManager.s_RecordFromeCity = true;
 			}
 			else
@@ -1958,12 +1958,12 @@ public class MainUI : MonoBehaviour
 			if (UIManager.Instance().isUIShow(GAMEUI.UI_PVPBEST))
 			{
 				BattleManager.s_RecordFromZuiQiang = true;
-				UIManager.Instance().CloseUI(GAMEUI.UI_PVPBEST, playCloseAudio: false, packUp: false);
+				UIManager.Instance().CloseUI(GAMEUI.UI_PVPBEST, false, false);
 			}
 			else if (UIManager.Instance().isUIShow(GAMEUI.UI_RANKLIST))
 			{
 				BattleManager.s_RecordFromRank = true;
-				UIManager.Instance().CloseUI(GAMEUI.UI_RANKLIST, playCloseAudio: false, packUp: false);
+				UIManager.Instance().CloseUI(GAMEUI.UI_RANKLIST, false, false);
 			}
 			else
 			{
@@ -2158,7 +2158,7 @@ public class MainUI : MonoBehaviour
 						buildFunction.CheckCollectFunction();
 					}
 				}
-				if (GuideManager.sGuideMark.GetStep(29, showError: false) != -1)
+				if (GuideManager.sGuideMark.GetStep(29, false) != -1)
 				{
 					GuideManager.SetGuideOpen(GuideType.Guide_NewGuide2, null);
 				}
@@ -2367,7 +2367,7 @@ public class MainUI : MonoBehaviour
 			if (mShowHeroEffect == null)
 			{
 				mShowHeroEffect = UnityEngine.Object.Instantiate(Resources.Load("Effect/UI/jiaosediguang/jiaosediguang")) as GameObject;
-				UtilTools.SetLayer(mShowHeroEffect, 29, includeChildren: true);
+				UtilTools.SetLayer(mShowHeroEffect, 29, true);
 			}
 			mShowHeroEffect.gameObject.SetActive(value: false);
 			ShowHero.SetActive(value: true);
@@ -2698,7 +2698,7 @@ public class MainUI : MonoBehaviour
 				CampaignDetailUI.CheckHelpData();
 				LevelUIData.s_enterFromCityLevelShow = true;
 				SceneManager.Instance().BackUpdateCurSceneCamera();
-				MainUIData.Instance().EnterLevelUI(fromCity: false, -1, isScene: true);
+				MainUIData.Instance().EnterLevelUI(false, -1, true);
 				ActorDataManager.CurBattleID = battleInfo.id;
 				ActorDataManager.s_MaxGroup = battleInfo.group;
 			}

@@ -1038,7 +1038,7 @@ public class MessageSendManager
     {
         MessageObject message = MessageObject.GetMessageObject();
         message.CmdID = 152;
-        C0152_GoodsComposeReqMessage proto = new C0152_GoodsComposeReqMessage();
+        compose.C0152_GoodsComposeReqMessage proto = new compose.C0152_GoodsComposeReqMessage();
         proto.targetGoodsId = targetGoodsId;
         message.Obj = proto;
         message.DataType = 8;

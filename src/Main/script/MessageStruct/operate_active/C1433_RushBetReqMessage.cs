@@ -1,5 +1,4 @@
 using System;
-using SystemModel;
 
 namespace operate_active
 {

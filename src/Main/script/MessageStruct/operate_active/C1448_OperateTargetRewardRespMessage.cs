@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SystemModel;
 
 namespace operate_active
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using LevelSelectDataCreater = PvpBattle;
 
 public class BattleFight
 {

@@ -4,6 +4,13 @@ using System;
 using System.Collections.Generic;
 public class HeroUIData : Flagable
 {
+    // the HeroFlag bits the replies set (REFRESH_EXP_BOOK and HIDE_DEPOT_ONLY in group 1)
+    public const int REFRESH_HEROLIST = HeroFlag.FreshHeroUIHeadItem;
+    public const int REFRESH_EQUIP_EFFECT = HeroFlag.EquipItemDataFresh;
+    public const int REFRESH_INFO = HeroFlag.HeroFreshExpAndLevel;
+    public const int REFRESH_EXP_BOOK = HeroFlag.FreshHeroExp;
+    public const int HIDE_DEPOT_ONLY = HeroFlag.EquipOneKeyFresh;
+
     public int m_DefaultID;//如果进入英雄界面需要显示的英雄
     public int m_EnterParam;//如果参数是1 那么直接弹出
 

@@ -88,7 +88,7 @@ public class ErrorUI : MonoBehaviour
         {
             if (HeroData.s_heroData.m_Level >= HeroData.DIAN_JIN_SHOW_LVLIMIT)
             {
-                MainUIData.Instance().SetFlag(GAMEUI.UI_DIANJIN);
+                MainUIData.Instance().SetFlag((int)MainUIData.FLAG_ID.BUYMORE_GOLD);
             }
         }
         else if (m_Param == Error_TYPE.PassPortError)

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Security.Cryptography;
-using Utils;
 
 public class UtilTools
 {
@@ -751,7 +750,7 @@ public class UtilTools
         return "[ff0000]" + TextIndex.SUMMON_HERO_PRO_1;
     }
 
-    public static void SetLayer(GameObject _Obj,int layer,bool setChild,int ignoreLayer = -1)
+    public static void SetLayer(GameObject _Obj,int layer,bool setChild = true,int ignoreLayer = -1)
     {
         if (!setChild)
         {

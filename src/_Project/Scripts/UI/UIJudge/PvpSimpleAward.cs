@@ -105,7 +105,7 @@ public class PvpSimpleAward : MonoBehaviour
                 if (goodinfo != null)
                 {
                     m_Awards[_CheckNum].transform.FindChild("Icon").GetComponent<UISprite>().spriteName = (goodinfo.imageId).ToString();
-                    m_Awards[_CheckNum].transform.GetComponent<UISprite>().spriteName = UtilTools.GetItemBGByQulity((int)goodinfo.qualityType, (int)goodinfo.goodsType);
+                    m_Awards[_CheckNum].transform.GetComponent<UISprite>().spriteName = UtilTools.GetItemBGByQulity((int)goodinfo.qualityType, goodinfo.goodsType);
                     m_Awards[_CheckNum].transform.FindChild("0").GetComponent<UILabel>().text = (m_Data.m_goodsCount[i]).ToString();
                 }
                 _CheckNum++;

@@ -1190,7 +1190,7 @@ public class UIManager
         }
     }
 
-    public void CloseUI(GAMEUI uiType, bool bShowFrontUI, bool bDestoryed)
+    public void CloseUI(GAMEUI uiType, bool bShowFrontUI = true, bool bDestoryed = false)
     {
         if (IsSubCityUI(uiType))
         {

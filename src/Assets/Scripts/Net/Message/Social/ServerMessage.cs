@@ -3,7 +3,7 @@ using System.ComponentModel;
 using ProtoBuf;
 using System.Collections.Generic;
 
-namespace socail
+namespace social
 {
     [Serializable, ProtoContract(Name = @"SocialFriendItem")]
     public class SocialFriendItem : IExtensible
@@ -157,6 +157,13 @@ namespace socail
     [Serializable, ProtoContract(Name = @"C0221_SocialFriendListReqMessage")]
     public class C0221_SocialFriendListReqMessage : IExtensible
     {
+        private int _page;
+        [ProtoMember(1, IsRequired = false, Name = @"page", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+        public int page
+        {
+            get { return _page; }
+            set { _page = value; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

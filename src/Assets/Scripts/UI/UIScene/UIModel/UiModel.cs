@@ -1,9 +1,10 @@
-using XNetwork;
 
 
 public static class MenuFlag
 {
     public const int UpdateMenuItem = 0x01;
+    public const int MENU_FLAG_BATTLE_FIELD = 0x04;
+    public const int MENU_FLAG_HERO_HOME = 0x200;
 
 }
 
@@ -25,7 +26,7 @@ public enum HelpStep
     Battle //挑战
 }
 
-class MainUIData
+partial class MainUIData
 {
     public int topReourceYOffset = 0;
     public float topReourceXOffset = 0;

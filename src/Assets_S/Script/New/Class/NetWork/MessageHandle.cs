@@ -75,6 +75,14 @@ public class MessageHandle
         return mMessageHandle;
     }
 
+    public void RegisterMessage(int MessageId, DelMessage MessageHandler)
+    {
+        DelMessage CurMessageList = null;
+        mMessageDict.TryGetValue(MessageId, out CurMessageList);
+        mMessageDict[MessageId] = (DelMessage)Delegate.Combine(CurMessageList, MessageHandler);
+        MessageIdList.Add(MessageId);
+    }
+
     public void UnRegisterMessage(int MessageId, DelMessage MessageHandler)
     {
         DelMessage CurMessageList = null;

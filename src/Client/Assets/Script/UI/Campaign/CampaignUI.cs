@@ -111,10 +111,10 @@ public class CampaignUI : MonoBehaviour {
 		Refresh(true);
 
 		if(GuideManager.CheckGuideRuning()){
-			if(GuideManager.sGuideManager.CheckGuideStep(GuideManager.GuideType.Guide_NewGuide8,1) || 
-				GuideManager.sGuideManager.CheckGuideStep(GuideManager.GuideType.Guide_NewGuide10,1) || 
-				GuideManager.sGuideManager.CheckGuideStep(GuideManager.GuideType.Guide_NewGuide15,13) || 
-				GuideManager.sGuideManager.CheckGuideStep(GuideManager.GuideType.Guide_NewGuide15,14)){
+			if(GuideManager.sGuideManager.CheckGuideStep(GuideType.Guide_NewGuide8,1) || 
+				GuideManager.sGuideManager.CheckGuideStep(GuideType.Guide_NewGuide10,1) || 
+				GuideManager.sGuideManager.CheckGuideStep(GuideType.Guide_NewGuide15,13) || 
+				GuideManager.sGuideManager.CheckGuideStep(GuideType.Guide_NewGuide15,14)){
 				GuideManager.sGuideManager.Next();
 			}
 		}else{
@@ -849,7 +849,7 @@ public class CampaignUI : MonoBehaviour {
 				int tLevelId = CampaignUIData.s_ChapterID * 10 + i + 1;
 				battle_info tBattleInfo = DataManager.GetBattleInfo(tLevelId);
 			if(DataManager.GetBattleOpen(tLevelId) && tBattleInfo.star == 0 ){
-					if(GuideManager.CheckGuideRuning() && GuideManager.sGuideType == GuideManager.GuideType.Guide_NewGuide8){
+					if(GuideManager.CheckGuideRuning() && GuideManager.sGuideType == GuideType.Guide_NewGuide8){
 					}else{
 						
 						m_Effect.SetActive(true);

@@ -2,7 +2,6 @@ using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using EUlt.Store;
 
 public class TextManager
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using EUlt.Store;
 
 public class TimeManager
 {

@@ -1,5 +1,4 @@
 using arena;
-using Data;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -4,6 +4,15 @@ using System.Collections.Generic;
 
 public class InfiniteTrailUIdata : Flagable
 {
+	public const int WAIT = (int)InfiniteTrailEnum.UIMASK_BEGIN_ATTACK;
+
+	public enum Flag : uint
+	{
+		Flag_Active = (uint)InfiniteTrailEnum.UIMASK_REFRESH,
+		Flag_EnterFormationSelectPadIndex = (uint)InfiniteTrailEnum.UIMASK_ShowCover,
+		Flag_EnterFormationSelectPadIndex_DiWeiFinish = (uint)InfiniteTrailEnum.UIMASK_HideCover,
+	}
+
 	public static battle_info s_SelectBattle;
 	public static InfiniteTrailInfo s_TmpTrialBattle;
 	

@@ -101,6 +101,21 @@ public class ArenaRankRewardInfo
 
 public class ArenaUIData : Flagable
 {
+    // the bits arenaUI checks (group 0) that the replies set
+    public const int OPENRESET = 0x20;          // 隐藏增加挑战次数面板
+    public const int SYSTEM = 0x10000;          // 刷新时间
+    public const int RESETAREAN = 0x20000;      // 刷新防守阵容
+    public const int NEXT = 0x80000;            // 清除冷却
+    public const int NCTIME = 0x100000;         // 挑战次数已重置,开始挑战
+    public const int HIDENCURRANK = 0x800000;   // 进入战斗
+
+    public enum ArenaUI_Flag : uint
+    {
+        ArenaUIData_Active = 0x4,                                       // show the panel again
+        ArenaUIData_EnterFormationSelectPadIndex = 0x200000,            // cover on
+        ArenaUIData_EnterFormationSelectPadIndex_DiWeiFinish = 0x400000, // cover off
+    }
+
     public enum ArenaFlags : uint
     {
         ArenaFlag_OpenArena = 1 << 1,

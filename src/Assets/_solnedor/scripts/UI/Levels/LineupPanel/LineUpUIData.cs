@@ -1,4 +1,3 @@
-using Newbie;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -399,7 +398,7 @@ public class LineUpUIData : Flagable
 		pData.m_CaseID = pItem.heroId;
 		if (setHp)
 		{
-			pData.m_CurHpPercent = (float)pItem.curHP;
+			pData.m_CurHpPercent = (int)pItem.curHP;
 		}
 		pData.SetLevel(pItem.level);
 		pData.SetStar(pItem.star);

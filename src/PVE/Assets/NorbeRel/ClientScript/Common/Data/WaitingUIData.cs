@@ -64,7 +64,7 @@ public class WaitingUIData : Flagable
         UIManager.Instance().ShowWaiting(0.2f);
     }
 
-    public void ShowWaitingUI(MessageObject obj, int DataType = -1)
+    public void ShowWaitingUI(MessageObject obj = null, int DataType = -1)
     {
         if (obj != null && WaitingProtoID == obj.CmdID)
         {
@@ -92,7 +92,7 @@ public class WaitingUIData : Flagable
         UIManager.Instance().CloseWaiting();
     }
 
-    public void CloseWaitingUI(short ID)
+    public void CloseWaitingUI(short ID = -1)
     {
         if (s_Type == 0)
         {

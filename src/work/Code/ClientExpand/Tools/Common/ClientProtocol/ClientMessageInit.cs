@@ -75,7 +75,7 @@ public static class ClientMessageInit
 		MessageCreate.INSTANCE.AddSenderProtocol((short)T.T0140_LUMBER_INFO_REQ);
 		MessageCreate.INSTANCE.AddSenderProtocol<C0141_LumberAwardReqMessage>(T.T0141_LUMBER_AWARD_REQ);
 		MessageCreate.INSTANCE.AddSenderProtocol<C0151_GoodsSellReqMessage>(T.T0151_GOODS_SELL_REQ);
-		MessageCreate.INSTANCE.AddSenderProtocol<C0152_GoodsComposeReqMessage>(T.T0152_GOODS_COMPOSE_REQ);
+		MessageCreate.INSTANCE.AddSenderProtocol<compose.C0152_GoodsComposeReqMessage>(T.T0152_GOODS_COMPOSE_REQ);
 		MessageCreate.INSTANCE.AddSenderProtocol<C0153_GoodsOneKeySellReqMessage>(T.T0153_GOODS_ONE_KEY_SELL_REQ);
 		MessageCreate.INSTANCE.AddSenderProtocol<C0154_GoodsUseReqMessage>(T.T0154_GOODS_USE_REQ);
 		MessageCreate.INSTANCE.AddSenderProtocol<C0200_EquipEnchantReqMessage>(T.T0200_EQUIP_ENCHANT_REQ);

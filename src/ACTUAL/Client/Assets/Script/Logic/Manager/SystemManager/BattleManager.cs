@@ -1,6 +1,5 @@
 using UnityEngine;
-using com.game.module.test;
-using com.game.Public.Message;
+using WNData = common.GoodsItem;
 
 public class BattleManager
 {

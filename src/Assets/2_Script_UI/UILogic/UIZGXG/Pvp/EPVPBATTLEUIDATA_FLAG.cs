@@ -1,0 +1,18 @@
+// PvpBattleUIData flags (group 0), the bits PvpBattleUIData sets as numbers
+public enum EPVPBATTLEUIDATA_FLAG
+{
+    CLOSE_BATTLE = 1,
+    CLOSE_COVER = 2,
+    OPEN_BATTLE = 4,
+    BAT_BUTTON_ON = 8,
+    BAT_BUTTON_OFF = 16,
+    CANCEL_BATTLE = 32,
+    REHREH_LEFT_PERSON = 64,
+    BUY_KILL = 512,
+    REFRESH_SHOW = 1024,
+    REFRESH_SCORE = 2048,
+    CLOSE_BUY_KILL = 4096,
+    REFRESH_FORMATION = 131072,
+    COVER_OPEN = 262144,
+    START_BATTLE = 8388608,
+}

@@ -1,0 +1,6 @@
+/// <summary> config row filled by DataManager </summary>
+public class vip_base
+{
+    public int vipLevel;
+    public int chargeGoldMoney;
+}

@@ -1,0 +1,20 @@
+public enum ActivityGotoType
+{
+    gototype_none,
+    gototype_general_campaign,
+    gototype_elite_campaign,
+    gototype_em_campaign,
+    gototype_tiger_mountion_campaign,
+    gototype_building_list,
+    gototype_pvp_fight,
+    gototype_pk_arena_fight,
+    gototype_copy_fight,
+    gototype_altar_list,
+    gototype_mercenary_list,
+    gototype_night_warfare,
+    gototype_hero_test,
+    gototype_recharge,
+    gototype_month_card,
+    gototype_time_crack_fight,
+    gototype_first_pay
+}

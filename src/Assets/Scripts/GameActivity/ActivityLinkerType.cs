@@ -1,0 +1,4 @@
+public enum ActivityLinkerType
+{
+    ACTIVITY_SERVER_LOGIN
+}

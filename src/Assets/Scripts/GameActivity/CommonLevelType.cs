@@ -1,0 +1,4 @@
+public enum CommonLevelType
+{
+    COMMON_Open_Campaign
+}

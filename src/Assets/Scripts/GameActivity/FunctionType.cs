@@ -1,0 +1,11 @@
+public enum FunctionType
+{
+    Function_PvP,
+    Function_PK,
+    Function_GuildTemple,
+    Function_Night,
+    Function_HeroCheck,
+    Function_Time_Crack,
+    Funciton_Voyage,
+    COLLECTION
+}

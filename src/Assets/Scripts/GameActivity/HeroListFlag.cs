@@ -1,0 +1,4 @@
+public enum HeroListFlag
+{
+    FLAG_ADVENTURE
+}

@@ -1,0 +1,4 @@
+public enum OperateActiveType
+{
+    OPERATEACTIVITY_LE_BANK
+}

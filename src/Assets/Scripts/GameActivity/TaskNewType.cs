@@ -1,0 +1,4 @@
+public enum TaskNewType
+{
+    commonTask_Type
+}

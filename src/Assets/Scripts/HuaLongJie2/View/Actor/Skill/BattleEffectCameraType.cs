@@ -1,0 +1,4 @@
+public enum BattleEffectCameraType
+{
+    FOLLOW_ATTACKER = 0,
+}

@@ -1,0 +1,5 @@
+// render layers by number
+public enum GameLayer
+{
+    LM_NGUI_MODEL = 17,
+}

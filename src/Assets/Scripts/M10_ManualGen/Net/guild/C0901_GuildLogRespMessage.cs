@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace guild
+{
+    [ProtoContract(Name=@"C0901_GuildLogRespMessage")]
+    [global::System.Serializable]
+    public partial class C0901_GuildLogRespMessage : IExtensible
+    {
+        public C0901_GuildLogRespMessage() {}
+
+        private int _result = default(int);
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+        public int result
+        {
+            get { return _result; }
+            set { _result = value; }
+        }
+
+        private string _info = "";
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValueAttribute("")]
+        public string info
+        {
+            get { return _info; }
+            set { _info = value; }
+        }
+
+        private readonly List<GuildLogItem> _logs = new List<GuildLogItem>();
+
+        [global::ProtoBuf.ProtoMember(3, Name=@"logs", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public List<GuildLogItem> logs
+        {
+            get { return _logs; }
+        }
+
+        IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

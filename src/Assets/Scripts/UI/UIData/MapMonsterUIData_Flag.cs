@@ -1,0 +1,10 @@
+// names of the map monster screen's flags (the numbers MapMonsterUI checks, group 0)
+public partial class MapMonsterUIData
+{
+    public enum MapMonsterUI_Flag : uint
+    {
+        MapMonsterUIData_Active = 4,                                  // show the panel again
+        MapMonsterUIData_EnterFormationSelectPadIndex = 32,           // cover on
+        MapMonsterUIData_EnterFormationSelectPadIndex_DiWeiFinish = 64, // cover off
+    }
+}

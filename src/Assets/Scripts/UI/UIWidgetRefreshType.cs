@@ -1,0 +1,4 @@
+public enum UIWidgetRefreshType
+{
+    LINE_UP_INFO
+}

@@ -1,0 +1,26 @@
+public enum VIPType
+{
+    daySweepTicketNum,
+    dayBuyPowerNum,
+    dayGoldhandNum,
+    daySkillPointNum,
+    dayResetBattleNum,
+    dayArenaChallNum,
+    addMercenaryNum,
+    addSkillPointNum,
+    addGlyphsCritOdds,
+    addPopulationNum,
+    arenaCDOver,
+    randomMonger,
+    battleRaidsMixTimes,
+    vipIcons,
+    expedition,
+    dayHireLumberNum,
+    buyKillNumTimes,
+    tigerMachineNum,
+    treeResetTimes,
+    endlessTrialResetTimes,
+    skillPointReduceRenewSec,
+    arenaCdReduceSec,
+    sociaty
+}

@@ -1,0 +1,4 @@
+public enum AppIDType
+{
+    APP_YAOGUAIXING = 7,
+}

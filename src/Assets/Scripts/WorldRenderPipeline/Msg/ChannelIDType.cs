@@ -1,0 +1,4 @@
+public enum ChannelIDType
+{
+    CNANNEL_TA = 1501,
+}

@@ -1,0 +1,4 @@
+public enum FirstLoginCheck
+{
+    FIRST_LOGIN_YES = 1,
+}

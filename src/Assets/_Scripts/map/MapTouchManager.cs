@@ -1,0 +1,102 @@
+using UnityEngine;
+
+// the world map's touch panel (LevelUI's "BgTouch"): it keeps the point the map camera looks at
+// and moves it to a map building when one is picked
+public class MapTouchManager : MonoBehaviour
+{
+    public static MapTouchManager _instance;
+
+    public static float m_curCameraTime = 0f;
+    public static float m_MaxCameraTime = 1f;
+    public static bool m_IsSwitchBuilding = false;
+    public static bool m_HasSwitchBuidling = false;
+    public static float m_pSwitchTime = 0f;
+    public static float m_pMaxSwitchTime = 0.5f;
+    public static GameObject m_pSwitchBuilding;
+
+    public Transform Target;
+    public float mDegX = 0f;
+    public float mDegY = 45f;
+    public float mCurDistance = 10f;
+    public float BattlePosNearOffset = 0f;
+
+    private Vector3 m_SwitchFrom;
+
+    public static MapTouchManager Instance()
+    {
+        return _instance;
+    }
+
+    void Awake()
+    {
+        _instance = this;
+        if (Target == null)
+        {
+            Target = new GameObject("MapCameraTarget").transform;
+        }
+    }
+
+    void OnDestroy()
+    {
+        if (_instance == this)
+        {
+            _instance = null;
+        }
+    }
+
+    public static void SwitchToMapBuilding(GameObject _building)
+    {
+        if (_building == null)
+        {
+            return;
+        }
+        m_pSwitchBuilding = _building;
+        m_IsSwitchBuilding = true;
+        m_HasSwitchBuidling = true;
+        m_pSwitchTime = 0f;
+        if (_instance != null)
+        {
+            _instance.m_SwitchFrom = _instance.Target.position;
+        }
+    }
+
+    // the picked building stands out a little
+    public static void SetMapBuildingScale(GameObject _building)
+    {
+        if (m_pSwitchBuilding != null && m_pSwitchBuilding != _building)
+        {
+            m_pSwitchBuilding.transform.localScale = Vector3.one;
+        }
+        if (_building != null)
+        {
+            _building.transform.localScale = Vector3.one * 1.1f;
+        }
+    }
+
+    // a guide step taps the screen: the building the camera went to gets the click
+    public void OnGuideClickScreen()
+    {
+        if (m_pSwitchBuilding != null)
+        {
+            m_pSwitchBuilding.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+        }
+    }
+
+    void Update()
+    {
+        m_curCameraTime += Time.deltaTime;
+        if (!m_IsSwitchBuilding)
+        {
+            return;
+        }
+        m_pSwitchTime += Time.deltaTime;
+        if (m_pSwitchBuilding != null)
+        {
+            Target.position = Vector3.Lerp(m_SwitchFrom, m_pSwitchBuilding.transform.position, Mathf.Clamp01(m_pSwitchTime / m_pMaxSwitchTime));
+        }
+        if (m_pSwitchTime >= m_pMaxSwitchTime)
+        {
+            m_IsSwitchBuilding = false;
+        }
+    }
+}

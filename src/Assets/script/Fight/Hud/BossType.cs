@@ -1,0 +1,5 @@
+public enum BossType
+{
+    TYPE_NORMAL = 0,
+    TYPE_BOSS = 1,
+}

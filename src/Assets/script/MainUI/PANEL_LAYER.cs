@@ -1,0 +1,5 @@
+public enum PANEL_LAYER
+{
+    GUIDE_LAYER,
+    SYSTEM_LAYER
+}

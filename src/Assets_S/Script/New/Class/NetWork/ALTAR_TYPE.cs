@@ -1,0 +1,5 @@
+public enum ALTAR_TYPE
+{
+    NORMAL,
+    HEROIC
+}

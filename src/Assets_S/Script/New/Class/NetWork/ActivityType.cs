@@ -1,0 +1,4 @@
+public enum ActivityType
+{
+    Hero_trial
+}

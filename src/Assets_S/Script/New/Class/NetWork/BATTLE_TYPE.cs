@@ -1,0 +1,5 @@
+public enum BATTLE_TYPE
+{
+    RBT_Result_Glyph,
+    RBT_Infinite_Trial
+}

@@ -1,0 +1,4 @@
+public enum BattleAddType
+{
+    EN_HeroExp
+}

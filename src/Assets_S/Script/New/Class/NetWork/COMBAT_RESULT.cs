@@ -1,0 +1,4 @@
+public enum COMBAT_RESULT
+{
+    NONE
+}

@@ -1,0 +1,4 @@
+public enum Loading_Type
+{
+    FRIST_GUIDE_LOADING
+}

@@ -1,0 +1,4 @@
+public enum Login_Type
+{
+    LOGIN
+}

@@ -1,0 +1,5 @@
+public enum copyType_Enum
+{
+    EN_Normal,
+    EN_Hero
+}

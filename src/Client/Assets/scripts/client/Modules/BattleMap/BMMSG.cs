@@ -1,0 +1,28 @@
+// the war gulch scene's messages, sent and parsed by BattleMap
+public enum BMMSG
+{
+    ENTERMAP = 0,
+    ENTERMAP2,
+    MAPDETAIL,
+    MOVE,
+    STOP,
+    OTHERADD,
+    OTHEREXIT,
+    STATE,
+    HERONUM,
+    HERORELIVE,
+    INBATTLE,
+    USESKILL,
+    OTHER_SKILL,
+    RESINFO,
+    RESTEAM,
+    KAIQI,
+    KAIQIRESULT,
+    KAIQIRESULT2,
+    KAIQISUCCESS,
+    KAIQICANCEL,
+    KILLMSG,
+    DQMSG,
+    BATTLERESULT,
+    BATTLEDETAIL,
+}

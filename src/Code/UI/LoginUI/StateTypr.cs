@@ -1,0 +1,5 @@
+public enum StateTypr
+{
+    none = 0,
+    State_Notive = 1
+}

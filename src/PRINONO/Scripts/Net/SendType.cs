@@ -1,0 +1,5 @@
+//网关消息的发送方式
+public enum SendType
+{
+    Http_String,
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace common
+{
+    [ProtoContract(Name=@"HeroAttriItem")]
+    [global::System.Serializable]
+    public partial class HeroAttriItem : IExtensible
+    {
+        public HeroAttriItem() {}
+
+        private int _heroId = default(int);
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"heroId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+        public int heroId
+        {
+            get { return _heroId; }
+            set { _heroId = value; }
+        }
+
+        private int _level = default(int);
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+        public int level
+        {
+            get { return _level; }
+            set { _level = value; }
+        }
+
+        private int _exp = default(int);
+
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"exp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+        public int exp
+        {
+            get { return _exp; }
+            set { _exp = value; }
+        }
+
+        private int _addExp = default(int);
+
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"addExp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+        public int addExp
+        {
+            get { return _addExp; }
+            set { _addExp = value; }
+        }
+
+        IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

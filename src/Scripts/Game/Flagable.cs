@@ -1,0 +1,98 @@
+using System;
+
+/// <summary>
+/// Base of the ...UIData classes: holds a screen's flags in groups (index 0, 1 ...);
+/// the data side sets a flag, the screen's Update checks and clears it.
+/// </summary>
+public class Flagable
+{
+    private uint[] flags = new uint[2];
+
+    private void CheckIndex(int index)
+    {
+        if (index >= flags.Length)
+        {
+            Array.Resize(ref flags, index + 1);
+        }
+    }
+
+    public void SetFlag(uint flag, int index = 0)
+    {
+        CheckIndex(index);
+        flags[index] |= flag;
+    }
+
+    public void SetFlag(int flag, int index = 0)
+    {
+        SetFlag((uint)flag, index);
+    }
+
+    public void SetFlag(long flag, int index = 0)
+    {
+        SetFlag((uint)flag, index);
+    }
+
+    public void SetFlag(int flag, bool bSet)
+    {
+        if (bSet)
+        {
+            SetFlag(flag, 0);
+        }
+        else
+        {
+            ClearFlag(flag, 0);
+        }
+    }
+
+    public void ClearFlag(uint flag, int index = 0)
+    {
+        CheckIndex(index);
+        flags[index] &= ~flag;
+    }
+
+    public void ClearFlag(int flag, int index = 0)
+    {
+        ClearFlag((uint)flag, index);
+    }
+
+    public bool CheckFlag(uint flag, int index = 0)
+    {
+        CheckIndex(index);
+        return (flags[index] & flag) != 0;
+    }
+
+    public bool CheckFlag(int flag, int index = 0)
+    {
+        return CheckFlag((uint)flag, index);
+    }
+
+    //按位号(0,1,2...)操作，位号超过31的落到后面的组里
+    public void SetFlagByBit(int bit)
+    {
+        SetFlag(1u << (bit % 32), bit / 32);
+    }
+
+    public bool CheckFlagByBit(int bit)
+    {
+        return CheckFlag(1u << (bit % 32), bit / 32);
+    }
+
+    public void ClearFlagByBit(int bit)
+    {
+        ClearFlag(1u << (bit % 32), bit / 32);
+    }
+
+    public void ClearAllFlag(int index)
+    {
+        CheckIndex(index);
+        flags[index] = 0;
+    }
+
+    public void ClearAllFlag()
+    {
+        for (int i = 0; i < flags.Length; i++)
+        {
+            flags[i] = 0;
+        }
+    }
+}

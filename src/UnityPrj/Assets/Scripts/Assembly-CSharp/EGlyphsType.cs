@@ -1,0 +1,8 @@
+public enum EGlyphsType
+{
+    White,
+    Green,
+    Blue,
+    Purple,
+    Orange
+}

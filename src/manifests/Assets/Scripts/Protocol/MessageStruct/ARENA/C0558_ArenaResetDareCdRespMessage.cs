@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace arena
+{
+    [ProtoContract(Name=@"C0558_ArenaResetDareCdRespMessage")]
+    [global::System.Serializable]
+    public partial class C0558_ArenaResetDareCdRespMessage : IExtensible
+    {
+        public C0558_ArenaResetDareCdRespMessage() {}
+
+        private int _result = default(int);
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+        public int result
+        {
+            get { return _result; }
+            set { _result = value; }
+        }
+
+        private string _info = "";
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValueAttribute("")]
+        public string info
+        {
+            get { return _info; }
+            set { _info = value; }
+        }
+
+        IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace arena
+{
+    [ProtoContract(Name=@"C0562_BattleVideoCommentListReqMessage")]
+    [global::System.Serializable]
+    public partial class C0562_BattleVideoCommentListReqMessage : IExtensible
+    {
+        public C0562_BattleVideoCommentListReqMessage() {}
+
+        private string _videoId = "";
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"videoId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValueAttribute("")]
+        public string videoId
+        {
+            get { return _videoId; }
+            set { _videoId = value; }
+        }
+
+        IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace arena_team
+{
+    [ProtoContract(Name=@"C3006_ArenaTeamDareEndReqMessage")]
+    [global::System.Serializable]
+    public partial class C3006_ArenaTeamDareEndReqMessage : IExtensible
+    {
+        public C3006_ArenaTeamDareEndReqMessage() {}
+
+        IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

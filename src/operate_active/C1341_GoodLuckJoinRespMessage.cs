@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace operate_active
+{
+    [ProtoContract(Name=@"C1341_GoodLuckJoinRespMessage")]
+    [global::System.Serializable]
+    public partial class C1341_GoodLuckJoinRespMessage : IExtensible
+    {
+        public C1341_GoodLuckJoinRespMessage() {}
+
+        private int _result = default(int);
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+        public int result
+        {
+            get { return _result; }
+            set { _result = value; }
+        }
+
+        private string _info = "";
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValueAttribute("")]
+        public string info
+        {
+            get { return _info; }
+            set { _info = value; }
+        }
+
+        private int _gainAttrValue = default(int);
+
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"gainAttrValue", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+        public int gainAttrValue
+        {
+            get { return _gainAttrValue; }
+            set { _gainAttrValue = value; }
+        }
+
+        IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

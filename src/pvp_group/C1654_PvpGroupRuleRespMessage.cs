@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace pvp_group
+{
+    [ProtoContract(Name=@"C1654_PvpGroupRuleRespMessage")]
+    [global::System.Serializable]
+    public partial class C1654_PvpGroupRuleRespMessage : IExtensible
+    {
+        public C1654_PvpGroupRuleRespMessage() {}
+
+        private int _status = default(int);
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValueAttribute(default(int))]
+        public int status
+        {
+            get { return _status; }
+            set { _status = value; }
+        }
+
+        private string _info = "";
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValueAttribute("")]
+        public string info
+        {
+            get { return _info; }
+            set { _info = value; }
+        }
+
+        IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}
