@@ -100,7 +100,7 @@ public class BuildData
 		return  _str;
 	}
 
-	public LevelUpMessage GetCurLevelMessage(int level,bool create)
+	public LevelUpMessage GetCurLevelMessage(int level,bool create = false)
 	{
 		if(create)
 		{

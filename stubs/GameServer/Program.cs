@@ -257,7 +257,16 @@ static class Program
                     continue;
                 }
                 JObject fields = item["fields"] as JObject ?? new JObject();
-                object msg = fields.ToObject(type);
+                object msg;
+                try
+                {
+                    msg = fields.ToObject(type, JsonSerializer.Create(new JsonSerializerSettings { MissingMemberHandling = MissingMemberHandling.Error }));
+                }
+                catch (JsonException e)
+                {
+                    Log(path + ": " + typeName + ": " + e.Message + " (sent without it)");
+                    msg = fields.ToObject(type);
+                }
                 using (MemoryStream ms = new MemoryStream())
                 {
                     ProtoBuf.Serializer.NonGeneric.Serialize(ms, msg);

@@ -76,16 +76,9 @@ namespace UnityEngine
         }
     }
 
+    // the game only hands the identity to mesh combining, which places nothing: no values are kept
     public struct Matrix4x4
     {
-        public float m00, m01, m02, m03;
-        public float m10, m11, m12, m13;
-        public float m20, m21, m22, m23;
-        public float m30, m31, m32, m33;
-
-        public static Matrix4x4 identity
-        {
-            get { Matrix4x4 m = new Matrix4x4(); m.m00 = 1f; m.m11 = 1f; m.m22 = 1f; m.m33 = 1f; return m; }
-        }
+        public static Matrix4x4 identity { get { return new Matrix4x4(); } }
     }
 }

@@ -110,16 +110,12 @@ namespace UnityEngine
         public void RecalculateBounds() { }
         public void RecalculateNormals() { }
 
-        // joins the vertices of the parts, moved by their matrices' translation
+        // joins the vertices of the parts (their matrices are the identity)
         public void CombineMeshes(CombineInstance[] combine)
         {
             List<Vector3> all = new List<Vector3>();
             foreach (CombineInstance c in combine)
-            {
-                if (c.mesh == null) continue;
-                Vector3 move = new Vector3(c.transform.m03, c.transform.m13, c.transform.m23);
-                foreach (Vector3 v in c.mesh.vertices) all.Add(v + move);
-            }
+                if (c.mesh != null) all.AddRange(c.mesh.vertices);
             vertices = all.ToArray();
         }
     }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using lineup;
 public class TeamSelectManager : UIWrapContent {
     private int Count;
     private int RowCount;

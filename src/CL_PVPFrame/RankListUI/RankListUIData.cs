@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using UI_GlyphInforming;
 
 public enum RankType
 {

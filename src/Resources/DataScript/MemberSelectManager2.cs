@@ -1,7 +1,5 @@
-using USocket.Messages;
 using pvp_group;
 using user_login;
-using Module.Log;
 using UnityEngine;
 
 public class MemberSelectManager2 : MonoBehaviour

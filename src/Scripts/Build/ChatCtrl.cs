@@ -1,9 +1,5 @@
 using ProtoBuf;
 using UnityEngine;
-using DarkMagicCommon;
-using GameUser;
-using ArenaUser;
-using PreloadingClass;
 
 public enum ChatChannelType
 {

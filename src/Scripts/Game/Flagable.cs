@@ -32,15 +32,15 @@ public class Flagable
         SetFlag((uint)flag, index);
     }
 
-    public void SetFlag(int flag, bool bSet)
+    public void SetFlag(long flag, bool bSet)
     {
         if (bSet)
         {
-            SetFlag(flag, 0);
+            SetFlag((uint)flag, 0);
         }
         else
         {
-            ClearFlag(flag, 0);
+            ClearFlag((uint)flag, 0);
         }
     }
 

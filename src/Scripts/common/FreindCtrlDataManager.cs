@@ -1,7 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using GameUser;
-using DarkMagicCommon;
 
 public enum FriendTag
 {

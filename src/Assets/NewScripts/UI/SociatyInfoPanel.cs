@@ -1,5 +1,4 @@
 using UnityEngine;
-using Cross;
 using guild;
 
 #region 帮派信息窗口

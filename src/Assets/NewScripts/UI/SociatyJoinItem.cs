@@ -1,5 +1,4 @@
 using UnityEngine;
-using Cross;
 using guild;
 
 #region 玩家加入请求Item

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Games.Network;
-using Games;
-using proto;
 using chat;
 
 public class ChatSettingUI : MonoBehaviour

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using arena;
-using Data;
 
 public class MemberSelectUI2 : MonoBehaviour {
 

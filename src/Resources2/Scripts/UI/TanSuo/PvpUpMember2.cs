@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using arena;
 using System.Collections.Generic;
-using Data;
 
 
 

@@ -1,26 +1,9 @@
 using UnityEngine;
-using Message;
-using proto.common;
-using proto.combat_power;
-using dungeon;
 using scene;
 using wargulch;
-using pvp_battle;
 using pvp_group;
-using client_backend;
 using user_login;
 using chat;
-using openfire;
-using role;
-using campaign;
-using master_ship;
-using leaderboard;
-using gem;
-using prestige;
-using emblem;
-using error;
-using team;
-using groom;
 
 public class MemberSelectManager : UIWrapContent
 {

@@ -1,27 +1,11 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Message;
-using proto.common;
-using proto.combat_power;
-using dungeon;
 using scene;
 using wargulch;
-using pvp_battle;
 using pvp_group;
-using client_backend;
 using user_login;
 using chat;
-using openfire;
-using role;
-using campaign;
-using master_ship;
-using leaderboard;
-using gem;
-using prestige;
-using emblem;
-using error;
-using team;
 
 public class PvpUpMember : MonoBehaviour
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Data;
-using LevelDatas;
 
 public class TbcUI : MonoBehaviour
 {

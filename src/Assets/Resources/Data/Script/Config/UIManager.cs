@@ -716,7 +716,7 @@ public class UIManager
         return go;
     }
 
-    public GameObject GetUIObject(GAMEUI uiType, bool create)
+    public GameObject GetUIObject(GAMEUI uiType, bool create = false)
     {
         int index = (int)uiType;
         if (index >= (int)GAMEUI.UI_COUNT)

@@ -1,0 +1,96 @@
+// The host: does the Unity player's part. It builds the first scene from its layout in Resources/ (each child of
+// the layout's top line becomes a root of the scene), runs frames, and takes commands from standard input:
+//   wait SECONDS | click PATH | type PATH TEXT | show [PATH] | quit        (PATH: a scene path "Root/Child/...")
+//   dotnet run --project player [-- SCENE]      (SCENE: a layout under Resources/, default Scenes/Start)
+// Addresses come from Resources/Settings/platform.txt (127.0.0.1); the game's log goes to standard output.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using UnityEngine;
+
+static class Program
+{
+    const float Frame = 1f / 30f;
+
+    static int Main(string[] args)
+    {
+        string scene = args.Length > 0 ? args[0] : "Scenes/Start";
+        GameObject layout = Resources.Load(scene) as GameObject;
+        if (layout == null || layout.transform.childCount == 0)
+        {
+            Console.Error.WriteLine("no scene layout Resources/" + scene);
+            return 1;
+        }
+        GameObject holder = (GameObject)UnityEngine.Object.Instantiate(layout);
+        while (holder.transform.childCount > 0)
+            holder.transform.GetChild(0).parent = null;
+        UnityEngine.Object.DestroyImmediate(holder);
+        Run(Frame);
+
+        string line;
+        while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
+        {
+            string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0 || words[0].StartsWith("#")) continue;
+            string arg = words.Length > 1 ? words[1].Trim() : "";
+            Console.WriteLine("> " + line.Trim());
+            switch (words[0])
+            {
+                case "wait":
+                    Run(float.Parse(arg, CultureInfo.InvariantCulture));
+                    break;
+                case "click":
+                    if (!UICamera.HostClick(Host.Find(arg))) Console.WriteLine("no active object " + arg);
+                    Run(Frame);
+                    break;
+                case "type":
+                    int cut = arg.IndexOf(' ');
+                    string path = cut < 0 ? arg : arg.Substring(0, cut);
+                    GameObject go = Host.Find(path);
+                    UIInput input = go == null ? null : go.GetComponent<UIInput>();
+                    if (input == null) Console.WriteLine("no input " + path);
+                    else input.value = cut < 0 ? "" : arg.Substring(cut + 1);
+                    Run(Frame);
+                    break;
+                case "show":
+                    if (arg.Length == 0)
+                        foreach (GameObject root in Host.Roots) Show(root.transform, root.name, 0);
+                    else if (Host.Find(arg) == null) Console.WriteLine("no object " + arg);
+                    else Show(Host.Find(arg).transform, arg, 0);
+                    break;
+                case "quit":
+                    return 0;
+                default:
+                    Console.WriteLine("commands: wait SECONDS | click PATH | type PATH TEXT | show [PATH] | quit");
+                    break;
+            }
+        }
+        return 0;
+    }
+
+    // Runs frames of 1/30 s for the given time (at least one).
+    static void Run(float seconds)
+    {
+        int frames = Math.Max(1, (int)Math.Round(seconds / Frame));
+        for (int i = 0; i < frames && !Host.QuitRequested; i++) Host.RunFrame(Frame);
+    }
+
+    // Prints the active objects under t, indented, with what each shows.
+    static void Show(Transform t, string name, int depth)
+    {
+        if (!t.gameObject.activeSelf) return;
+        List<string> parts = new List<string>();
+        UILabel label = t.GetComponent<UILabel>();
+        if (label != null) parts.Add("text=\"" + label.text.Replace("\n", "\\n") + "\"");
+        UISprite sprite = t.GetComponent<UISprite>();
+        if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) parts.Add("sprite=" + sprite.spriteName);
+        UIInput input = t.GetComponent<UIInput>();
+        if (input != null) parts.Add("input=\"" + input.value + "\"");
+        UIToggle toggle = t.GetComponent<UIToggle>();
+        if (toggle != null) parts.Add("toggle=" + toggle.value);
+        UIProgressBar bar = t.GetComponent<UIProgressBar>();
+        if (bar != null) parts.Add("value=" + bar.value.ToString("0.##", CultureInfo.InvariantCulture));
+        Console.WriteLine(new string(' ', depth * 2) + name + (parts.Count > 0 ? "  " + string.Join("  ", parts) : ""));
+        for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), t.GetChild(i).name, depth + 1);
+    }
+}
