@@ -1,7 +1,7 @@
-// The host: does the Unity player's part. It builds the first scene from its layout in Resources/ (each child of
-// the layout's top line becomes a root of the scene), runs frames, and takes commands from standard input:
+// The host: does the Unity player's part. It loads the first scene (Resources/Scenes/Start.prefab, through the
+// engine's scene loading), runs frames, and takes commands from standard input:
 //   wait SECONDS | click PATH | type PATH TEXT | show [PATH] | quit        (PATH: a scene path "Root/Child/...")
-//   dotnet run --project player [-- SCENE]      (SCENE: a layout under Resources/, default Scenes/Start)
+//   dotnet run --project player [-- SCENE]
 // Addresses come from Resources/Settings/platform.txt (127.0.0.1); the game's log goes to standard output.
 using System;
 using System.Collections.Generic;
@@ -14,17 +14,13 @@ static class Program
 
     static int Main(string[] args)
     {
-        string scene = args.Length > 0 ? args[0] : "Scenes/Start";
-        GameObject layout = Resources.Load(scene) as GameObject;
-        if (layout == null || layout.transform.childCount == 0)
+        string scene = args.Length > 0 ? args[0] : "Start";
+        Application.LoadLevelAdditiveAsync(scene);
+        if (!Host.Roots.GetEnumerator().MoveNext())
         {
-            Console.Error.WriteLine("no scene layout Resources/" + scene);
+            Console.Error.WriteLine("no scene Resources/Scenes/" + scene + ".prefab");
             return 1;
         }
-        GameObject holder = (GameObject)UnityEngine.Object.Instantiate(layout);
-        while (holder.transform.childCount > 0)
-            holder.transform.GetChild(0).parent = null;
-        UnityEngine.Object.DestroyImmediate(holder);
         Run(Frame);
 
         string line;

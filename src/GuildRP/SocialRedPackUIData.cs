@@ -4,6 +4,7 @@ using System.Collections.Generic;
 public class  SocialRedPackUIData:Flagable
 {
     static SocialRedPackUIData _instance = null;
+    public const int SEND_RP = 16; //有人发了红包: 更新不足提醒
 
     guildlucky.C0936_LuckyPanelReqMessage m_InitData;
 

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Application: paths into the checkout, the platform, Quit and scene loading.
+// Stand-in for UnityEngine.Application: paths into the checkout, the platform, Quit and scene loading (layouts in Resources/Scenes/).
 using System;
 using System.IO;
 
@@ -43,9 +43,17 @@ namespace UnityEngine
 
         public static void Quit() { Host.QuitRequested = true; }
 
-        // Scenes are not written: loading one finishes at once and adds nothing.
+        // A scene is a layout in Resources/Scenes/<name>.prefab whose top line only holds the scene's root objects:
+        // loading one adds a copy of each (at once); a scene with no layout adds nothing.
         public static AsyncOperation LoadLevelAdditiveAsync(string levelName)
         {
+            GameObject layout = Resources.Load("Scenes/" + levelName) as GameObject;
+            if (layout != null)
+            {
+                GameObject holder = (GameObject)Object.Instantiate(layout);
+                while (holder.transform.childCount > 0) holder.transform.GetChild(0).parent = null;
+                Object.DestroyImmediate(holder);
+            }
             return new AsyncOperation();
         }
     }

@@ -4,8 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using common;
 using resloot;
-using item;
-using lineup;
 using social;
 using fog;
 using hero;
@@ -80,7 +78,7 @@ public class Res_Loot_Info
     public long realTimeSinceStart = 0;
 }
 
-public class ResLootUIData : Flagable
+public partial class ResLootUIData : Flagable
 {
     public static ResLootUIData _instance = null;
     public static LevelUI s_LevelUI = null;

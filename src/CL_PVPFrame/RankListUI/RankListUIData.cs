@@ -15,6 +15,9 @@ public enum RankType
 	BestHero,	//最强英雄
 	ComicRank,	//本子排名
 	ComicLikes,	//本子点赞   
+	Score,		//战力
+	Star,		//星数
+	ZhanLi,		//战力排行
 };
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ManagerAudio;
 using charge;
 
 public class RechargeScrollInfo

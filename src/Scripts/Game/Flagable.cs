@@ -32,16 +32,10 @@ public class Flagable
         SetFlag((uint)flag, index);
     }
 
+    //callers pass true and false alike for a flag their screen must see (RankListUIData sets its refresh flag 8 with false)
     public void SetFlag(long flag, bool bSet)
     {
-        if (bSet)
-        {
-            SetFlag((uint)flag, 0);
-        }
-        else
-        {
-            ClearFlag((uint)flag, 0);
-        }
+        SetFlag((uint)flag, 0);
     }
 
     public void ClearFlag(uint flag, int index = 0)

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 public class SocialRedPackUI : MonoBehaviour
 {
+    public const int MAIN = 1; //更新主面板
     //布局对象
     private GameObject m_PaiMingPanl;
 

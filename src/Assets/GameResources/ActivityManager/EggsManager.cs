@@ -522,6 +522,9 @@ public class EggsManager : MonoBehaviour
 
 public class EggsManagerData : Flagable
 {
+    public const int REFRESH = EggsManagerDataFlag.RefreshInit;  //刷新金蛋：重新初始化
+    public const int CRUSH = EggsManagerDataFlag.RefreshEggs;    //砸蛋成功
+
     #region 单一实例
     static EggsManagerData _instance;
     public static EggsManagerData Instance()

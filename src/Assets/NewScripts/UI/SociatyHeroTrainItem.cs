@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using Cross;
 using guild;
 
 public class OtherHeroSpeedManager : UIWrapContent

@@ -71,7 +71,7 @@ public class SociatyInfoPanel : MonoBehaviour
 		mSociatyLeaderName.text = info.masterName;
 		mSociatyID.text         = TextIndex.SOCIATY_ID + info.gid;
 		mSociatyLevel.text      = info.level.ToString();
-		mSociatyIcon.spriteName = SociatyDataManager.Instance().m_SociatyIconDatas[info.icon];
+		mSociatyIcon.spriteName = SociatyDataManager.Instance().m_SociatyIconDatas[(short)info.icon];
 		mSociatyNotice.text     = info.notice;
 	}
 }

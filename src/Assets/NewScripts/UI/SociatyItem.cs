@@ -105,7 +105,7 @@ public class SociatyItem : MonoBehaviour
 		{
 			item.icon =(short) (item.icon % SociatyDataManager.Instance().m_SociatyIconDatas.Count);
 		}
-		mIcon.spriteName    = SociatyDataManager.Instance().m_SociatyIconDatas[item.icon];
+		mIcon.spriteName    = SociatyDataManager.Instance().m_SociatyIconDatas[(short)item.icon];
 		if(mServerMessage.applied)
 		{
 			mButtonLabel.text = TextIndex.BUILDINGMETHOD_344_3;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // the latest chat line shown on the main and battle screens (ChatData.s_MainUIChatInfo)
-public class MainChatUI
+public class MainChatUI : MonoBehaviour
 {
     public static bool s_ShowNewInfo = false;
     public static bool s_ShowBattleInfo = false;

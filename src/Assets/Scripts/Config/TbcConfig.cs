@@ -37,7 +37,7 @@ public class TbcReward
 
 
 
-public class TbcUIData : Flagable
+public partial class TbcUIData : Flagable
 {
     public static TbcUIData Instance()
     {

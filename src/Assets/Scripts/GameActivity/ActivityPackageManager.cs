@@ -113,7 +113,7 @@ public class ActivityPackageManager
                 _Goods = DataManager.Instance().GetGoodsFromID(il.goodsList[j].goodsId);
                 if (_Goods != null)
                 {
-					if(_Goods.goodsType == common.goods_type.goods_type_hero)
+					if(_Goods.goodsType == goods_type.goods_type_hero)
 					{
 						GetData(_Goods.imageId.ToString(), il.goodsList[j].num, _Goods.name,
                             _Goods.desc,
@@ -317,7 +317,7 @@ public class ActivityPackageManager
                         if (_Goods != null)
                         {
 							// 英雄预览
-							if(_Goods.goodsType == common.goods_type.goods_type_hero)
+							if(_Goods.goodsType == goods_type.goods_type_hero)
 							{
 								GetData(_Goods.imageId.ToString(), data[i].goodsItems[k].num, _Goods.name,
                             	_Goods.desc,

@@ -3,6 +3,9 @@ using System.IO;
 
 public class SignUIData : Flagable
 {
+    public const int SIGN_INFO = SignUIFlag.SignUIInit;     //签到信息到达
+    public const int SIGN_AWARD = SignUIFlag.NormalReceive; //签到成功：显示奖励
+
     public struct AwardItem
     {
         public int id;

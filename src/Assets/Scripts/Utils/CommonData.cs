@@ -40,7 +40,7 @@ public static class HeroFlag
     public const int FreshHeroExp = 0x200;
 }
 
-public static class LevelUIFlag
+public static partial class LevelUIFlag
 {
 
     public const int CloseLevelUI = 0x00000001;

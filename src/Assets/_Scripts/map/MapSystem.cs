@@ -1,5 +1,4 @@
 using fog;
-using Guide;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

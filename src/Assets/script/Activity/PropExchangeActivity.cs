@@ -84,7 +84,7 @@ public class PropExchangeActivity : MonoBehaviour
 
         for (int i = 0; i < PropExchangeDatasManager.Instance().ShowGoodsList.Count; i++)
         {
-            common.goods_base _base = DataManager.Instance().GetGoodsFromID(PropExchangeDatasManager.Instance().ShowGoodsList[i].goodsId);
+            goods_base _base = DataManager.Instance().GetGoodsFromID(PropExchangeDatasManager.Instance().ShowGoodsList[i].goodsId);
             if (_base != null)
             {
                 GameObject mGoodsBg = mGoods.transform.FindChild("GoodsBg" + i).gameObject;

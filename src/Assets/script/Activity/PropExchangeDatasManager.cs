@@ -4,7 +4,7 @@ using common;
 using operate_active;
 
 //道具兑换
-public class PropExchangeDatasManager:operate_active.IOperateExchangeItem
+public class PropExchangeDatasManager:IOperateExchangeItem
 {
     private static PropExchangeDatasManager _instance;
     public operate_active.ActiveShowItem TextDatas;

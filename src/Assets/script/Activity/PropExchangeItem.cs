@@ -46,7 +46,7 @@ public class PropExchangeItem : MonoBehaviour
         m_Datas = _Data;
         if (_Data.condGoodsList.Count == 1)
         {
-            common.goods_base _base = DataManager.Instance().GetGoodsFromID(_Data.condGoodsList[0].goodsId);
+            goods_base _base = DataManager.Instance().GetGoodsFromID(_Data.condGoodsList[0].goodsId);
             if (_base != null)
             {
                 mNeedGoodsIcon[0].spriteName = _base.imageId.ToString();
@@ -75,7 +75,7 @@ public class PropExchangeItem : MonoBehaviour
 
             for (int i = 0; i < _Data.condGoodsList.Count; i++)
             {
-                common.goods_base _base = DataManager.Instance().GetGoodsFromID(_Data.condGoodsList[i].goodsId);
+                goods_base _base = DataManager.Instance().GetGoodsFromID(_Data.condGoodsList[i].goodsId);
                 if (_base != null)
                 {
                     mNeedGoodsIcon[i].spriteName = _base.imageId.ToString();

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class BuildingUIData : Flagable
+public partial class BuildingUIData : Flagable
 {
     static private BuildingUIData _instance;
 	public static int mBuildEnterTag = 0;

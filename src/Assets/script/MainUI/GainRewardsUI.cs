@@ -239,7 +239,7 @@ public class GainRewardsUI : MonoBehaviour
     }
 
     // БъМЧВЩМЏЩѓРћ
-    public void RefreshGoodsRewards(List<common.GoodsItem> goodsItems, List<common.AttriTypeValueItem> attriItems,
+    public void RefreshGoodsRewards(List<common.GoodsItem> goodsItems, List<common.AttriTypeValueItem> attriItems = null,
                                OnCloseDelegate onClose = null, bool bClear = true)
 	{
         // ИПИЕужбу

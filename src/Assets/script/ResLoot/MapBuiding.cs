@@ -1,5 +1,4 @@
 using UnityEngine;
-using Controllers;
 using Vectrosity;
 using System;
 

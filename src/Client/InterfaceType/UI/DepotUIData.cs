@@ -1,15 +1,12 @@
 using System.Collections.Generic;
-using math.vector;
 using UnityEngine;
-using LuaInterface;
 using Object = UnityEngine.Object;
-using goods;
 #if EnvSuit_Publish
 using nLoginHelper;
 using ZLibEvent;
 #endif
 
-public class DepotUIData : Flagable
+public partial class DepotUIData : Flagable
 {
 
     private static DepotUIData _instance = null;

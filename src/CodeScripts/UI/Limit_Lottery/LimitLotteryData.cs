@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using operate_active;
 using drawcard;
-using scw;
-using ResouceManager;
 
 public class LimitLotteryData
 {

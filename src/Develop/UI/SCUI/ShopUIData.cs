@@ -53,7 +53,7 @@ public class ShopOrderInfo
     public int m_nLevel;             //解锁等级
 }
 
-public class ShopUIData : Flagable
+public partial class ShopUIData : Flagable
 {
     public static List<ShopOrderInfo> s_pShopOrders = new List<ShopOrderInfo>();
 

@@ -27,6 +27,7 @@ public class PostScrollInfo
 public class PostboxUIData : Flagable
 {
     private static PostboxUIData _instance;
+    public const int REFRESH = (int)PostChangeType.Read; //读信/领附件返回
     public int RefreshIndex =0;
     public PostScrollInfo CurPostInfo;
     public bool attachment;

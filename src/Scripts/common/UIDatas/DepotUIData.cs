@@ -1,7 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using DarkMagicCommon;
-using GameUser;
 
 public static class DepotUIFlag
 {

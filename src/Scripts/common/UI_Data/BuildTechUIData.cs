@@ -1,5 +1,4 @@
 using UnityEngine;
-using DarkMagicCommon;
 
 public static class BuildTechUIDataFlag
 {

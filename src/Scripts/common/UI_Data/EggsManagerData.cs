@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using DarkMagicCommon;
 
 public static class EggsManagerDataFlag
 {

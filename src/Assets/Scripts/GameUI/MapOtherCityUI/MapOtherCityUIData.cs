@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public class MapOtherCityUIData : Flagable
+public partial class MapOtherCityUIData : Flagable
 {
     public static MapOtherCityUIData _instance = null;
 

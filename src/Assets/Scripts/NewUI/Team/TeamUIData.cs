@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-public class TeamUIData : Flagable
+public partial class TeamUIData : Flagable
 {
     public static TeamUIData _instance;
     private LevelUI m_LevelUI;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class SociatyUIData : Flagable {
+public partial class SociatyUIData : Flagable {
 
     public const int mInitHaveSociatyMessage = 1;
     public const int mNoSociatyFlag = 4;

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using quest;
 using daily;
 using common;
-using HobaDefSharp;
-using HobaDef;
 using battle;
-using lootBox;
 
 public class TaskNewUI : MonoBehaviour
 {

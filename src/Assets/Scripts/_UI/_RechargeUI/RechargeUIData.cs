@@ -9,6 +9,9 @@ using UnityEngine;
 /// </summary>
 public class RechargeUIData : Flagable
 {
+    public const int INIT = 1;          //充值列表到达
+    public const int REFRASH_VIP = 8;   //VIP信息刷新
+
     #region 相应每次请求服务器的数据
     /// <summary>
     /// 签名数据信息.
@@ -178,6 +181,7 @@ public class RechargeUIData : Flagable
     public enum RECHARGE_MONEY_TYPE
     {
         RMB = 0, //人民币.
+        DIAMOND = 0, //人民币（RechargeScroll 的写法）.
         DOLLAR = 3 //美元.
     }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using goods;
 using game.main;
 /// <summary>
 /// 仓库

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Security.Cryptography;
 
-public class UtilTools
+public partial class UtilTools
 {
     #region Member Get Value
     public static Color COLOR_WRITE = new Color(1, 1, 1);

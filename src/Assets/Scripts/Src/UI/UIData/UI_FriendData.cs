@@ -22,7 +22,7 @@ public class FriendUIDataFlag
 	public const int RefreshFriendCount = 0x1000;
 }
 
-public class FriendUIData : Flagable
+public partial class FriendUIData : Flagable
 {
 	public FriendTagType mCurTag = null;
 	

@@ -14,6 +14,8 @@ public class SociatyManagerUIData : Flagable {
     public SociatyJoinItem mSelectJoinItem;
 
     private static SociatyManagerUIData _instance = null;
+    public const int CHANGE_CHECK = (int)SociatyManagerFlag.ServerFlag; //入会方式修改成功
+    public const int RESET = (int)SociatyManagerFlag.JoinFlag;         //修改失败, 还原
     public int mType;//0管理 1入会审批
 
     public List<GameObject> mJoinList = new List<GameObject>();

@@ -240,6 +240,7 @@ public class HaveSociatyUIData : Flagable
     public SociatyMemberItem mMemberPanelSelect;
     public int DKP;
     private static HaveSociatyUIData _instance;
+    public const int WORSHIP = HaveSociatyUIDataFlag.RefreshMemberMoBaiCount;
 
     public string mNotice;
     public bool mSelfExit;

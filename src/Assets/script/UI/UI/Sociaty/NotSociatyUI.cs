@@ -286,6 +286,9 @@ public class NotSociatyUIData : Flagable
     public guild.GuildItem mSociatyItem;
     public SociatyItem mSociatySelect;
     private static NotSociatyUIData _instance;
+    public const int MESSAGE_SOCIATY = NotSociatyUIDataFlag.RefreshApplySociaty;
+    public const int APPLY_OK = NotSociatyUIDataFlag.RefreshCancelApplySociaty;
+    public const int UNITE_SOCIATY = NotSociatyUIDataFlag.RefreshList;
 
     public int mCurPage;
     public int mMaxPage;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using NetProto;
 
 public class BuildFunciton : MonoBehaviour
 {
@@ -817,7 +816,7 @@ public class BuildFunciton : MonoBehaviour
             case 6:
                 {
                     //飞艇
-                    MainUIData.curSelectUI = NetProto.MENU_UI_TYPE.MENU_UI_BATTLE;
+                    MainUIData.curSelectUI = MENU_UI_TYPE.MENU_UI_BATTLE;
                     UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false);
                     SceneManager.Instance().BackUpdateCurSceneCamera();
                     MainUIData.Instance().EnterLevelUI(false);

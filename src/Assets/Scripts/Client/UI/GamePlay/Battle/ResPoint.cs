@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ResPoint : MonoBehaviour 
+public partial class ResPoint : MonoBehaviour 
 {
 	public Transform mTrans;
 	public int m_ID;

@@ -94,7 +94,7 @@ public class BuildTechItemUI : MonoBehaviour {
 	{
 	}
 }
-public class BuildTechUIData : Flagable
+public partial class BuildTechUIData : Flagable
 {
 	static BuildTechUIData _instance = null;
 	

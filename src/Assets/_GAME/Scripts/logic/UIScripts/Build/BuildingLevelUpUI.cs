@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class BuildLevelUpUIData : Flagable 
+public partial class BuildLevelUpUIData : Flagable 
 {
 	private static BuildLevelUpUIData _instance = null;
 	public static BuildLevelUpUIData Instance ()

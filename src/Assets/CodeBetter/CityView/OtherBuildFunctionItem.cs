@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// 他人城中建筑头顶的名字牌: 选中时显示名字、等级和底图
+/// </summary>
+public class OtherBuildFunctionItem : MonoBehaviour
+{
+    public void ShowName()
+    {
+        SetNameActive(true);
+    }
+
+    public void CloseName()
+    {
+        SetNameActive(false);
+    }
+
+    void SetNameActive(bool show)
+    {
+        Transform[] children = GetComponentsInChildren<Transform>(true);
+        foreach (Transform child in children)
+        {
+            if (child.name.Equals("Name") || child.name.Equals("Level") || child.name.Equals("BG"))
+            {
+                child.gameObject.SetActive(show);
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// 进入 GAMESTATE.LOADING 时的加载类型 (LOADING_TYPE 的数)
+/// </summary>
+public enum LOAD_TYPE
+{
+    LT_MAPMONSTER = (int)LOADING_TYPE.ENTER_MAP_MONSTER,
+    LT_OTHERCITY = (int)LOADING_TYPE.ENTER_OTHERCITY,
+}
