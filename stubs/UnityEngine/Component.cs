@@ -17,6 +17,8 @@ namespace UnityEngine
         public Animation animation { get { return m_GameObject.animation; } }
         public AudioSource audio { get { return m_GameObject.audio; } }
         public Renderer renderer { get { return m_GameObject.renderer; } }
+        public Collider collider { get { return m_GameObject.GetComponent<Collider>(); } }
+        public Collider2D collider2D { get { return m_GameObject.collider2D; } }
 
         public string tag
         {

@@ -155,7 +155,7 @@ public class BattleRecordManager
         m_nStep = m_nStep1 = m_nStep2 = 0;
     }
 
-    public NList<BattleRoundRecord> GetRoundList(int index)
+    public NList<BattleRoundRecord> GetRoundList(int index = 0)
     {
         if (index == 1)
             return m_Record.m_BattleRounds1;

@@ -5,6 +5,7 @@ public class ConfirmationUI : MonoBehaviour
 {
     public static ConfirmationUI sConfirmationUI;
     public delegate void OnClickDelegate(int id);
+    public enum ButtonID { BUT_OK = 0 } // OK hands back the function id Show got (0 when none); Cancel -1, close -2
     UILabel mDec;
     RichTextProcessing mDes;
     GameObject mType1Panel;

@@ -10,4 +10,11 @@ public partial class BattleUIData
     {
         BattleUIFlag_SetComment = 131072,       // BUD_SHOW_TUZAO
     }
+
+    public enum Flag : uint
+    {
+        IF_ACTIVE_NEWBUILDING = 65536,          // set as BattleUI's OnGetCityExit sets it; BattleUI checks no such bit
+    }
+
+    public const int INIT_INFINITETRAIL = 4194304;  // BUD_EXIT_INFINITE_TRAIL: the battle goes back to the infinite trail
 }

@@ -642,7 +642,7 @@ public partial class MainUIData : Flagable
 
 	}
 	
-	public void ChangeLayer(GameObject _Actor, int _layer)
+	public void ChangeLayer(GameObject _Actor, int _layer = 0)
 	{
 	    _Actor.layer = _layer;
 	    foreach ( Transform child in _Actor.transform )

@@ -64,4 +64,15 @@ public partial class LevelUIData
         LevelUIData_MapTipContainerOpen_forzhanbao = 0x80000000,
         LevelUIData_EnterSociety = 0x80000000,
     }
+
+    // what other screens and MessageHandle set, under the names they use (the group goes with each use)
+    public const int BATTLE_START = (int)LevelUI_Flag.LevelUIData_FightEnterNextStep;   // group 0, BattleUI clears 16384 on exit
+    public const int HIDEINFO = (int)LevelUI_Flag.LevelUIData_DisappearSelectPanel;      // group 0, back to the best-pvp screen
+    public const int ANIM = (int)LevelUI_Flag.LevelUIData_EnterOpenShopTip;              // group 1, the random shop's time
+    public const int MAP_ROB_REVENGE = global::LevelUIFlag.EnterRevengeFight;            // group 1
+
+    public enum ONLY_FLAG { BACK_LAST_WINDOW = (int)LevelUI_Flag.LevelUIData_Active }    // the map panel again when the shop closes
+    public enum INTO_FLAG { INTO_FLAG_TITLE = 1 }                                        // group of BACK_LAST_WINDOW
+    public enum LevelUIFlag : uint { LevelUIFlag_SetBasicInfo = (uint)LevelUI_Flag.LevelUIData_ResetFormation_Pop } // group 0
+    public enum Flag { IF_ACTIVE_GUIDE = 0x00800000 }                                    // group 0, LevelUI checks no guide bit
 }

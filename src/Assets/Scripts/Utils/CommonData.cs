@@ -105,6 +105,7 @@ public static partial class LevelUIFlag
     public const int ShowHiddenBuild = unchecked((int)0x80000000);
     public const int HiddenBuild = 0x00000001;
     public const int ResIdChanged = 0x00002000;
+    public const int Cimena = 0x01000000;//group 0; only CinemaDialog clears it, nothing sets or checks it
 }
 
 public enum MSG_RES
@@ -264,6 +265,7 @@ public enum MENU_UI_TYPE
     MENU_UI_NONE = -1,
     MENU_UI_BATTLE = 0,//战役
     MENU_UI_HERO = 1,//英雄
+    MENU_UI_CITY = MENU_UI_BATTLE,//MainUI sets BATTLE on entering the level map and checks CITY there to show "backCity"
 };
 
 public static class NotSociatyUIDataFlag
@@ -393,6 +395,7 @@ public enum LINE_UP_FUNCTION
     Raid_Glyph,
     Infinite_Trail,
     Union_Raid,
+    CHALLENGE = (int)LINEUPTYPE.ARENA_DEFENCE,//row of LevelSelectDataManager.m_LineUpData (ArenaUIData uses 3)
 }
 
 public enum LOADING_TYPE
@@ -417,6 +420,7 @@ public enum LOADING_TYPE
     ENTER_UNION_RAID,
     ENTER_TEAM_FIGHT,
     GUIDE_FIGHT2,
+    LOADING_LOGIN = ENTER_HOME,//EntryUIData enters the game with LOADING and no param
 }
 
 public enum LineUpRangType

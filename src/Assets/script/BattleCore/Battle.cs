@@ -2028,7 +2028,7 @@ public class Battle : MonoBehaviour
         }
     }
 
-    public void SetBattleCamera(int Index, float delayTime, int _Mode = 0)
+    public void SetBattleCamera(int Index, float delayTime = 0f, int _Mode = 0)
     {
         if (Index == CAMERA_INDEX_SELECT2 && m_Cameras[Index] == null)
         {

@@ -44,6 +44,7 @@ public enum ActorTempleType
 {
     HERO = 0,
     NPC,
+    JUNSHI,//军师: the guide waits for this attacker
 }
 
 public enum AttackResult

@@ -309,7 +309,7 @@ public class GameVersionManager : MonoBehaviour
         ANDROID_SDCARD = string.Empty;
 
         string packageName = PlatFormManager.s_MyPlatForm.GetString("s_PackageName");
-        for (int i = 0; i < ANDROID_SDCARD_DIR.Length; i++)
+        for (int i = 0; Application.platform == RuntimePlatform.Android && i < ANDROID_SDCARD_DIR.Length; i++)
         {
             try
             {

@@ -92,6 +92,11 @@ public class UIManager
     public GameObject m_HudRoot = null;
     public GameObject m_HudRootPanel = null;
     public GameObject m_MapHud = null;
+    // the bundle names UiManagerModel.cs's UIManagerContainer gives a manager (nothing else reads them)
+    public string selfAssetBundleName;
+    public string uiJson;
+    public string uiManagerDependAssetBundleName;
+    public void RemoveAllDependPairs() { uiManagerDependAssetBundleName = null; }
    
     public Hud[] m_Huds = new Hud[12];
 
