@@ -14,6 +14,7 @@ static class Program
 
     static int Main(string[] args)
     {
+        System.Reflection.Assembly.Load("Assembly-CSharp");   // the game's scripts, as the Unity player loads them
         string scene = args.Length > 0 ? args[0] : "Start";
         Application.LoadLevelAdditiveAsync(scene);
         if (!Host.Roots.GetEnumerator().MoveNext())
@@ -40,12 +41,13 @@ static class Program
                     Run(Frame);
                     break;
                 case "type":
-                    int cut = arg.IndexOf(' ');
-                    string path = cut < 0 ? arg : arg.Substring(0, cut);
-                    GameObject go = Host.Find(path);
+                    // paths may hold spaces ("UI Root/..."): the path is the longest leading part that names an object
+                    int cut = arg.Length;
+                    while (cut > 0 && Host.Find(arg.Substring(0, cut)) == null) cut = arg.LastIndexOf(' ', cut - 1);
+                    GameObject go = cut > 0 ? Host.Find(arg.Substring(0, cut)) : null;
                     UIInput input = go == null ? null : go.GetComponent<UIInput>();
-                    if (input == null) Console.WriteLine("no input " + path);
-                    else input.value = cut < 0 ? "" : arg.Substring(cut + 1);
+                    if (input == null) Console.WriteLine("no input at the start of " + arg);
+                    else input.value = cut < arg.Length ? arg.Substring(cut + 1) : "";
                     Run(Frame);
                     break;
                 case "show":
@@ -77,7 +79,7 @@ static class Program
         if (!t.gameObject.activeSelf) return;
         List<string> parts = new List<string>();
         UILabel label = t.GetComponent<UILabel>();
-        if (label != null) parts.Add("text=\"" + label.text.Replace("\n", "\\n") + "\"");
+        if (label != null) parts.Add("text=\"" + (label.text ?? "").Replace("\n", "\\n") + "\"");
         UISprite sprite = t.GetComponent<UISprite>();
         if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) parts.Add("sprite=" + sprite.spriteName);
         UIInput input = t.GetComponent<UIInput>();

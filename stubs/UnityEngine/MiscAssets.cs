@@ -48,7 +48,13 @@ namespace UnityEngine
         public float GetFloat(string propertyName) { float f; return m_Floats.TryGetValue(propertyName, out f) ? f : 0f; }
         public void SetColor(string propertyName, Color value) { m_Colors[propertyName] = value; }
         public void SetTexture(string propertyName, Texture value) { m_Textures[propertyName] = value; }
-        public Texture GetTexture(string propertyName) { Texture t; return m_Textures.TryGetValue(propertyName, out t) ? t : null; }
+        // art is not shipped: a texture property never set holds a blank placeholder texture
+        public Texture GetTexture(string propertyName)
+        {
+            Texture t;
+            if (!m_Textures.TryGetValue(propertyName, out t)) m_Textures[propertyName] = t = new Texture2D { name = propertyName };
+            return t;
+        }
         public void SetTextureScale(string propertyName, Vector2 scale) { m_Scales[propertyName] = scale; }
 
         public void CopyPropertiesFromMaterial(Material mat)
@@ -122,7 +128,7 @@ namespace UnityEngine
 
     public class Font : Object
     {
-        public Material material;
+        public Material material = new Material();   // a font always has its glyph material
 
         public void RequestCharactersInTexture(string characters, int size) { }
     }

@@ -67,7 +67,7 @@ namespace UnityEngine
         {
             if (name == null) return null;
             Transform t = this;
-            foreach (string part in name.Split('/'))
+            foreach (string part in (name.Length > 1 ? name.TrimEnd('/') : name).Split('/'))   // "a/b/" is "a/b"
             {
                 Transform next = null;
                 foreach (Transform c in t.m_Children)
