@@ -1,7 +1,7 @@
-// The host: does the Unity player's part. It loads the first scene (Resources/Scenes/Start.prefab, through the
-// engine's scene loading), runs frames, and takes commands from standard input:
+// The host: does the Unity player's part. It builds the first scene (FirstScene.cs), runs frames, and takes
+// commands from standard input:
 //   wait SECONDS | click PATH | type PATH TEXT | show [PATH] | quit        (PATH: a scene path "Root/Child/...")
-//   dotnet run --project player [-- SCENE]
+//   dotnet run --project player
 // Addresses come from Resources/Settings/platform.txt (127.0.0.1); the game's log goes to standard output.
 using System;
 using System.Collections.Generic;
@@ -15,13 +15,7 @@ static class Program
     static int Main(string[] args)
     {
         System.Reflection.Assembly.Load("Assembly-CSharp");   // the game's scripts, as the Unity player loads them
-        string scene = args.Length > 0 ? args[0] : "Start";
-        Application.LoadLevelAdditiveAsync(scene);
-        if (!Host.Roots.GetEnumerator().MoveNext())
-        {
-            Console.Error.WriteLine("no scene Resources/Scenes/" + scene + ".prefab");
-            return 1;
-        }
+        FirstScene.Build();
         Run(Frame);
 
         string line;
