@@ -2,7 +2,8 @@
 // commands from standard input:
 //   wait SECONDS | click PATH | type PATH TEXT | show [PATH] | quit        (PATH: a scene path "Root/Child/...")
 //   dotnet run --project player
-// Addresses come from Resources/Settings/platform.txt (127.0.0.1); the game's log goes to standard output.
+// The gateway's address comes from Resources/Settings/platform.txt (127.0.0.1:8080), or GAME_GATEWAY_URL;
+// the game's log goes to standard output.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,6 +17,8 @@ static class Program
     {
         System.Reflection.Assembly.Load("Assembly-CSharp");   // the game's scripts, as the Unity player loads them
         FirstScene.Build();
+        string gateway = Environment.GetEnvironmentVariable("GAME_GATEWAY_URL");   // else the settings file's address
+        if (!string.IsNullOrEmpty(gateway)) PlatFormManager.s_GatewayURL = gateway;
         Run(Frame);
 
         string line;

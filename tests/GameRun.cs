@@ -1,14 +1,16 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Runs the game as a person does: the server stand-in (stubs/GameServer) on the ports the settings name, answering
-// from a copy of its reply folder that the test may change, and player/ fed with a script of commands.
+// Runs the game as a person does: the server stand-in (stubs/GameServer) on free loopback ports, answering from a
+// copy of its reply folder that the test may change, and player/ pointed at it and fed with a script of commands.
 public static class GameRun
 {
     // From the first scene to the main city: notice, server list, enter with the role.
@@ -36,12 +38,14 @@ public static class GameRun
         Copy(Path.Combine(Root, "stubs/GameServer/replies"), dir);
         if (replies != null) replies(dir);
         StringBuilder serverLog = new StringBuilder();
-        Process server = Start("GameServer.dll", "--replies \"" + dir + "\"", serverLog);
+        int gateway = FreePort();
+        Process server = Start("GameServer.dll", "--replies \"" + dir + "\" --gateway " + gateway + " --game " + FreePort() +
+            " --tcp " + FreePort(), serverLog);
         try
         {
             for (int i = 0; i < 300 && !Contains(serverLog, "listening"); i++) Thread.Sleep(100);
             StringBuilder playerLog = new StringBuilder();
-            Process player = Start("player.dll", "", playerLog);
+            Process player = Start("player.dll", "", playerLog, "http://127.0.0.1:" + gateway + "/");
             player.StandardInput.Write(script + "\nquit\n");
             player.StandardInput.Close();
             if (!player.WaitForExit(180000)) player.Kill(true);
@@ -67,7 +71,16 @@ public static class GameRun
         return null;
     }
 
-    static Process Start(string dll, string args, StringBuilder log)
+    static int FreePort()
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    static Process Start(string dll, string args, StringBuilder log, string gateway = null)
     {
         ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + Path.Combine(Bin, dll) + "\" " + args)
         {
@@ -77,6 +90,7 @@ public static class GameRun
             RedirectStandardError = true,
             UseShellExecute = false,
         };
+        if (gateway != null) info.Environment["GAME_GATEWAY_URL"] = gateway;
         Process p = new Process { StartInfo = info };
         DataReceivedEventHandler add = (s, e) => { if (e.Data != null) lock (log) log.AppendLine(e.Data); };
         p.OutputDataReceived += add;
@@ -101,7 +115,7 @@ public static class GameRun
 
     static string FindRoot()
     {
-        string d = AppContext.BaseDirectory;
+        string d = Environment.GetEnvironmentVariable("GAME_ROOT") ?? AppContext.BaseDirectory;   // a build elsewhere names it
         while (d != null && !File.Exists(Path.Combine(d, "Assembly-CSharp.csproj"))) d = Path.GetDirectoryName(d);
         return d;
     }

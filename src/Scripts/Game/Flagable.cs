@@ -60,22 +60,6 @@ public class Flagable
         return CheckFlag((uint)flag, index);
     }
 
-    //按位号(0,1,2...)操作，位号超过31的落到后面的组里
-    public void SetFlagByBit(int bit)
-    {
-        SetFlag(1u << (bit % 32), bit / 32);
-    }
-
-    public bool CheckFlagByBit(int bit)
-    {
-        return CheckFlag(1u << (bit % 32), bit / 32);
-    }
-
-    public void ClearFlagByBit(int bit)
-    {
-        ClearFlag(1u << (bit % 32), bit / 32);
-    }
-
     public void ClearAllFlag(int index)
     {
         CheckIndex(index);

@@ -37,8 +37,6 @@ public class PlatFormManager
 
     /// <summary>the gateway URL (version check, notice, login, server list)</summary>
     public static string s_GatewayURL = string.Empty;
-    /// <summary>the game server's address (host:port)</summary>
-    public static string s_GameServerURL = string.Empty;
 
     static Dictionary<string, string> s_Settings = new Dictionary<string, string>();
     static bool s_Inited = false;
@@ -77,7 +75,6 @@ public class PlatFormManager
         int.TryParse(GetString("s_ChannelId"), out s_ChannelId);
         int.TryParse(GetString("s_AppID"), out s_AppID);
         s_GatewayURL = GetString("s_GatewayURL");
-        s_GameServerURL = GetString("s_GameServerURL");
         s_MyPlatForm = new MPlatForm();
         s_Inited = true;
     }
