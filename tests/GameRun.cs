@@ -45,7 +45,7 @@ public static class GameRun
         {
             for (int i = 0; i < 300 && !Contains(serverLog, "listening"); i++) Thread.Sleep(100);
             StringBuilder playerLog = new StringBuilder();
-            Process player = Start("player.dll", "", playerLog, "http://127.0.0.1:" + gateway + "/");
+            Process player = Start("player.dll", "", playerLog, "http://127.0.0.1:" + gateway + "/", dir);
             player.StandardInput.Write(script + "\nquit\n");
             player.StandardInput.Close();
             if (!player.WaitForExit(180000)) player.Kill(true);
@@ -80,7 +80,7 @@ public static class GameRun
         return port;
     }
 
-    static Process Start(string dll, string args, StringBuilder log, string gateway = null)
+    static Process Start(string dll, string args, StringBuilder log, string gateway = null, string dir = null)
     {
         ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + Path.Combine(Bin, dll) + "\" " + args)
         {
@@ -90,7 +90,11 @@ public static class GameRun
             RedirectStandardError = true,
             UseShellExecute = false,
         };
-        if (gateway != null) info.Environment["GAME_GATEWAY_URL"] = gateway;
+        if (gateway != null)
+        {
+            info.Environment["GAME_GATEWAY_URL"] = gateway;
+            info.Environment["GAME_PERSISTENT"] = Path.Combine(dir, "device");   // a fresh install each run
+        }
         Process p = new Process { StartInfo = info };
         DataReceivedEventHandler add = (s, e) => { if (e.Data != null) lock (log) log.AppendLine(e.Data); };
         p.OutputDataReceived += add;

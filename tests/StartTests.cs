@@ -30,4 +30,109 @@ public class StartTests
         Assert.DoesNotContain("C0101_UserLoginReqMessage", run.Server);
         Assert.Contains("no object UI Root/UI_MAIN", run.Player);
     }
+
+    // What the Nth "show" of the script printed (0 = the first), up to the next command: nothing if the object is inactive.
+    static string ShowAnswer(GameRun.Result run, int n)
+    {
+        string[] parts = run.Player.Split(new[] { "\n> show" }, System.StringSplitOptions.None);
+        int line = parts[n + 1].IndexOf('\n');
+        string answer = line < 0 ? "" : parts[n + 1].Substring(line + 1);   // less the command's own line
+        int next = ("\n" + answer).IndexOf("\n> ");   // the next command's line
+        return next < 0 ? answer : answer.Substring(0, next);
+    }
+
+    [Fact]
+    public void PushesComeWithTheHeartbeatAndErrorsAndLostConnectionsAreShown()
+    {
+        // the rank list is refused (error reply); 60 s later the idle game's heartbeat brings what the server pushes
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/BottomOffset/MainUI_rank\nwait 1\nwait 59.5\nshow", dir =>
+        {
+            File.WriteAllText(Path.Combine(dir, "1100.json"),
+                "[{\"cmd\": -2, \"type\": \"common.C0002_ErrorRespMessage\", \"fields\": {\"info\": \"The rankings are being counted\"}}]");
+            File.WriteAllText(Path.Combine(dir, "0001.json"), "[{\"cmd\": -1}," +
+                "{\"cmd\": -1438, \"type\": \"operate_active.C1438_NoticeRespMessage\", \"fields\": {\"item\": {\"activeDesc\": \"Double gold this weekend\"}}}," +
+                "{\"cmd\": -461, \"type\": \"broadcast.C0461_BroadcastRespMessage\", \"fields\": {\"content\": \"Maintenance at 20:00\"}}," +
+                "{\"cmd\": -1001, \"type\": \"hint.C1001_HintAddRespMessage\", \"fields\": {\"id\": 3, \"hintType\": 1}}," +
+                "{\"cmd\": -3, \"type\": \"common.C0003_TipNotifyMessage\", \"fields\": {\"msgContext\": \"Your troops are rested\"}}]");
+        });
+
+        Assert.Contains("http <- 1100 rank.C1100_RankBaseInfoReqMessage", run.Server);
+        Assert.Equal("text=\"The rankings are being counted\"", GameRun.Shown(run, "content"));   // the error box
+        Assert.Contains("http <- 1 ", run.Server);                                               // the heartbeat
+        Assert.Contains("Text  text=\"Double gold this weekend\"", run.Player);                 // the notice screen
+        Assert.Contains("Label  text=\"Maintenance at 20:00\"", run.Player);                     // the broadcast line
+        Assert.Equal("sprite=hongdian", GameRun.Shown(run, "RedPoint"));                         // the mail hint
+        Assert.Contains("UI_PopMsgUI(Clone)  text=\"Your troops are rested\"", run.Player);      // the tip
+
+        // the chosen game server does not answer: reconnect screen; reconnecting waits, then fails once more
+        GameRun.Result lost = GameRun.Play(GameRun.ToMainCity + "show UIRoot3\n" +
+            "click UIRoot3/UI_ReconnectUI(Clone)/Contents/Button\nshow UIRoot3\nwait 1\nshow UIRoot3", dir =>
+        {
+            string list = Path.Combine(dir, "gateway/6001.json");
+            File.WriteAllText(list, File.ReadAllText(list).Replace("$GAME_PORT", "1"));
+        });
+
+        Assert.DoesNotContain("C0101_UserLoginReqMessage", lost.Server);
+        string first = ShowAnswer(lost, 0), waiting = ShowAnswer(lost, 1), again = ShowAnswer(lost, 2);
+        Assert.Contains("UI_ReconnectUI(Clone)", first);
+        Assert.Contains("UI_WaitingUI(Clone)", waiting);
+        Assert.DoesNotContain("UI_ReconnectUI(Clone)", waiting);
+        Assert.Contains("UI_ReconnectUI(Clone)", again);
+        Assert.NotEqual(first.Substring(first.IndexOf("Label")), again.Substring(again.IndexOf("Label")));   // second try's text
+    }
+
+    [Fact]
+    public void ARoleThatHasNotSeenItsGuideIsLedToItsPortrait()
+    {
+        // a level-15 role whose login reply marks guide 38 as not done (step 0)
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_GRUID\n" +
+            "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\nshow UI Root/UI_GRUID\nshow UI Root/UI_CITY/UI_HEADUI", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace(";38|-1;", ";38|0;")
+                .Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 15}"));
+        });
+
+        Assert.Equal("text=\"Tap your portrait to name your lord\"", GameRun.Shown(run, "TalkSpecial"));
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":38,\"step\":-1}", run.Server);   // the guide is done
+        Assert.Equal("", ShowAnswer(run, 1).Trim());                                         // and closed
+        Assert.Contains("HeadUIOffset", ShowAnswer(run, 2));                                 // the portrait's own screen
+    }
+
+    [Fact]
+    public void SettingsRenameChangeTheHeadAndPictureQualityAndTakeAGiftCode()
+    {
+        const string Head = "UI Root/UI_CITY/UI_HEADUI/UI_HeadUI/";
+        const string Recharge = "UI Root/UI_RECHARGE/UI_RechargeUI/RechargeWindow/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nwait 1\n" +
+            "click " + Head + "HeadUIOffset/HeadUI_ChangeName/Bg\nwait 1\n" +
+            "type " + Head + "ChangeName/InputLabel Arthas\nclick " + Head + "ChangeName/ConfirmButton\nwait 1\n" +
+            "click " + Head + "HeadUIOffset/HeadUI_ChangeHead/Bg\nwait 1\nclick " + Head + "ChangeHead/ScrollView/2\nwait 1\n" +
+            "click " + Head + "HeadUIOffset/HeadUI_System\nwait 1\n" +
+            "click " + Head + "SystemSetting/GraphicsSetting_Button/Line0/Qulity3\nwait 1\n" +
+            "show " + Head + "SystemSetting/GraphicsSetting_Button/Line0\n" +
+            "click " + Head + "SystemSetting/GraphicsSetting_Button/Line0/Qulity1\nwait 1\n" +   // back to the first
+            "show UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\n" +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_diamond_Offset\nwait 1\n" +   // the gift code
+            "click " + Recharge + "ExchangeGift\nwait 1\ntype " + Recharge + "ExchangePanel/GiftCode WELCOME2026\n" +
+            "click " + Recharge + "ExchangePanel/GetGift\nwait 1\nshow UIRoot3", dir =>
+        {
+            File.WriteAllText(Path.Combine(dir, "1150.json"), "[{\"cmd\": -1150, \"type\": \"giftcode.C1150_GiftCodeVerificationRespMessage\"," +
+                " \"fields\": {\"status\": 1, \"info\": \"Gift received: 100 diamonds\"}}]");
+            File.WriteAllText(Path.Combine(dir, "0113.json"), "[{\"cmd\": -113, \"type\": \"systemset.C0113_RoleModifyNameRespMessage\"," +
+                " \"fields\": {\"type\": 1, \"roleName\": \"Arthas\", \"modifyNameGoldMoney\": 100}}]");
+            File.WriteAllText(Path.Combine(dir, "0115.json"), "[{\"cmd\": -115, \"type\": \"systemset.C0115_RoleModifySystemSetRespMessage\"," +
+                " \"fields\": {\"type\": 1}}]");
+        });
+
+        Assert.Contains("C0113_RoleModifyNameReqMessage {\"roleName\":\"Arthas\"}", run.Server);
+        Assert.Contains("C0115_RoleModifySystemSetReqMessage {\"type\":0,\"value\":2}", run.Server);   // head 2
+        Assert.Contains("  Qulity3\n    Bg  sprite=circleLight\n    Press\n", ShowAnswer(run, 0));      // the chosen quality
+        Assert.Equal("text=\"Arthas\"", GameRun.Shown(run, "MainUI_Name"));
+        Assert.Equal("sprite=2", GameRun.Shown(run, "MainUI_Icon"));
+        Assert.Contains("C1150_GiftCodeVerificationReqMessage {\"codeNumber\":\"WELCOME2026\"}", run.Server);
+        Assert.Contains("Contents  text=\"Gift received: 100 diamonds\"", ShowAnswer(run, 2));   // the answer's text
+    }
 }

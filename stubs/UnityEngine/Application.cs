@@ -32,7 +32,8 @@ namespace UnityEngine
         {
             get
             {
-                string p = dataPath + "/Persistent";
+                // the device's own storage: $GAME_PERSISTENT (a fresh one per test run), else Persistent/ in the checkout
+                string p = Environment.GetEnvironmentVariable("GAME_PERSISTENT") ?? dataPath + "/Persistent";
                 Directory.CreateDirectory(p);
                 return p;
             }

@@ -64,14 +64,27 @@ namespace UnityEngine
         }
         internal bool IsLive { get { return !m_IsAsset && !m_Destroyed && activeInHierarchy; } }
 
+        // objects whose SetActive is running (their OnEnable/OnDisable calls): Unity refuses to switch them again meanwhile
+        static readonly HashSet<GameObject> s_Switching = new HashSet<GameObject>();
+
         public void SetActive(bool value)
         {
             if (m_ActiveSelf == value || m_Destroyed) return;
+            if (s_Switching.Contains(this))
+            {
+                Debug.LogError("GameObject is already being activated or deactivated.");
+                return;
+            }
             bool was = IsLive;
             m_ActiveSelf = value;
             bool now = IsLive;
-            if (!was && now) Scene.Activate(this);
-            else if (was && !now) Scene.Deactivate(this);
+            s_Switching.Add(this);
+            try
+            {
+                if (!was && now) Scene.Activate(this);
+                else if (was && !now) Scene.Deactivate(this);
+            }
+            finally { s_Switching.Remove(this); }
         }
 
         // ---- components ----

@@ -38,16 +38,28 @@ namespace UnityEngine
         // The root objects of the scene.
         public static IEnumerable<GameObject> Roots { get { return Scene.s_Roots.ToArray(); } }
 
-        // The object at a scene path "Root/Child/Grandchild", active or not; null if there is none.
+        // The object at a scene path "Root/Child/Grandchild", active or not; null if there is none. Where siblings
+        // share a name (clones of one prefab), the first that leads to the rest of the path is taken.
         public static GameObject Find(string scenePath)
         {
-            string[] parts = (scenePath ?? "").Trim('/').Split(new[] { '/' }, 2);
+            string[] parts = (scenePath ?? "").Trim('/').Split('/');
             foreach (GameObject root in Scene.s_Roots.ToArray())
             {
                 if (root.m_Destroyed || root.name != parts[0]) continue;
-                if (parts.Length == 1) return root;
-                Transform t = root.transform.Find(parts[1]);
+                Transform t = FindUnder(root.transform, parts, 1);
                 if (t != null) return t.gameObject;
+            }
+            return null;
+        }
+
+        static Transform FindUnder(Transform t, string[] parts, int i)
+        {
+            if (i == parts.Length) return t;
+            foreach (Transform c in t.m_Children.ToArray())
+            {
+                if (c.m_Destroyed || c.m_GameObject.name != parts[i]) continue;
+                Transform found = FindUnder(c, parts, i + 1);
+                if (found != null) return found;
             }
             return null;
         }

@@ -48,11 +48,12 @@ namespace UnityEngine
         public float GetFloat(string propertyName) { float f; return m_Floats.TryGetValue(propertyName, out f) ? f : 0f; }
         public void SetColor(string propertyName, Color value) { m_Colors[propertyName] = value; }
         public void SetTexture(string propertyName, Texture value) { m_Textures[propertyName] = value; }
-        // art is not shipped: a texture property never set holds a blank placeholder texture
+        // art is not shipped: a texture property never set holds a blank 64x64 placeholder texture (the campaign map
+        // paints its fog cover into a copy of one)
         public Texture GetTexture(string propertyName)
         {
             Texture t;
-            if (!m_Textures.TryGetValue(propertyName, out t)) m_Textures[propertyName] = t = new Texture2D { name = propertyName };
+            if (!m_Textures.TryGetValue(propertyName, out t)) m_Textures[propertyName] = t = new Texture2D(64, 64, TextureFormat.RGBA32, false) { name = propertyName };
             return t;
         }
         public void SetTextureScale(string propertyName, Vector2 scale) { m_Scales[propertyName] = scale; }

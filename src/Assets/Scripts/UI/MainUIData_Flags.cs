@@ -17,7 +17,7 @@ public partial class MainUIData
 
     public enum MainUIFlag : uint
     {
-        MainUIFlag_BattleAccorint = 64
+        MainUIFlag_BattleAccorint = 536870912   // MainUI plays the battle record (loading 8) on this bit
     }
 
     public const int MAINUI_INIT_SHOW_HEROBAG = 8;

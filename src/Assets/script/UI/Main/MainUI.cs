@@ -703,6 +703,7 @@ public class MainUI : MonoBehaviour
 		((Component)m_Mark).gameObject.AddComponent<BuildingTouchCheck>();
 		UISprite blackBg = ((Component)((Transform)base.transform).FindChild("Center/BlackBg")).GetComponent<UISprite>();
 		((Component)blackBg).gameObject.transform.parent = null;
+		BuildingCamera.s_BlackBg = blackBg;
 		if (MainUIData.Instance().bFirstShow)
 		{
 			m_Mark.alpha = 1f;

@@ -75,7 +75,7 @@ public class CampaignUIData : Flagable
 
     public void NotifyCampaignUILoad(GameObject obj)
     {
-        obj.transform.parent = UIManager.Instance().GetUIRoot().transform;
+        obj.transform.parent = UIManager.Instance().GetUIObject(GAMEUI.UI_LEVEL).transform;
         obj.transform.localScale = Vector3.one;
         s_CampaignUI = obj.AddComponent<CampaignUI>();
     }

@@ -1,0 +1,389 @@
+using System.IO;
+using Xunit;
+
+// Issue 13: shop, sign-in, tasks, recharge and VIP, the operating activities; each run from the main city.
+public class ActivityTests
+{
+    const string MenuShop = "click UI Root/UI_MAIN/UI_MainUI/TopRight/Top/Panel/1000\nwait 1\n";   // the activity bar's shop button
+    const string Shop = "UI Root/UI_SHOP/UI_ShopUI/CenterOffset/";
+    const string MenuActivities = "click UI Root/UI_MAIN/UI_MainUI/TopRight/Top/Panel/1001\nwait 1\n";   // the activity page
+    const string Page = "UI Root/UI_ACTIVITY/UI_ActivityUI/ActivityWindow/ActivityPage/";
+    const string Gained = "UI Root/UI_GainRewards/UI_GainRewards/Window/Panel/Grid";
+
+    // Puts the reply files of tests/ActivityReplies/NAME over the run's reply folder (an activity's own answers).
+    static System.Action<string> Replies(string name)
+    {
+        return dir =>
+        {
+            foreach (string f in Directory.GetFiles(Path.Combine(GameRun.Root, "tests/ActivityReplies", name)))
+                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)), true);
+        };
+    }
+
+    // Opens the activity page and picks the entry at this place of the 1300 reply's list.
+    static string Activity(int entry)
+    {
+        return MenuActivities + "click UI Root/UI_ACTIVITY/UI_ActivityUI/ActivityWindow/ActivityList/Panel/" + entry + "\nwait 1\n";
+    }
+
+    // The text between "> show PATH" and the next command: what that show printed (the last such show if asked).
+    static string Block(GameRun.Result run, string path, bool last = false)
+    {
+        string head = "> show " + path + "\n";
+        string log = run.Player.Replace("\r", "");
+        int i = last ? log.LastIndexOf(head) : log.IndexOf(head);
+        if (i < 0) return null;
+        string rest = "\n" + log.Substring(i + head.Length);
+        int end = rest.IndexOf("\n> ");
+        return (end < 0 ? rest : rest.Substring(0, end)).TrimStart('\n');
+    }
+
+    [Fact]
+    public void ShopOpensFromTheActivityBarBuysAndRefreshes()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop +
+            "show " + Shop + "MainContents\n" +
+            "click " + Shop + "MainContents/Contents/Grid/102\nwait 0.5\nshow " + Shop + "BuyInfo\n" +       // sold out
+            "click " + Shop + "MainContents/Contents/Grid/100\nwait 0.5\nshow " + Shop + "BuyInfo/PriceInfo\n" +
+            "click " + Shop + "BuyInfo/Button/BuyButton\nwait 1\n" +
+            "show " + Shop + "MainContents/Contents/Grid/100\nshow " + Shop + "MainContents/Money\n" +
+            "click " + Shop + "MainContents/FreshButton\nwait 0.5\nshow " + Shop + "RefreshAssetPad/Bg2\n" +
+            "click " + Shop + "RefreshAssetPad/OK\nwait 1\nshow " + Shop + "MainContents");
+
+        Assert.Contains("C1453_MenuFuncReqMessage {\"menuId\":29}", run.Server);
+        string opened = Block(run, Shop + "MainContents");
+        Assert.Contains("Label  text=\"Mystery Shop\"", opened);                  // name, goods and prices from the 750 reply
+        Assert.Contains("Name  text=\"Iron x 5\"", opened);
+        Assert.Contains("Price  text=\"20000\"", opened);
+        Assert.Contains("Value  text=\"21:00\"", opened);
+        Assert.Equal("", Block(run, Shop + "BuyInfo"));                            // a sold-out cell opens no buy panel
+        Assert.Contains("Number  text=\"500\"", Block(run, Shop + "BuyInfo/PriceInfo"));
+        Assert.Contains("C0751_ShopBuyReqMessage {\"type\":5,\"index\":0,\"goodsId\":2001}", run.Server);
+        Assert.DoesNotContain("\"index\":2", run.Server);
+        Assert.Contains("SoldOut", Block(run, Shop + "MainContents/Contents/Grid/100"));
+        Assert.Contains("Label  text=\"9500", Block(run, Shop + "MainContents/Money"));     // gold from the 116 push
+        Assert.Contains("RMB  text=\"20\"", Block(run, Shop + "RefreshAssetPad/Bg2"));      // refresh price from the 750 reply
+        Assert.Contains("C0752_ShopRefreshReqMessage {\"type\":5}", run.Server);
+        string refreshed = Block(run, Shop + "MainContents", true);
+        Assert.Contains("Name  text=\"Bread x 2\"", refreshed);                    // the 752 reply's goods and next price
+        Assert.Contains("Num  text=\"x40\"", refreshed);
+    }
+
+    [Fact]
+    public void BuyingWithTooLittleGoldShowsTheRefusalAndKeepsTheGold()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop +
+            "click " + Shop + "MainContents/Contents/Grid/101\nwait 0.5\n" +
+            "click " + Shop + "BuyInfo/Button/BuyButton\nwait 1\n" +
+            "show " + Shop + "MainContents/Contents/Grid/101\nshow " + Shop + "MainContents/Money\nshow UIRoot3", dir =>
+            File.WriteAllText(Path.Combine(dir, "0751.json"),
+                "[{\"cmd\": -751, \"type\": \"shop.C0751_ShopBuyRespMessage\", \"fields\": {\"result\": 0, \"info\": \"Not enough gold\"}}]"));
+
+        Assert.Contains("C0751_ShopBuyReqMessage {\"type\":5,\"index\":1,\"goodsId\":3001}", run.Server);
+        Assert.Contains("content  text=\"Not enough gold\"", Block(run, "UIRoot3"));
+        Assert.DoesNotContain("SoldOut", Block(run, Shop + "MainContents/Contents/Grid/101"));
+        Assert.Contains("Label  text=\"10000", Block(run, Shop + "MainContents/Money"));
+    }
+
+    [Fact]
+    public void SignInSignsTodayAndTakesTheMonthsTotalReward()
+    {
+        string sign = Page + "UI_ActiveSignUI/SignWindow/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuActivities +
+            "show UI Root/UI_ACTIVITY/UI_ActivityUI/ActivityWindow/ActivityList\nshow " + sign + "SignCount\n" +
+            "show " + sign + "ScrollView/DragScroll2/SignButton1\nshow " + sign + "SignPackage\n" +
+            "click " + sign + "SignButton\nwait 1\nshow UI Root/UI_GainRewards\n" +
+            "click " + sign + "SignPackage/GetReward\nwait 1\nshow UI Root/UI_GainRewards\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset");
+
+        Assert.Contains("Name  text=\"Daily Sign-in\"", Block(run, "UI Root/UI_ACTIVITY/UI_ActivityUI/ActivityWindow/ActivityList"));
+        Assert.Contains("Count  text=\"5\"", Block(run, sign + "SignCount"));                       // days signed (120 reply)
+        Assert.Contains("SignItem  sprite=2001", Block(run, sign + "ScrollView/DragScroll2/SignButton1"));   // day 6: sign_config
+        string package = Block(run, sign + "SignPackage");
+        Assert.Contains("CondLable  text=\"5/5\"", package);                                      // total days / first step of total_award
+        Assert.Contains("Icon  sprite=3001", package);
+        Assert.Contains("<- 121 ", run.Server);                                                 // sign today (an empty request)
+        string today = Block(run, "UI Root/UI_GainRewards");
+        Assert.Contains("Name  text=\"Iron\"", today);                                             // day 6's reward: iron x6
+        Assert.Contains("Count  text=\"6\"", today);
+        Assert.Contains("<- 122 ", run.Server);
+        Assert.Contains("Count  text=\"2k\"", Block(run, "UI Root/UI_GainRewards", true));         // the total reward: 2000 gold
+        Assert.Contains("Label  text=\"12000\"", Block(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
+    }
+
+    [Fact]
+    public void TasksListClaimAFinishedQuestAndTheDailyRewards()
+    {
+        string task = "UI Root/UI_TASK/UI_TaskUI/TaskWindow/";
+        string gained = "UI Root/UI_GainRewards/UI_GainRewards/Window/Panel/Grid";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_task\nwait 1\nshow " + task + "TaskPanel\n" +
+            "click " + task + "TaskPanel/Grid/011/Get\nwait 1\nshow " + gained + "\n" +
+            "click " + task + "DailyTaskButton\nwait 1\nshow " + task + "TaskPanel\n" +
+            "click " + task + "TaskPanel/Grid/011/Get\nwait 1\nshow " + gained + "\n" +
+            "click " + task + "OneKeyGet\nwait 1\nshow UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset");
+
+        string main = Block(run, task + "TaskPanel");
+        Assert.Contains("011\n", main);                                              // finished: "0" + listID+10 (quest_config)
+        Assert.Contains("Name  text=\"Reach level 10\"", main);
+        Assert.Contains("Count  text=\"1/2\"", main);                               // unfinished: count from the 400 reply
+        Assert.Contains("C0401_QuestAwardReqMessage {\"questId\":10101}", run.Server);
+        Assert.Contains("Count  text=\"800\"", Block(run, gained));                 // the quest's reward from quest_config
+        string daily = Block(run, task + "TaskPanel", true);
+        Assert.Contains("Name  text=\"Win 3 battles\"", daily);
+        Assert.Contains("Count  text=\"0/1\"", daily);
+        Assert.Contains("C0421_DailyAwardReqMessage {\"dailyId\":1}", run.Server);
+        Assert.Contains("Count  text=\"300\"", Block(run, gained, true));           // daily_config's reward
+        Assert.Contains("<- 422 ", run.Server);                                      // one-key claim of the daily rewards
+        Assert.Contains("Label  text=\"10300\"", Block(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
+    }
+
+    [Fact]
+    public void RechargeFirstPayVipGiftAndTheVipPromptWithTheBillingUnpaid()
+    {
+        string recharge = "UI Root/UI_RECHARGE/UI_RechargeUI/RechargeWindow/";
+        string diamonds = "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_diamond_Offset";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/Top/Panel/1802\nwait 1\nshow UI Root/UI_FIRSTPAY\n" +        // first charge
+            "click UI Root/UI_FIRSTPAY/UI_ActiveFirstPay/Button\nwait 1\nshow " + recharge + "ScrollView\n" +
+            "click " + recharge + "ScrollView/Grid/10000\nwait 1\nshow " + diamonds + "\n" +                      // pay: unpaid
+            "click " + recharge + "PrivilegeButton\nwait 1\nshow " + recharge + "VipPrivilege/VipInfo\n" +
+            "click " + recharge + "VipPrivilege/VipInfo/VipBtn\nwait 1\nshow UI Root/UI_GainRewards/UI_GainRewards/Window/Panel/Grid\n" +
+            "show " + diamonds + "\nclick " + recharge + "CloseRecharge\nwait 1\n" +
+            MenuActivities + "click " + Page + "UI_ActiveSignUI/SignWindow/SignButton\nwait 1\nshow UI Root/UI_VIPPROMPT\n" +
+            "click UI Root/UI_VIPPROMPT/UI_VIPPromptUI/VIPPromptWindow/VIPPromptButton\nwait 1\nshow " + recharge + "VipPrivilege/VipInfo",
+            dir =>
+            {
+                // the menu function of the first charge answers its gift; today is a VIP 2 double day, signed once already
+                File.WriteAllText(Path.Combine(dir, "1453.json"), "[{\"cmd\": -1302, \"type\": \"operate_active.C1302_FirstPayInfoRespMessage\", " +
+                    "\"fields\": {\"status\": 2, \"minGold\": 60, \"condAwards\": {\"condValue\": 60, " +
+                    "\"attrList\": [{\"attriType\": 4, \"attriValue\": 100}], \"goodsList\": [{\"goodsId\": 3001, \"num\": 5}]}}}]");
+                string sign = Path.Combine(dir, "0120.json");
+                File.WriteAllText(sign, File.ReadAllText(sign).Replace("\"status\": 0, \"days\": 5", "\"status\": 1, \"days\": 3"));
+            });
+
+        string firstPay = Block(run, "UI Root/UI_FIRSTPAY");
+        Assert.Contains("Icon  sprite=3001", firstPay);                                   // the gift from the 1302 reply
+        Assert.Contains("Number  text=\"100\"", firstPay);
+        string prices = Block(run, recharge + "ScrollView");
+        Assert.Contains("GoodsExplain  text=\"60 diamonds\"", prices);                   // the 850 reply's price list
+        Assert.Contains("GoodsExplain  text=\"980 diamonds\"", prices);
+        Assert.Contains("no payment on this machine: order order-1 not paid", run.Player);   // the billing stand-in
+        Assert.Contains("Label  text=\"100\"", Block(run, diamonds));                     // no diamonds came
+        string vip = Block(run, recharge + "VipPrivilege/VipInfo");
+        Assert.Contains("0  text=\"Gold hand 6 times a day\"", vip);                    // vip_config privilege, VIP 1 (800 push)
+        Assert.Contains("VipRealValue  text=\"30\"", vip);
+        Assert.Contains("VipBtn  sprite=BuleButton", vip);
+        Assert.Contains("C0801_VipGiftReqMessage {\"level\":1}", run.Server);
+        Assert.Contains("Count  text=\"5k\"", Block(run, "UI Root/UI_GainRewards/UI_GainRewards/Window/Panel/Grid"));
+        Assert.Contains("Label  text=\"70\"", Block(run, diamonds, true));
+        Assert.Contains("CurrentLevel  text=\"1\"", Block(run, "UI Root/UI_VIPPROMPT"));   // VIP 1 < the day's VIP 2
+        Assert.DoesNotContain("<- 121 ", run.Server);
+        Assert.Contains("VipBtn  sprite=button_hui", Block(run, recharge + "VipPrivilege/VipInfo", true));   // the prompt leads to the VIP page
+    }
+
+    [Fact]
+    public void TargetRewardsShowTheTargetsAndClaimAReachedOne()
+    {
+        string page = Page + "UI_ActiveTargetReward/PanelPage/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(1) + "show " + page + "SubPanelPage/Package\n" +
+            "show " + page + "TitleText\nclick " + page + "SubPanelPage/Package/0/GetReward\nwait 1\nshow " + Gained);
+
+        Assert.Contains("C1301_OperateActiveDetailReqMessage {\"activeId\":102}", run.Server);
+        Assert.Contains("text=\"Reach the targets\"", Block(run, page + "TitleText"));   // the 1441 reply
+        string targets = Block(run, page + "SubPanelPage/Package");
+        Assert.Contains("CondLable  text=\"Lord level 10(10/10)\"", targets);
+        Assert.Contains("CondLable  text=\"Lord level 20([ff0000]10[-]/20)\"", targets);
+        Assert.Contains("Number  text=\"1.5k\"", targets);
+        Assert.Contains("C1329_TargetRewardReqMessage {\"activeId\":102,\"targetId\":1,\"condIndex\":1}", run.Server);
+        Assert.Contains("Count  text=\"1.5k\"", Block(run, Gained));
+    }
+
+    [Fact]
+    public void DiscountsShowTheOffersAndBuyOne()
+    {
+        string page = Page + "UI_ActiveDiscount/PanelPage/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(2) + "show " + page + "SubPanelPage/Package\n" +
+            "click " + page + "SubPanelPage/Package/0/GetReward\nwait 1\nshow " + Gained, Replies("discount"));
+
+        Assert.Contains("C1301_OperateActiveDetailReqMessage {\"activeId\":103}", run.Server);
+        string offers = Block(run, page + "SubPanelPage/Package");
+        Assert.Contains("CondDescLable  text=\"Iron pack\"", offers);                    // the 1338 reply's offers
+        Assert.Contains("CondLable  text=\"20\"", offers);                              // its price in diamonds
+        Assert.Contains("CondLable  text=\"1/3\"", offers);                             // the other's progress
+        Assert.Contains("C1339_OperateDiscountRewardReqMessage {\"activeId\":103,\"index\":1,\"param\":\"\"}", run.Server);
+        Assert.Contains("Count  text=\"8\"", Block(run, Gained));
+    }
+
+    [Fact]
+    public void WorldFallAndDoubleGoldShowTheServersNotices()
+    {
+        string page = Page + "UI_ActiveWorldFall/PanelPage";
+        GameRun.Result fall = GameRun.Play(GameRun.ToMainCity + Activity(3) + "show " + page, Replies("worldfall"));
+        GameRun.Result gold = GameRun.Play(GameRun.ToMainCity + Activity(4) + "show " + page, Replies("doublegold"));
+
+        Assert.Contains("C1301_OperateActiveDetailReqMessage {\"activeId\":104}", fall.Server);
+        Assert.Contains("TitleText  text=\"Treasure falls from the sky\"", Block(fall, page));     // the 1336 reply
+        Assert.Contains("ActivityContent  text=\"Battles on the world map drop extra chests\"", Block(fall, page));
+        Assert.Contains("C1301_OperateActiveDetailReqMessage {\"activeId\":105}", gold.Server);
+        Assert.Contains("TitleText  text=\"Double gold\"", Block(gold, page));                     // the 1345 reply
+        Assert.Contains("ActivityContent  text=\"Gold from battles is doubled this weekend\"", Block(gold, page));
+    }
+
+    [Fact]
+    public void PropExchangeRefusesWithTooFewGoodsAndExchangesWithEnough()
+    {
+        string page = Page + "UI_ActiveCollectPropExchange/PanelPage/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(5) + "show " + page + "Goods\nshow " + page + "SubPanelPage/Grid\n" +
+            "click " + page + "SubPanelPage/Grid/1/GetReward\nwait 0.5\nshow UIRoot4\n" +                 // 20 bread asked, 3 held
+            "click " + page + "SubPanelPage/Grid/0/GetReward\nwait 1\nshow " + Gained, Replies("exchange"));
+
+        Assert.Contains("Number  text=\"X5\"", Block(run, page + "Goods"));             // iron held (login's goods)
+        string trades = Block(run, page + "SubPanelPage/Grid");
+        Assert.Contains("GoldsNum  text=\"5\"", trades);                                 // the 1334 reply's costs
+        Assert.Contains("GoldsNum  text=\"20\"", trades);
+        Assert.Contains("Number  text=\"3k\"", trades);
+        Assert.Contains("UI_PopMsgUI(Clone)  text=", Block(run, "UIRoot4"));             // the exchange code's own refusal
+        Assert.DoesNotContain("\"lay\":2", run.Server);
+        Assert.Contains("C1335_OperateExchangeReqMessage {\"activeId\":106,\"lay\":1}", run.Server);
+        Assert.Contains("Count  text=\"2\"", Block(run, Gained));
+    }
+
+    [Fact]
+    public void GrowthFundIsBoughtAndPaysOutAReachedLevel()
+    {
+        string page = Page + "UI_ActiveGrowFund/PanelPage/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(6) + "show " + page + "SubPanelPage/FundPackage\n" +
+            "show " + page + "CondDesc\nclick " + page + "InvestmentPanel/InvestmentButton\nwait 1\n" +
+            "click " + page + "SubPanelPage/FundPackage/0/GetReward\nwait 1\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_diamond_Offset", Replies("growthfund"));
+
+        string fund = Block(run, page + "SubPanelPage/FundPackage");
+        Assert.Contains("CondDescLable  text=\"Level 10\"", fund);                      // the 1312 reply's steps
+        Assert.Contains("DiamondsNum  text=\"500\"", fund);
+        Assert.Contains("text=\"Buy once, get diamonds at levels 10 and 20\"", Block(run, page + "CondDesc"));
+        Assert.Contains("<- 1316 ", run.Server);                                          // bought (VIP 1 >= the fund's VIP 1)
+        Assert.Contains("C1313_GrowFundRewardReqMessage {\"activeId\":107,\"condValue\":10}", run.Server);
+        Assert.Contains("Label  text=\"240\"", Block(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_diamond_Offset"));
+    }
+
+    [Fact]
+    public void FlashSaleSendsTooFewDiamondsToThePromptAndBuysWithEnough()
+    {
+        string page = Page + "UI_ActiveLimitTimePromotion/PanelPage/SubPanelPage/PromotionPackage/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(7) + "show " + page + "1\n" +
+            "click " + page + "1/GetReward\nwait 1\nshow UI Root/UI_DIAMONDPROMPT\n" +           // 300 diamonds asked, 100 held
+            "click " + page + "0/GetReward\nwait 1\nshow UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_diamond_Offset",
+            Replies("flashsale"));
+
+        string bread = Block(run, page + "1");
+        Assert.Contains("GoodsName  text=\"Bread\"", bread);                            // the 1330 reply's goods and prices
+        Assert.Contains("Price  text=\"500\"", bread);
+        Assert.Contains("Price  text=\"300\"", bread);
+        Assert.Contains("CurrentLevel  text=\"100\"", Block(run, "UI Root/UI_DIAMONDPROMPT"));   // the shortage prompt, no request
+        Assert.DoesNotContain("\"commodityId\":2", run.Server);
+        Assert.Contains("C1331_LimitPromoteBuyReqMessage {\"activeId\":108,\"commodityId\":1}", run.Server);
+        Assert.Contains("Label  text=\"50\"", Block(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_diamond_Offset"));
+    }
+
+    [Fact]
+    public void SlotMachineShowsTheReelsAndSpinsAFreeTurn()
+    {
+        string page = Page + "UI_ActiveSlotMachine/PanelPage/Tigermachine/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(8) + "show " + page + "Vertical1\nshow " + page + "Start\n" +
+            "click " + page + "Start\nwait 3\nshow " + page + "Start\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_diamond_Offset", Replies("slot"));
+
+        string reel = Block(run, page + "Vertical1");
+        Assert.Contains("sprite=5", reel);                                                 // the 1320 reply's icons
+        Assert.Contains("ItemNum  text=\"500\"", reel);
+        Assert.Contains("remainFreeNum  text=\"3\"", Block(run, page + "Start"));
+        Assert.Contains("<- 1321 ", run.Server);                                          // the spin
+        Assert.Contains("remainFreeNum  text=\"2\"", Block(run, page + "Start", true));  // one free turn used (1321 result 1)
+        Assert.Contains("Label  text=\"110\"", Block(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_diamond_Offset"));
+    }
+
+    [Fact]
+    public void LuckWheelShowsItsPrizesAndTurnsTenTimes()
+    {
+        string wheel = "UI Root/UI_ZhuanPan/UI_ActiveZhuanPan/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop + "show " + wheel + "GoodsItem/1\nshow " + wheel + "ButtonTen\n" +
+            "show " + wheel + "ButtonShop\nclick " + wheel + "ButtonTen\nwait 3\nshow " + Gained,
+            Replies("luckwheel"));                                                          // the bar's only button: the wheel
+
+        Assert.Contains("C1453_MenuFuncReqMessage {\"menuId\":110}", run.Server);
+        string prize = Block(run, wheel + "GoodsItem/1");
+        Assert.Contains("Icon  sprite=2001", prize);                                       // the 1348 reply's prizes
+        Assert.Contains("Label  text=\"2\"", prize);
+        Assert.Contains("Consume  text=\"90\"", Block(run, wheel + "ButtonTen"));          // ten turns' price
+        Assert.Contains("JiFen  text=\"35\"", Block(run, wheel + "ButtonShop"));
+        Assert.Contains("C1349_LuckWheelTurnReqMessage {\"activeId\":110,\"num\":10}", run.Server);
+        Assert.Contains("Count  text=\"1k\"", Block(run, Gained));                        // the prizes won (1349)
+    }
+
+    [Fact]
+    public void GoldenEggsShowTheEggsAndSmashOne()
+    {
+        string eggs = "UI Root/UI_Egg/UI_Eggs";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop + "show " + eggs + "\n" +
+            "click " + eggs + "/Egg1/NotOpen\nwait 2\nshow " + eggs + "/Count4\nshow " + eggs + "/Effect\n" +
+            "click " + eggs + "/EffectBG\nwait 1\nshow " + Gained, Replies("eggs"));
+
+        string panel = Block(run, eggs);
+        Assert.Contains("Title  text=\"Smash the golden eggs\"", panel);                 // the 1346 reply
+        Assert.Contains("Count  text=\"2\"", panel);                                     // hammers left
+        Assert.Contains("Count3  text=\"50\"", panel);                                   // a smash's price
+        Assert.Contains("BeiShu  sprite=ICON_3B", panel);                                  // egg 2 already smashed (x3)
+        Assert.Contains("C1347_GoldEggSmashReqMessage {\"activeId\":111,\"pos\":1}", run.Server);   // after the hammer's swing
+        Assert.Contains("text=\"420\"", Block(run, eggs + "/Count4"));                   // today's 120 + the 300 won
+        Assert.Contains("BeiShu  sprite=ICON_6B", Block(run, eggs + "/Effect"));
+        Assert.Contains("Count  text=\"300\"", Block(run, Gained));
+    }
+
+    [Fact]
+    public void SevenDayTargetsShowTheDaysAndClaimAReachedTarget()
+    {
+        string window = "UI Root/UI_SERVENTARGET/UI_ActivityServenTarget/ActivityWindow/";
+        string page = window + "ActivityPage/UI_ActiveTargetPage/PanelPage/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop + "show " + window + "ActivityList\nshow " + page + "PageTab\n" +
+            "show " + page + "SubPanelPage/Package\nclick " + page + "SubPanelPage/Package/0/GetReward\nwait 1\nshow " + Gained,
+            Replies("sevenday"));                                                          // the bar's only button
+
+        Assert.Contains("C1453_MenuFuncReqMessage {\"menuId\":112}", run.Server);
+        string days = Block(run, window + "ActivityList");
+        Assert.Contains("Name  text=\"Day 1\"", days);                                   // the 1328 reply's days
+        Assert.Contains("LockBG", days);                                                  // day 2 not open yet
+        Assert.Contains("Tab  text=\"Battles\"", Block(run, page + "PageTab"));
+        string targets = Block(run, page + "SubPanelPage/Package");
+        Assert.Contains("CondLable  text=\"Lord level 10(10/10)\"", targets);
+        Assert.Contains("CondLable  text=\"Lord level 15([ff0000]10[-]/15)\"", targets);
+        Assert.Contains("C1329_TargetRewardReqMessage {\"activeId\":112,\"targetId\":1,\"condIndex\":1}", run.Server);
+        Assert.Contains("Count  text=\"1k\"", Block(run, Gained));
+    }
+
+    [Fact]
+    public void TarotIsReachedFromAGoodsSourcePlaysAndGathers()
+    {
+        string tarot = "UI Root/UI_TarotGame/UI_TarotCards/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(5) +
+            "click " + Page + "UI_ActiveCollectPropExchange/PanelPage/Goods/GoodsBg0\nwait 1\nshow UI Root/UI_Source\n" +   // where tarot dust comes from
+            "click UI Root/UI_Source/UI_Source/Content/ScrollView/Grid/0\nwait 1\nshow " + tarot + "Describe\n" +
+            "click " + tarot + "PlayButton\nwait 2\nshow " + tarot + "Result\n" +
+            "click " + tarot + "Result/ChangeButton\nwait 1\nshow UI Root/UI_DIAMONDPROMPT\n" +            // 500 diamonds asked, 100 held
+            "click " + tarot + "Result/DoneButton\nwait 1\nshow " + tarot + "Describe", Replies("tarot"));
+
+        string source = Block(run, "UI Root/UI_Source");
+        Assert.Contains("Name  text=\"Tarot Dust\"", source);                          // goods_material's source text
+        Assert.Contains("BulidingName  text=\"Tarot\"", source);
+        Assert.Contains("<- 2050 ", run.Server);
+        Assert.Contains("Count  text=\"0 / 3\"", Block(run, tarot + "Describe"));        // the 2050 reply
+        string result = Block(run, tarot + "Result");
+        Assert.Contains("Card0  sprite=Tarot3", result);                                  // the cards dealt (2051's answer)
+        Assert.Contains("Num  text=\"*2500\"", result);
+        Assert.Contains("DiamondsNum  text=\"500\"", result);
+        Assert.Contains("CurrentLevel  text=\"100\"", Block(run, "UI Root/UI_DIAMONDPROMPT"));
+        Assert.DoesNotContain("<- 2052 ", run.Server);                                   // no change asked of the server
+        Assert.Contains("<- 2053 ", run.Server);
+        Assert.Contains("Count  text=\"1 / 3\"", Block(run, tarot + "Describe", true));
+    }
+}

@@ -1,0 +1,164 @@
+using System.IO;
+using Xunit;
+
+// Issue 8: the campaign (chapter map, level detail, line-up, the battle, its result) and the sweep, from the main city;
+// then the rules the battle rests on, through the game's own battle classes.
+public class BattleTests
+{
+    const string Campaign = "UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel";
+    const string LineUp = "UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel";
+    const string Center = "UI Root/UI_BATTLE/UI_BattleUI/Context/Center";
+    const string OpenCampaign = "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_battle\nwait 3\n";
+
+    // Chapter 1000 of battle_config: 10001 cleared with 3 stars (the 352 at login), 10002 next, 10003 from role level 30.
+    [Fact]
+    public void CampaignBattleIsFoughtToAWinAndTheResultShowsTheEndReply()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenCampaign +
+            "show " + Campaign + "/Center/Map\n" +
+            "click " + Campaign + "/Center/Map/2\nwait 1\nshow " + Campaign + "/Detail/Child\n" +
+            "click " + Campaign + "/Detail/Child/Attack\nwait 3\n" +
+            "click " + LineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +      // Arthas (250 reply) to the line-up
+            "click " + LineUp + "/BottomInfo/FightButton\nwait 5\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60\n" +
+            "show " + Center + "\n" +
+            "click " + Center + "/ResultPanel/Detail\nwait 2\nshow " + Center + "/DetailPanel");
+
+        Assert.Contains("Name  text=\"Old Bridge\"", run.Player);                  // the chapter map from battle_info
+        Assert.Contains("Detail  text=\"Bandits hold the bridge.\"", run.Player);
+        // the line-up's hero (1) on grid 3 goes to the server, the battle loads and is fought by the game's own rules
+        Assert.Contains("C0350_BattleStartReqMessage {\"dareItem\":{\"battleId\":10002,\"heroIds\":[0,0,0,1,0,0]", run.Server);
+        Assert.Contains("C0351_BattleEndReqMessage {\"battleId\":10002,\"result\":2", run.Server);
+        Assert.DoesNotContain("Exception: System.NullReferenceException: Object reference not set to an instance of an object.\n   at Battle", run.Player);
+        // damage dealt: the hero's attack and the skill's hurt rate (config rows) against the wolf (300) and the chief (600)
+        int dealt = int.Parse(GameRun.Shown(run, "Text").Split('"')[1]);
+        Assert.InRange(dealt, 900, 1400);
+        // the result: 3 stars, gold, role exp and the hero's exp from the 351 reply, the goods of the 350 reply
+        Assert.Contains("Star  sprite=BigStar", run.Player);
+        Assert.Equal("text=\"+30\"", GameRun.Shown(run, "ExpValue"));
+        Assert.Equal("text=\"120\"", GameRun.Shown(run, "MoneyTxt"));
+        Assert.Equal("text=\"exp+ 40\"", GameRun.Shown(run, "ExpTxt"));
+        Assert.Contains("Icon  sprite=2001", run.Player);
+    }
+
+    [Fact]
+    public void ClearedLevelIsSweptAndTheSweepShowsTheRaidReply()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenCampaign +
+            "click " + Campaign + "/Center/Map/1\nwait 1\n" +
+            "click " + Campaign + "/Detail/Child/Sweep/SweepOnce/SweepOnce\nwait 3\n" +
+            "show UI Root/UI_LEVEL/UI_LevelUI/SweepClearing");
+
+        Assert.Contains("C0353_BattleRaidsReqMessage {\"battleId\":10001,\"raidsNum\":1,\"battleType\":1", run.Server);
+        Assert.Equal("text=\"60\"", GameRun.Shown(run, "ExpValue"));
+        Assert.Equal("text=\"100\"", GameRun.Shown(run, "GoldValue"));
+        Assert.Equal("sprite=2001", GameRun.Shown(run, "SweepItemFrame"));
+        Assert.Equal("text=\"2\"", GameRun.Shown(run, "Num"));
+    }
+
+    [Fact]
+    public void LevelAboveTheRoleLevelIsRefusedWithoutARequest()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenCampaign +
+            "click " + Campaign + "/Center/Map/3\nwait 1\nshow UIRoot4\nshow " + Campaign + "/Detail");
+
+        Assert.Contains("UI_PopMsgUI(Clone)  text=\"OpenLevel130OpenLevel2\"", run.Player);   // needs role level 30 (battle_info)
+        Assert.DoesNotContain("The keep of the bandit chief.", run.Player);                       // no level detail opened
+        Assert.DoesNotContain("C0350", run.Server);
+    }
+
+    // Damage: an attack type against an armour (SkillContext's table) and the building tech's extra for it.
+    [Fact]
+    public void AttackTypeAgainstArmourScalesTheHurtAndTechAddsItsExtra()
+    {
+        Assert.Equal(1f, SkillContext.GetAttackTypeAdd(SkillAttackType.Normal, SkillDefenceType.Common));
+        Assert.Equal(1.25f, SkillContext.GetAttackTypeAdd(SkillAttackType.Normal, SkillDefenceType.MediumArmour));
+        Assert.Equal(0.625f, SkillContext.GetAttackTypeAdd(SkillAttackType.Puncture, SkillDefenceType.MediumArmour));
+        Assert.Equal(1.5f, SkillContext.GetAttackTypeAdd(SkillAttackType.Magic, SkillDefenceType.HeavyArmour));
+        Assert.Equal(0.425f, SkillContext.GetAttackTypeAdd(SkillAttackType.Magic, SkillDefenceType.CityArmour));
+
+        float[] tech = { 0.01f, 0.02f, 0.03f, 0.04f, 0.05f, 0.06f, 0.07f, 0.08f, 0.09f, 0.1f };
+        Assert.Equal(0.01f, SkillContext.GetExAttackTypeAdd(SkillAttackType.Puncture, SkillDefenceType.MediumArmour, tech));
+        Assert.Equal(0.04f, SkillContext.GetExAttackTypeAdd(SkillAttackType.Normal, SkillDefenceType.CityArmour, tech));
+        Assert.Equal(0.08f, SkillContext.GetExAttackTypeAdd(SkillAttackType.Siege, SkillDefenceType.HeroArmour, tech));
+        Assert.Equal(0f, SkillContext.GetExAttackTypeAdd(SkillAttackType.Normal, SkillDefenceType.Common, tech));
+    }
+
+    // Buffs: stacks up to the table's maximum (at least one); a timed buff leaves its owner when its time runs out.
+    [Fact]
+    public void BuffStacksUpToItsMaximumAndExpiresWhenItsTimeRunsOut()
+    {
+        Buffer stacking = new Buffer { m_Data = new BuffData { m_MaxNumbers = 3, m_Effects = new BuffEffect[0] } };
+        stacking.AddNum(5);
+        Assert.Equal(3, stacking.m_Numbers);
+        stacking.m_exAddNums = 1;
+        stacking.AddNum();
+        Assert.Equal(4, stacking.m_Numbers);
+        Assert.Equal(1, new Buffer { m_Data = new BuffData { m_MaxNumbers = 0 } }.GetMaxNum());
+
+        ActorControler owner = new ActorControler();
+        Buffer timed = new Buffer { m_Data = new BuffData { m_Effects = new BuffEffect[0] }, m_Owner = owner, m_MaxTime = 3f, m_curTime = 3f };
+        Buffer lasting = new Buffer { m_Data = new BuffData { m_Effects = new BuffEffect[0] }, m_Owner = owner };
+        owner.m_Info.m_BufferList.Add(timed);
+        owner.m_Info.m_BufferList.Add(lasting);
+        timed.Update(1f);
+        lasting.Update(1f);
+        Assert.Equal(2, owner.m_Info.m_BufferList.size);
+        timed.Update(2.5f);
+        Assert.Equal(1, owner.m_Info.m_BufferList.size);
+        Assert.Same(lasting, owner.m_Info.m_BufferList[0]);
+    }
+
+    // Target selection: a skill area's row limits (front grids 0-2, back 3-5 of each side) and its air/ground targets.
+    [Fact]
+    public void SkillAreaSelectsTargetsByRowAndByAirOrGround()
+    {
+        ActorControler front = new ActorControler { m_Index = 7 };   // enemy grid 1
+        ActorControler back = new ActorControler { m_Index = 10 };   // enemy grid 4
+
+        SkillArea any = new SkillArea();
+        Assert.True(SkillContext.isActorSuit(any, SkillScope.Single, front));
+        Assert.True(SkillContext.isActorSuit(any, SkillScope.Single, back));
+
+        SkillArea frontOnly = new SkillArea { m_RangeLimit = SKillRange.QIAN };
+        Assert.True(SkillContext.isActorSuit(frontOnly, SkillScope.Single, front));
+        Assert.False(SkillContext.isActorSuit(frontOnly, SkillScope.Single, back));
+        SkillArea backOnly = new SkillArea { m_RangeLimit = SKillRange.HOU };
+        Assert.False(SkillContext.isActorSuit(backOnly, SkillScope.Single, front));
+        Assert.True(SkillContext.isActorSuit(backOnly, SkillScope.Single, back));
+
+        Assert.False(SkillContext.isActorSuit(any, SkillScope.FarRow, front));
+        Assert.True(SkillContext.isActorSuit(any, SkillScope.NearRow, front));
+        Assert.False(SkillContext.isActorSuit(any, SkillScope.NearRow, back));
+
+        SkillArea airOnly = new SkillArea { m_TargetAirType = SKillTargetType.AIR };
+        Assert.False(SkillContext.isActorSuit(airOnly, SkillScope.Single, front));   // a ground unit
+    }
+
+    // Passive skills: one fires on its own trigger only, for its skill, while it has triggers left and its rate allows.
+    [Fact]
+    public void PassiveFiresOnItsTriggerForItsSkillWhileItHasTriggersLeft()
+    {
+        SkillPassive passive = Passive(new PassiveSkillData { m_pTrigger = PassiveSkillTrigger.AfterHurt, m_triggerRate = 2f, m_MaxTriggerTimes = 2 });
+        Assert.False(passive.DoTrigger(PassiveSkillTrigger.BeforeSkill, new ActorControler()));
+        Assert.True(passive.isTriggered());
+        passive.m_TriggerTime = 0;
+        Assert.False(passive.isTriggered());                                  // its triggers are used up
+
+        SkillPassive forStrike = Passive(new PassiveSkillData { m_pTrigger = PassiveSkillTrigger.AfterSkill, m_triggerRate = 2f, m_MaxTriggerTimes = 1, m_TriggerSkillID = 1001 });
+        Assert.True(forStrike.isTriggered(1001));
+        Assert.False(forStrike.isTriggered(1002));
+
+        Assert.False(Passive(new PassiveSkillData { m_pTrigger = PassiveSkillTrigger.Hurt, m_triggerRate = 0f, m_MaxTriggerTimes = 1 }).isTriggered());
+        Assert.False(Passive(new PassiveSkillData { m_pTrigger = PassiveSkillTrigger.Hurt, m_triggerRate = 2f, m_MaxTriggerTimes = 1, m_IsAuto = true }).isTriggered());
+    }
+
+    static SkillPassive Passive(PassiveSkillData data)
+    {
+        SkillPassive passive = new SkillPassive();
+        passive.SetData(data);
+        passive.SetLevel(1);
+        passive.Init();
+        return passive;
+    }
+}

@@ -1,0 +1,187 @@
+using System.IO;
+using System.Text.RegularExpressions;
+using Xunit;
+
+// Issue 9: the city's jobs (depot, buildings, building tech, world map), each from the main city.
+public class CityTests
+{
+    const string Depot = "UI Root/UI_CITY/UI_BUILDING_DEPOT/UI_BuildingDepot/BottomRightOffset/";
+
+    // The lines the player printed for the n-th "show PATH" (up to the next command).
+    static string Section(GameRun.Result run, string path, int n = 1)
+    {
+        string[] parts = run.Player.Replace("\r", "").Split(new[] { "> show " + path + "\n" }, System.StringSplitOptions.None);
+        Assert.True(parts.Length > n, "no show " + n + " of " + path);
+        int end = parts[n].StartsWith("> ") ? 0 : parts[n].IndexOf("\n> ");
+        return end < 0 ? parts[n] : parts[n].Substring(0, end);
+    }
+
+    // The login's goods are the depot's two: 5 iron (material) and 3 bread (stamina).
+    static void DepotGoods(string dir)
+    {
+        string login = Path.Combine(dir, "0101.json");
+        File.WriteAllText(login, Regex.Replace(File.ReadAllText(login),
+            "\\{\"cmd\": -150, .*?\\}\\]\\}\\}",
+            "{\"cmd\": -150, \"type\": \"warehouse.C0150_GoodsSynchRespMessage\", \"fields\": {\"itemList\": " +
+            "[{\"goodsId\": 2001, \"num\": 5}, {\"goodsId\": 3001, \"num\": 3}]}}"));
+    }
+
+    [Fact]
+    public void DepotListsSellsAndUsesGoodsAndItsCountsFollowTheReplies()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset/MainUI_cangku\nwait 2\n" +
+            "show " + Depot + "MainContents/Contents/0\nshow " + Depot + "MainContents/Contents/1\n" +
+            // sell 2 of the iron
+            "click " + Depot + "Button/MaterialButton\nwait 1\n" +
+            "click " + Depot + "MainContents/Contents/0\nwait 1\n" +
+            "click " + Depot + "ContentsInfo/Button/SellButton\nwait 1\n" +
+            "click " + Depot + "SellInfo/Contents/Number/Button/Add\nwait 1\n" +
+            "show " + Depot + "SellInfo/Contents/PriceCountInfo\n" +
+            "click " + Depot + "SellInfo/Contents/SellButton\nwait 2\n" +
+            "show " + Depot + "MainContents/Contents/0\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset\n" +
+            // use 1 bread
+            "click " + Depot + "Button/ConsumableButton\nwait 1\n" +
+            "click " + Depot + "MainContents/Contents/0\nwait 1\n" +
+            "click " + Depot + "ContentsInfo/Button/UseButton\nwait 1\n" +
+            "click " + Depot + "UseInfo/Contents/Number/Button/Min\nwait 1\n" +
+            "click " + Depot + "UseInfo/Contents/UseButton\nwait 2\n" +
+            "show " + Depot + "MainContents/Contents/0\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_power_Offset", DepotGoods);
+
+        string items = Depot + "MainContents/Contents/0";
+        Assert.Contains("Icon  sprite=2001", Section(run, items, 1));       // listed from the login's goods
+        Assert.Contains("Label  text=\"5\"", Section(run, items, 1));
+        Assert.Contains("Icon  sprite=3001", Section(run, Depot + "MainContents/Contents/1"));
+        Assert.Contains("Label  text=\"3\"", Section(run, Depot + "MainContents/Contents/1"));
+        Assert.Contains("Label  text=\"100\"", Section(run, Depot + "SellInfo/Contents/PriceCountInfo"));   // 2 x 50
+        Assert.Contains("C0151_GoodsSellReqMessage {\"goodsId\":2001,\"goodsNum\":2}", run.Server);
+        Assert.Contains("Label  text=\"3\"", Section(run, items, 2));    // the sell reply's count
+        Assert.Contains("Label  text=\"10100\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
+        Assert.Contains("C0154_GoodsUseReqMessage {\"goodsId\":3001,\"goodsNum\":1}", run.Server);
+        Assert.Contains("Icon  sprite=3001", Section(run, items, 3));
+        Assert.Contains("Label  text=\"2\"", Section(run, items, 3));    // the use reply's count
+        Assert.Contains("Label  text=\"110/80\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_power_Offset"));
+    }
+
+    const string Signs = "UI Root/UI_CITY/UI_BUILD_PANEL/UI_BuildFunctionPanel/UI_BuildScreenUI(Clone)/Function/";
+    const string NewBuilding = "UI Root/UI_CITY/UI_BUILDING/UI_BuildingPanelUI/LeftBottom/Panel/Scroll View/UITable/";
+    const string Food = "UI Root/UI_CITY/UI_BUILDING_FOOD_PANEL/UI_BuildFood/Center/RightPanel/";
+    const string Wood = "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_wood_Offset";
+
+    // The city of the login reply: city hall, gold mine (500 gold ready), canteen (3 roast meat), academy, house (level 1);
+    // 1000 wood, 100 diamonds.
+    [Fact]
+    public void BuildingsCollectFeedLevelUpAndAreBuiltAndTheBuildCdIsSpedUp()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            // collect the gold mine's output from its sign
+            "click " + Signs + "9/Icon\nwait 1\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset\n" +
+            // feed hero 101 one roast meat in the canteen (its sign)
+            "click " + Signs + "93/Icon\nwait 2\n" +
+            "show " + Food + "FoodPercent\n" +
+            "click " + Food + "Foods/0/Icon\nwait 3\n" +
+            "show " + Food + "FoodPercent\nshow " + Food + "Foods/0/Count\n" +
+            "click UI Root/UI_CITY/UI_BUILDING_FOOD_PANEL/UI_BuildFood/Center/Close\nwait 1\n" +
+            // level the house up from its sign (400 wood)
+            "click " + Signs + "91/Icon\nwait 1\n" +
+            "show UI Root/UI_CITY/UI_BUILD_LEVELUP_PANEL/UI_BuildLevelUp/Center/RightPanel/LevelUp\n" +
+            "click UI Root/UI_CITY/UI_BUILD_LEVELUP_PANEL/UI_BuildLevelUp/Center/Button\nwait 2\n" +
+            "show " + Wood + "\n" +
+            // a tower costs 5000 wood: refused; then a house (100 wood) is put down
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/BottomOffset/MainUI_build\nwait 2\n" +
+            "click " + NewBuilding + "16\nwait 1\n" +
+            "show UIRoot3/UI_ConfirmationUI(Clone)\n" +
+            "click UIRoot3/UI_ConfirmationUI(Clone)/TypePanel2/OK\nwait 1\n" +
+            "click " + NewBuilding + "05\nwait 2\n" +
+            "click UI Root/UI_CITY/UI_BUILDING_MOVE/UI_BuildingMove/BottomRight/List1/OK\nwait 2\n" +
+            "show City\nshow " + Wood + "\n" +
+            // the build CD of the reply (10 minutes): the next building opens the CD panel; speed it up with diamonds
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/BottomOffset/MainUI_build\nwait 2\n" +
+            "click " + NewBuilding + "16\nwait 1\n" +
+            "show UI Root/UI_CITY/UI_BUILD_CD_PANEL/UI_BuildCDPanel/RMB\n" +
+            "click UI Root/UI_CITY/UI_BUILD_CD_PANEL/UI_BuildCDPanel/Button\nwait 2\n" +
+            "show UI Root/UI_CITY/UI_BUILD_CD_PANEL\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_diamond_Offset");
+
+        Assert.Contains("C0304_BuildReapReqMessage {\"buildId\":2}", run.Server);
+        Assert.Contains("Label  text=\"10500\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
+        Assert.Contains("text=\"0/100\"", Section(run, Food + "FoodPercent", 1));          // hero 101's loyalty exp
+        Assert.Contains("C0261_HeroLoyaltyExpUpReqMessage {\"heroId\":1,\"foodId\":4001}", run.Server);
+        Assert.Contains("text=\"50/100\"", Section(run, Food + "FoodPercent", 2));         // the feed reply's exp...
+        Assert.Contains("text=\"2\"", Section(run, Food + "Foods/0/Count"));                // ...and food count
+        Assert.Contains("Label  text=\"400\"", Section(run, "UI Root/UI_CITY/UI_BUILD_LEVELUP_PANEL/UI_BuildLevelUp/Center/RightPanel/LevelUp"));
+        Assert.Contains("C0301_BuildUplevelReqMessage {\"buildId\":5}", run.Server);
+        Assert.Contains("Label  text=\"600\"", Section(run, Wood, 1));
+        Assert.Contains("Des  text=", Section(run, "UIRoot3/UI_ConfirmationUI(Clone)"));        // the tower is refused...
+        Assert.DoesNotContain("\"buildTId\":1011", run.Server);                              // ...and never asked for
+        Assert.Contains("C0303_BuildNewReqMessage {\"buildTId\":1010", run.Server);
+        Assert.Equal(2, Regex.Matches(Section(run, "City"), "\n  minju").Count);
+        Assert.Contains("Label  text=\"500\"", Section(run, Wood, 2));
+        Assert.Contains("Label  text=\"x50\"", Section(run, "UI Root/UI_CITY/UI_BUILD_CD_PANEL/UI_BuildCDPanel/RMB"));
+        Assert.Contains("<- 306 ", run.Server);                                         // the speed-up request (an empty body)
+        Assert.Equal("", Section(run, "UI Root/UI_CITY/UI_BUILD_CD_PANEL").Trim());          // the CD is over: the panel closed
+        Assert.Contains("Label  text=\"50\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_diamond_Offset"));
+    }
+
+    const string Tech = "UI Root/UI_CITY/UI_BuildTech_Panel/UI_BuildTech/";
+
+    // The academy's sign opens its techs; tech 1 is at level 1 (login's tech list) and its level 2 costs 1000 gold.
+    [Fact]
+    public void StudyingATechRaisesItsLevelAndEffect()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click " + Signs + "16/Icon\nwait 2\n" +
+            "click " + Tech + "ListPanel/Grid/1001\nwait 1\n" +
+            "show " + Tech + "InfoPanel\n" +
+            "click " + Tech + "InfoPanel/Button\nwait 2\n" +
+            "show " + Tech + "InfoPanel\nshow " + Tech + "ListPanel/Grid/1001\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset");
+
+        string before = Section(run, Tech + "InfoPanel", 1), after = Section(run, Tech + "InfoPanel", 2);
+        Assert.Contains("Cur  text=\"CurLevelAttack +1%\"", before);
+        Assert.Contains("Label  text=\"1000\"", before);
+        Assert.Contains("C1701_BuildTechStudyReqMessage {\"techId\":1}", run.Server);
+        Assert.Contains("Cur  text=\"CurLevelAttack +2%\"", after);                   // the new level's effect
+        Assert.Contains("Next  text=\"NextLevelAttack +3%\"", after);
+        Assert.Contains("Level  text=\"[FFA100]Lv.2\"", Section(run, Tech + "ListPanel/Grid/1001"));
+        Assert.Contains("Label  text=\"9000\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
+    }
+
+    const string MapTips = "UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/";
+    const string Boss = "UI Root/UI_LEVEL/UI_MapMonsterUI(Clone)/Panel/CenterOffset/MainContents/BattleSelect/";
+
+    // The world map of the 650 reply: its open cells hold map buildings with tips; 55 is a box (map_world box 1: 200 gold),
+    // 57 the map boss.
+    [Fact]
+    public void TheWorldMapOpensItsBoxIsOpenedAndItsBossChallenged()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
+            "show " + MapTips + "55\n" +
+            "click " + MapTips + "55\nwait 3\n" +
+            "show UI Root/UI_GainRewards/UI_GainRewards/Window/Panel/Grid\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset\n" +
+            // 57 is the map boss: its panel (1051), its battles (1054), the line-up, the challenge (1052) and the battle
+            "click " + MapTips + "57\nwait 3\n" +
+            "click " + Boss + "Battles/0\nwait 2\n" +
+            "show " + Boss + "Tips\n" +
+            "click " + Boss + "Tips/ItemInfo/ItemIcon/0/0\nwait 3\n" +
+            "click UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +   // hero 1 joins
+            "click UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel/BottomInfo/FightButton\nwait 5\n" +
+            "show UI Root/UI_BATTLE");
+
+        Assert.Contains("<- 650 ", run.Server);                                                 // the map asked for
+        Assert.StartsWith(MapTips + "55", Section(run, MapTips + "55"));                          // the box's tip on the map
+        Assert.Contains("C0654_MapOpenBoxReqMessage {\"eventId\":55}", run.Server);
+        Assert.Contains("Count  text=\"200\"", Section(run, "UI Root/UI_GainRewards/UI_GainRewards/Window/Panel/Grid"));
+        Assert.Contains("Label  text=\"10200\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
+        Assert.Contains("C1054_MapBossDetailReqMessage {\"id\":1}", run.Server);
+        Assert.Contains("Name  text=\"Stone Giant\"", Section(run, Boss + "Tips"));
+        Assert.Contains("LeftTime  text=\"3\"", Section(run, Boss + "Tips"));                 // challenges left (1051)
+        Assert.Contains("C1052_MapBossDareStartReqMessage {\"id\":1,\"dareItem\":{\"battleId\":10001,\"heroIds\":[0,0,0,1,0,0]", run.Server);
+        Assert.Contains("UI_BattleUI", Section(run, "UI Root/UI_BATTLE"));                     // the boss battle is on
+    }
+}
