@@ -62,7 +62,7 @@ public class BattleTests
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenCampaign +
             "click " + Campaign + "/Center/Map/3\nwait 1\nshow UIRoot4\nshow " + Campaign + "/Detail");
 
-        Assert.Contains("UI_PopMsgUI(Clone)  text=\"OpenLevel130OpenLevel2\"", run.Player);   // needs role level 30 (battle_info)
+        Assert.Contains("UI_PopMsgUI(Clone)  text=\"领主等级达到30级可开启\"", run.Player);   // needs role level 30 (battle_info)
         Assert.DoesNotContain("The keep of the bandit chief.", run.Player);                       // no level detail opened
         Assert.DoesNotContain("C0350", run.Server);
     }

@@ -141,11 +141,11 @@ public class CityTests
             "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset");
 
         string before = Section(run, Tech + "InfoPanel", 1), after = Section(run, Tech + "InfoPanel", 2);
-        Assert.Contains("Cur  text=\"CurLevelAttack +1%\"", before);
+        Assert.Contains("Cur  text=\"当前级Attack +1%\"", before);
         Assert.Contains("Label  text=\"1000\"", before);
         Assert.Contains("C1701_BuildTechStudyReqMessage {\"techId\":1}", run.Server);
-        Assert.Contains("Cur  text=\"CurLevelAttack +2%\"", after);                   // the new level's effect
-        Assert.Contains("Next  text=\"NextLevelAttack +3%\"", after);
+        Assert.Contains("Cur  text=\"当前级Attack +2%\"", after);                   // the new level's effect
+        Assert.Contains("Next  text=\"下一级Attack +3%\"", after);
         Assert.Contains("Level  text=\"[FFA100]Lv.2\"", Section(run, Tech + "ListPanel/Grid/1001"));
         Assert.Contains("Label  text=\"9000\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
     }

@@ -65,7 +65,7 @@ public class HeroTests
         });
 
         Assert.DoesNotContain("C0251_HeroQualityUpgradeReqMessage", run.Server);
-        Assert.Equal("text=\"{0} is nouseing\"", GameRun.Shown(run, "UI_PopMsgUI(Clone)"));   // TextManager string 502
+        Assert.Equal("text=\"所需材料不足！\"", GameRun.Shown(run, "UI_PopMsgUI(Clone)"));   // TextManager string 502
     }
 
     // The altar, reached as a player does: the star needs more soul stones -> where to get them -> the altar.

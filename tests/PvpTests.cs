@@ -194,8 +194,9 @@ public class PvpTests
             "click " + Loot + "Mine/Change\nwait 3\nshow UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel/FightScore");
 
         Assert.Contains("Head1  sprite=101", run.Player);                 // the mine's defenders (687): hero 101
-        string power = GameRun.Shown(run, "Score");                        // "text=\"<caption>4307\"": their fighting power
-        power = power.Substring(power.LastIndexOf('}') + 1).TrimEnd('"');
+        string power = GameRun.Shown(run, "Score");                        // "text=\"战斗力:4953\"": their fighting power
+        Assert.StartsWith("text=\"战斗力:", power);
+        power = power.Substring("text=\"战斗力:".Length).TrimEnd('"');
         Assert.True(int.Parse(power) > 0);
         Assert.Contains("LineUpPanel/FightScore  text=\"" + power + "\"", run.Player);   // the line-up to change them, same team
     }

@@ -50,12 +50,12 @@ public class SocialTests
         Assert.Contains("Number  text=\"2/50\"", run.Player);                       // friends / the panel's maximum
         Assert.Contains("C0222_SocialReceiveStrengthReqMessage {\"roleId\":2}", run.Server);
         Assert.Contains("C0224_SocialGiveStrengthReqMessage {\"roleId\":2}", run.Server);
-        Assert.Contains("Label  text=\"Give2\"", run.Player);                       // given: the button turns to "given"
+        Assert.Contains("Label  text=\"已赠送\"", run.Player);                       // given: the button turns to "given"
         Assert.Equal("text=\"ID:3\"", GameRun.Shown(run, "ID"));                  // Bob's card
         Assert.Contains("C0226_SocialDeleteFriendReqMessage {\"roleId\":3}", run.Server);
         Assert.Contains("C0229_SocialSearchFriendReqMessage {\"param\":\"Dave\"}", run.Server);
         Assert.Contains("C0228_SocialValidateFriendReqMessage {\"roleIdList\":[5]}", run.Server);
-        Assert.Contains("Label  text=\"Apply2\"", run.Player);                      // applied to Dave
+        Assert.Contains("Label  text=\"已申请\"", run.Player);                      // applied to Dave
         Assert.Equal("text=\"2/20\"", GameRun.Shown(run, "Value"));               // two applications waiting
         Assert.Contains("C0231_SocialRefuseFriendReqMessage {\"roleIdList\":[7]}", run.Server);
         Assert.Contains("C0230_SocialAddFriendReqMessage {\"roleIdList\":[6]}", run.Server);
@@ -256,7 +256,7 @@ public class SocialTests
             "show " + Train + "Main", dir => GuildHall(dir, true));
 
         Assert.Contains("http <- 1900 ", run.Server);
-        Assert.Contains("Title  text=\"NeedHeroLevelTo\"", run.Player);           // the second altar waits for level 30
+        Assert.Contains("Title  text=\"需要领主等级\"", run.Player);           // the second altar waits for level 30
         Assert.Contains("Level  text=\"30\"", run.Player);
         Assert.Contains("Name  text=\"Arthas   \"", run.Player);                   // the role's hero offered
         Assert.Contains("C1901_HeroTrainTrainReqMessage {\"altarId\":1,\"heroId\":1}", run.Server);
@@ -289,12 +289,12 @@ public class SocialTests
 
         Assert.Contains("http <- 936 ", run.Server);
         Assert.Equal(new[] { "3/10", "5/5", "2/10" }, Texts(run, "Count"));            // left of each packet; after the grab
-        Assert.Contains("Label  text=\"Sociaty_WorldUnLock\"", run.Player);           // the second needs guild level 3 (guild_lucky)
+        Assert.Contains("Label  text=\"公会3级解锁\"", run.Player);           // the second needs guild level 3 (guild_lucky)
         Assert.Contains("C0937_LuckyGuildReqMessage {\"luckyId\":1}", run.Server);
         Assert.Equal(new[] { "Alice", "", "player1" }, Texts(run, "Max"));              // the best grab so far
         Assert.Contains("packCount  text=\"x120\"", run.Player);                       // what the grab gave
         Assert.Single(Regex.Matches(run.Server, "http <- 937 "));                       // the locked one is refused by the code
-        Assert.Contains("UI_PopMsgUI(Clone)  text=\"Sociaty_WorldUnLock\"", run.Player);
+        Assert.Contains("UI_PopMsgUI(Clone)  text=\"公会3级解锁\"", run.Player);
     }
     [Fact]
     public void GuildDonateRaisesTheGuildLevelAndAClosedBuildingIsRefused()
