@@ -34,7 +34,7 @@ public class PvpTests
     public void ArenaRecordsListTheFightsAndPlayLoadsTheVideo()
     {
         GameRun.Result run = GameRun.Play(ToArena + "click " + Bg2 + "Record\nwait 1\nshow " + Arena + "RecordsContents\n" +
-            "click " + Arena + "RecordsContents/Contents/Player0/v2002\nwait 3\nshow UI Root/UI_LOADING");
+            "click " + Arena + "RecordsContents/Contents/Player0/v2002\nwait 3\nshow UI Root/UI_BATTLE");
 
         Assert.Contains("C0553_ArenaBattleRecordReqMessage {\"eventType\":1}", run.Server);
         Assert.Contains("Name  text=\"rival2\"", run.Player);
@@ -42,7 +42,7 @@ public class PvpTests
         Assert.Contains("Win\n        level  text=\"3\"", run.Player.Replace("\r", ""));    // won: rank +3
         Assert.Contains("Lose\n        level  text=\"1\"", run.Player.Replace("\r", ""));   // lost: rank -1
         Assert.Contains("C0559_ArenaVideoReqMessage {\"videoId\":\"v2002\",\"eventType\":1}", run.Server);
-        Assert.NotNull(GameRun.Shown(run, "UI_LoadingUI"));                // the video (559) loads as a record battle
+        Assert.NotNull(GameRun.Shown(run, "UI_BattleUI"));                 // the video (559) loads as a record battle
     }
 
     [Fact]
@@ -71,6 +71,22 @@ public class PvpTests
         Assert.Contains("1200", run.Player);
         Assert.Contains("C0565_ArenaScoreAwardReqMessage {\"score\":-1}", run.Server);
         Assert.Contains("Count  text=\"500\"", run.Player);                // the gold won, on the rewards screen
+    }
+
+    [Fact]
+    public void ArenaBattleIsFoughtAndItsResultShown()
+    {
+        const string Center = "UI Root/UI_BATTLE/UI_BattleUI/Context/Center";
+        GameRun.Result run = GameRun.Play(ToArena + "click " + Bg2 + "Target3\nwait 1\nclick " + Bg2 + "TargetLine/Fight\nwait 3\n" +
+            "click UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +
+            "click UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel/BottomInfo/FightButton\nwait 5\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60\nshow " + Center);
+
+        Assert.Contains("C0554_ArenaBattleStartReqMessage {\"rivalRoleId\":2003,\"lineupItems\":[0,0,0,1,0,0]}", run.Server);
+        // the battle loads in the arena scene, is fought to its end and the end goes to the server with its rounds
+        Assert.Contains("C0555_ArenaBattleEndReqMessage {\"result\":1,\"sceneId\":\"S_jingjichang01\",\"roundItems\":[{\"attackHeroId\":7,", run.Server);
+        Assert.Contains(" -> -555 ", run.Server);
+        Assert.NotNull(GameRun.Shown(run, "Fail"));                       // lost: the result panel
     }
 
     [Fact]
