@@ -86,6 +86,24 @@ public class ActivityTests
     }
 
     [Fact]
+    public void AClosedLimitedTimeShopRefusesRefreshAndBuyingItself()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop + "show " + Shop + "MainContents/TimeInfo\n" +
+            "click " + Shop + "MainContents/FreshButton\nwait 0.5\nshow UIRoot3\n" +
+            "click " + Shop + "MainContents/Contents/Grid/100\nwait 0.5\nclick " + Shop + "BuyInfo/Button/BuyButton\nwait 1", dir =>
+            {
+                // the bar's shop answers a time-limited shop (type 3) whose time (the 1450 reply's beforeTimes 0) is over
+                string shop = Path.Combine(dir, "1453.json");
+                File.WriteAllText(shop, File.ReadAllText(shop).Replace("\"type\": 5, \"nextRefresh\"", "\"type\": 3, \"nextRefresh\""));
+            });
+
+        Assert.Contains("TimeInfo  text=\"商店已关闭\"", Block(run, Shop + "MainContents/TimeInfo"));
+        Assert.Contains("content  text=\"商店已关闭\"", Block(run, "UIRoot3"));             // the shop code's own refusal
+        Assert.DoesNotContain("C0752_ShopRefreshReqMessage", run.Server);
+        Assert.DoesNotContain("C0751_ShopBuyReqMessage", run.Server);
+    }
+
+    [Fact]
     public void SignInSignsTodayAndTakesTheMonthsTotalReward()
     {
         string sign = Page + "UI_ActiveSignUI/SignWindow/";
@@ -385,5 +403,72 @@ public class ActivityTests
         Assert.DoesNotContain("<- 2052 ", run.Server);                                   // no change asked of the server
         Assert.Contains("<- 2053 ", run.Server);
         Assert.Contains("Count  text=\"1 / 3\"", Block(run, tarot + "Describe", true));
+    }
+
+    [Fact]
+    public void GoldenMinerIsReachedFromAGoodsSourcePlaysARoundAndReportsIt()
+    {
+        string miner = "UI Root/UI_GoldenMinerGame/GoldenMinerGame/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(5) +
+            "click " + Page + "UI_ActiveCollectPropExchange/PanelPage/Goods/GoodsBg0\nwait 1\nshow UI Root/UI_Source\n" +   // where gold nuggets come from
+            "click UI Root/UI_Source/UI_Source/Content/ScrollView/Grid/0\nwait 1\nshow " + miner + "StartObj\n" +
+            "click " + miner + "StartObj/StartButton\nwait 5\nshow " + miner + "Game/Time\n" +
+            "wait 55.5\nshow " + miner + "Game\nwait 3\nshow " + miner + "StartObj", Replies("goldminer"));
+
+        string source = Block(run, "UI Root/UI_Source");
+        Assert.Contains("Name  text=\"Gold Nugget\"", source);                         // goods_material's source text
+        Assert.Contains("BulidingName  text=\"Gold Mine\"", source);
+        Assert.Contains("http <- 931 ", run.Server);                                      // the mine's panel opens the game
+        Assert.Contains("StartButton", Block(run, miner + "StartObj"));
+        Assert.Contains("Time  text=\"54s\"", Block(run, miner + "Game/Time"));          // a round's 60 s running down
+        string over = Block(run, miner + "Game");
+        Assert.Contains("TimeEndDesc  text=\"Time is up\"", over);
+        Assert.Contains("Time  text=\"0s\"", over);
+        Assert.Contains("C0932_GoldenMinerOverReqMessage {\"propList\":[]}", run.Server);   // nothing caught: no hook drop here
+        Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(run.Server, "http <- 931 ").Count);   // 932 answered: panel again
+        Assert.Contains("StartButton", Block(run, miner + "StartObj", true));             // ready for the next round
+    }
+
+    [Fact]
+    public void TimeLimitedDrawShowsThePanelSendsTooFewDiamondsToThePromptAndDrawsFree()
+    {
+        string draw = "UI Root/UI_LimitLottery/UI_TimeLimitActivity";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop + "show " + draw + "\n" +   // the bar's only button: the draw
+            "click " + draw + "/Play10Button\nwait 1\nshow UI Root/UI_DIAMONDPROMPT\n" +              // 450 diamonds asked, 100 held
+            "click " + draw + "/PlayButton\nwait 3\nshow " + draw + "/ReceiveAward\nshow " + draw + "/FreeTime", Replies("lottery"));
+
+        Assert.Contains("C1453_MenuFuncReqMessage {\"menuId\":113}", run.Server);
+        string panel = Block(run, draw);
+        Assert.Contains("ActiveName  text=\"Limited hero draw\"", panel);                 // the 1317 reply
+        Assert.Contains("MyScore  text=\"30\"", panel);
+        Assert.Contains("Cost10  text=\"x450\"", panel);
+        Assert.Contains("FreeTime  text=\"免费\"", panel);
+        Assert.Contains("Name  text=\"Alice\"", panel);                                   // the points ranking
+        Assert.Contains("Des  text=\"第[ff0000]2-10[ffffff]名，且积分达到[ffd000]50[ffffff]分", panel);
+        Assert.Contains("0  sprite=8023_1", panel);                                         // 10 points' reward already taken
+        Assert.Contains("CurrentLevel  text=\"100\"", Block(run, "UI Root/UI_DIAMONDPROMPT"));
+        Assert.DoesNotContain("\"num\":10", run.Server);
+        Assert.Contains("C0600_DrawCardDrawReqMessage {\"id\":7,\"num\":1,\"moduleType\":2,\"param\":113", run.Server);
+        Assert.Contains("AwardName  text=\"Iron x3\"", Block(run, draw + "/ReceiveAward"));   // the 600 reply's draw
+        Assert.Contains("text=\"23时59分钟后免费\"", Block(run, draw + "/FreeTime"));      // its free-draw cooldown
+    }
+
+    [Fact]
+    public void TooLittleGoldToStrengthenOpensTheGoldSourcesAndSendsNothing()
+    {
+        string hero = "UI Root/UI_HERO/UI_HeroUI/Props/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_hero\nwait 3\n" +
+            "click " + hero + "Equips/0\nwait 1\nclick " + hero + "QiangHuaButton1\nwait 2\nshow UI Root/UI_Source", dir =>
+            {
+                string login = Path.Combine(dir, "0101.json");
+                File.WriteAllText(login, File.ReadAllText(login).Replace("{\"attriType\": 5, \"attriValue\": 10000}", "{\"attriType\": 5, \"attriValue\": 10}"));
+            });
+
+        string prompt = Block(run, "UI Root/UI_Source");
+        Assert.Contains("Name  text=\"金币\"", prompt);                                     // gold (goods_coin 500000) and its sources
+        Assert.Contains("Num  text=\"数量：10\"", prompt);
+        Assert.Contains("BulidingName  text=\"Gold Mine\"", prompt);
+        Assert.DoesNotContain("<- 203 ", run.Server);
     }
 }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Issue 8: the campaign (chapter map, level detail, line-up, the battle, its result) and the sweep, from the main city;
@@ -33,6 +34,10 @@ public class BattleTests
         // damage dealt: the hero's attack and the skill's hurt rate (config rows) against the wolf (300) and the chief (600)
         int dealt = int.Parse(GameRun.Shown(run, "Text").Split('"')[1]);
         Assert.InRange(dealt, 900, 1400);
+        // the enemies pick the living hero, not the empty grids (skill 1001's area takes living units only)
+        MatchCollection enemies = Regex.Matches(run.Player.Substring(run.Player.IndexOf("\n  Other\n")), "Text  text=\"(\\d+)\"");
+        Assert.NotEqual("0", enemies[0].Groups[1].Value);                           // the wolf's damage
+        Assert.NotEqual("0", enemies[1].Groups[1].Value);                           // the chief's
         // the result: 3 stars, gold, role exp and the hero's exp from the 351 reply, the goods of the 350 reply
         Assert.Contains("Star  sprite=BigStar", run.Player);
         Assert.Equal("text=\"+30\"", GameRun.Shown(run, "ExpValue"));
@@ -54,6 +59,52 @@ public class BattleTests
         Assert.Equal("text=\"100\"", GameRun.Shown(run, "GoldValue"));
         Assert.Equal("sprite=2001", GameRun.Shown(run, "SweepItemFrame"));
         Assert.Equal("text=\"2\"", GameRun.Shown(run, "Num"));
+    }
+
+    // Forest Road (10001) has two waves (battle_info group 2): the wolves, then the chief on Battle1's grids. Killing the
+    // first wave brings the next instead of the win; the win comes with the last.
+    [Fact]
+    public void NextWaveFollowsTheFirstAndTheWinComesWithTheLast()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenCampaign +
+            "click " + Campaign + "/Center/Map/1\nwait 1\n" +
+            "click " + Campaign + "/Detail/Child/Attack\nwait 3\n" +
+            "click " + LineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +
+            "click " + LineUp + "/BottomInfo/FightButton\nwait 5\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60\n" +
+            "click " + Center + "/ResultPanel/Detail\nwait 2\nshow " + Center + "/DetailPanel");
+
+        Assert.Contains("C0351_BattleEndReqMessage {\"battleId\":10001,\"result\":2", run.Server);
+        Assert.InRange(int.Parse(GameRun.Shown(run, "Text").Split('"')[1]), 1200, 2000);   // two wolves (300) and the chief (600)
+        string enemies = run.Player.Substring(run.Player.IndexOf("\n  Other\n"));
+        Assert.Contains("Head  sprite=9002", enemies);                                       // the last wave's chief
+        Assert.DoesNotContain("Head  sprite=9001", enemies);
+    }
+
+    // The keep (10003, once cleared with 1 star) is held by the Bandit Warlord (npc 9003: 5000 hp, attack 900): he kills
+    // the line-up's only hero, the battle is lost, the end goes to the server as a loss and the Fail panel shows.
+    [Fact]
+    public void BattleIsLostWhenTheEnemyKillsTheLineUpAndTheFailPanelShows()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenCampaign +
+            "click " + Campaign + "/Center/Map/3\nwait 1\n" +
+            "click " + Campaign + "/Detail/Child/Attack\nwait 3\n" +
+            "click " + LineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +
+            "click " + LineUp + "/BottomInfo/FightButton\nwait 5\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60\n" +
+            "show " + Center + "/Fail\nshow " + Center + "/WinPanel", dir =>
+            {
+                string login = Path.Combine(dir, "0101.json");
+                File.WriteAllText(login, File.ReadAllText(login).Replace("{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}",
+                    "{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}, {\"battleId\": 10003, \"star\": 1, \"curChallengeNum\": 0}"));
+                File.WriteAllText(Path.Combine(dir, "0351.json"), "[{\"cmd\": -351, \"type\": \"battle.C0351_BattleEndRespMessage\", \"fields\": " +
+                    "{\"result\": 1, \"battleType\": 1, \"resultItem\": {\"star\": 0, \"curChallengeNum\": 1}}}]");
+            });
+
+        Assert.Contains("C0350_BattleStartReqMessage {\"dareItem\":{\"battleId\":10003,\"heroIds\":[0,0,0,1,0,0]", run.Server);
+        Assert.Contains("C0351_BattleEndReqMessage {\"battleId\":10003,\"result\":1,\"dieHeroIds\":[1]", run.Server);
+        Assert.Contains(Center + "/Fail\n  Panel\n    Again", run.Player.Replace("\r", ""));
+        Assert.DoesNotContain("Star  sprite=BigStar", run.Player);
     }
 
     [Fact]
@@ -107,6 +158,43 @@ public class BattleTests
         timed.Update(2.5f);
         Assert.Equal(1, owner.m_Info.m_BufferList.size);
         Assert.Same(lasting, owner.m_Info.m_BufferList[0]);
+    }
+
+    // Healing: skill_config's 1003 Mend gives a friend 50, +10 a level above the first, and a fifth of the health it has
+    // lost; the game adds it to the friend's health, never past its maximum.
+    [Fact]
+    public void HealSkillRestoresTheConfigAmountUpToTheMaximum()
+    {
+        SkillDataManager.Instance().Init((UnityEngine.TextAsset)UnityEngine.Resources.Load("Data/LogicData/skill_config"));
+        ActiveSkill mend = new ActiveSkill();
+        mend.SetData(SkillDataManager.Instance().GetSkillData(1003));
+        mend.SetLevel(2);
+        mend.Init();
+        Battle.s_isAutoToEnd = true;                                          // no battle screen to show the number on
+        try
+        {
+            Assert.Equal(580, Healed(mend, 400));                             // 400 + 50 + 10 + 600 / 5
+            Assert.Equal(1000, Healed(mend, 990));                            // 62 more would pass the maximum
+        }
+        finally
+        {
+            Battle.s_isAutoToEnd = false;
+        }
+    }
+
+    static int Healed(ActiveSkill mend, int hp)
+    {
+        ActorControler healer = new ActorControler { m_Index = 7 };
+        ActorControler friend = new ActorControler { m_Index = 8 };
+        friend.m_Info.SetMaxHp(1000);
+        friend.m_Info.SetCurHp(hp);
+        SkillContext context = new SkillContext();
+        context.Init(mend, healer, friend);
+        context.InitArea(0);
+        context.DoSimpleEffect(friend, context.m_curArea.m_Effects[0]);
+        HpModify heal = friend.m_hpModifyList[0];
+        friend.Hurt(heal.m_Type, heal.m_value, UnityEngine.Vector3.zero, 0f);
+        return friend.m_Info.GetHp();
     }
 
     // Target selection: a skill area's row limits (front grids 0-2, back 3-5 of each side) and its air/ground targets.

@@ -154,9 +154,9 @@ public class CityTests
     const string Boss = "UI Root/UI_LEVEL/UI_MapMonsterUI(Clone)/Panel/CenterOffset/MainContents/BattleSelect/";
 
     // The world map of the 650 reply: its open cells hold map buildings with tips; 55 is a box (map_world box 1: 200 gold),
-    // 57 the map boss.
+    // 57 the map boss, fought to its end (1053 reply: 25 role exp, hero 1 +60 exp).
     [Fact]
-    public void TheWorldMapOpensItsBoxIsOpenedAndItsBossChallenged()
+    public void TheWorldMapOpensItsBoxIsOpenedAndItsBossChallengedToTheEnd()
     {
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
             "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
@@ -171,7 +171,9 @@ public class CityTests
             "click " + Boss + "Tips/ItemInfo/ItemIcon/0/0\nwait 3\n" +
             "click UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +   // hero 1 joins
             "click UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel/BottomInfo/FightButton\nwait 5\n" +
-            "show UI Root/UI_BATTLE");
+            "show UI Root/UI_BATTLE\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60\n" +
+            "show UI Root/UI_BATTLE/UI_BattleUI/Context/Center/ResultPanel");
 
         Assert.Contains("<- 650 ", run.Server);                                                 // the map asked for
         Assert.StartsWith(MapTips + "55", Section(run, MapTips + "55"));                          // the box's tip on the map
@@ -183,5 +185,78 @@ public class CityTests
         Assert.Contains("LeftTime  text=\"3\"", Section(run, Boss + "Tips"));                 // challenges left (1051)
         Assert.Contains("C1052_MapBossDareStartReqMessage {\"id\":1,\"dareItem\":{\"battleId\":10001,\"heroIds\":[0,0,0,1,0,0]", run.Server);
         Assert.Contains("UI_BattleUI", Section(run, "UI Root/UI_BATTLE"));                     // the boss battle is on
+        Assert.Contains("C1053_MapBossDareEndReqMessage {\"battleId\":10001,\"result\":2,", run.Server);   // won: its end sent
+        string result = Section(run, "UI Root/UI_BATTLE/UI_BattleUI/Context/Center/ResultPanel");
+        Assert.Contains("MapBoss", result);                                                     // the boss's result...
+        Assert.Contains("ExpValue  text=\"25\"", result);                                      // ...from the 1053 reply
+        Assert.Contains("ExpTxt  text=\"exp+ 60\"", result);
+    }
+
+    const string OpenMap = "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n";
+    const string Loot = "UI Root/UI_LEVEL/UI_ResLootUI(Clone)/Panel/CenterOffset/MainContents/";
+
+    // Map point 59 is my tower (resource_loot res_point 1: gold, at most 300), full in the 650 reply: its tip shows, and
+    // its pad reaps it (659 reply: +300 gold).
+    [Fact]
+    public void AFullResourcePointIsReapedFromItsTip()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenMap +
+            "show " + MapTips + "59\n" +
+            "click " + MapTips + "59\nwait 2\nshow " + Loot + "Bg6\n" +
+            "click " + Loot + "Bg6/OK\nwait 0.5\nshow " + MapTips + "59\nwait 2\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset");
+
+        Assert.Contains("Icon  sprite=money_5", Section(run, MapTips + "59", 1));           // full: its output's tip
+        Assert.Contains("StoreMax  text=\"300\"", Section(run, Loot + "Bg6"));
+        Assert.Contains("C0659_MapResReapReqMessage {\"eventId\":59}", run.Server);
+        Assert.Contains("Count  text=\"+300\"", Section(run, MapTips + "59", 2));           // the reaped output flies up
+        Assert.Contains("Label  text=\"10300\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
+    }
+
+    // Map point 60 is held by the player Rival (650 reply); its pad (679) enters his city (685 reply: his city hall and gold
+    // mine), shown with his name, level and the gold to loot; closing it goes back to the map.
+    [Fact]
+    public void AnotherPlayersCityIsViewedFromHisMapPointAndLeft()
+    {
+        const string Other = "UI Root/UI_OtherCityUI/UI_OtherCity";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenMap +
+            "show " + MapTips + "60\n" +
+            "click " + MapTips + "60\nwait 2\n" +
+            "click " + Loot + "Bg7/Player/Scout\nwait 5\n" +
+            "show City\nshow " + Other + "\n" +
+            "click " + Other + "/RightOffset/Colse\nwait 5\n" +
+            "show UI Root/UI_OtherCityUI\nshow UI Root/UI_LEVEL");
+
+        Assert.Contains("Name  text=\"Rival\"", Section(run, MapTips + "60"));
+        Assert.Contains("C0679_ResPointInfoReqMessage {\"eventId\":60}", run.Server);
+        Assert.Contains("C0685_ResPointEnterReqMessage {\"eventId\":60}", run.Server);
+        string city = Section(run, "City");
+        Assert.Contains("\n  maincity", city);                                     // his buildings...
+        Assert.Contains("\n  jinku", city);
+        Assert.DoesNotContain("\n  minju", city);                                  // ...not my house
+        string bar = Section(run, Other);
+        Assert.Contains("Name  text=\"Rival\"", bar);
+        Assert.Contains("Lvl  text=\"12\"", bar);
+        Assert.Contains("Res0  text=\"x800\"", bar);
+        Assert.Equal("", Section(run, "UI Root/UI_OtherCityUI").Trim());              // left: back on the map
+        Assert.Contains("UI_LevelUI", Section(run, "UI Root/UI_LEVEL"));
+    }
+
+    // The treasure hunt (1280 reply: one spot dug, 10 s a dig) turns the map to its hunt; its record (1282) lists the digs with
+    // their findbox_config text. Picking a spot to dig is a tap on the 3D map (MapTouchManager: a physics raycast), Unity's.
+    [Fact]
+    public void TheTreasureHuntOpensOnTheMapAndListsItsDigs()
+    {
+        const string Hunt = "UI Root/UI_LEVEL/UI_FindBaoUI(Clone)";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenMap +
+            "click UI Root/UI_LEVEL/UI_LevelUI/MapSelectPanel/FindBaoBtn\nwait 3\n" +
+            "show " + Hunt + "\nshow UI Root/UI_LEVEL/UI_LevelUI/MapSelectPanel\n" +
+            "click UI Root/UI_LEVEL/UI_LevelUI/MapSelectPanel/FindBaoRecordBtn\nwait 2\nshow " + Hunt + "/Record");
+
+        Assert.Contains("<- 1280 ", run.Server);
+        Assert.StartsWith(Hunt, Section(run, Hunt));                                          // the hunt's pads are on
+        Assert.Contains("FindBaoRecordBtn", Section(run, "UI Root/UI_LEVEL/UI_LevelUI/MapSelectPanel"));
+        Assert.Contains("<- 1282 ", run.Server);
+        Assert.Contains("Label  text=\"坐标(3,2)的勘察结果:\\n\\n       Only sand here.", Section(run, Hunt + "/Record"));
     }
 }

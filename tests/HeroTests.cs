@@ -68,6 +68,56 @@ public class HeroTests
         Assert.Equal("text=\"所需材料不足！\"", GameRun.Shown(run, "UI_PopMsgUI(Clone)"));   // TextManager string 502
     }
 
+    // A skill of Arthas (hero 101 at level 5 with Cleave, skill 1002 of cards_config) raised a level; the 256 request goes
+    // when the skill page is left, and the reply's level and skill points are shown when it is opened again.
+    [Fact]
+    public void HeroSkillIsLevelledWithASkillPointAndGold()
+    {
+        string skill = Hero + "/BottomRight/HeroInfo/Hero/HeroSkill";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenHero +
+            "click " + Hero + "/BottomRight/HeroInfo/SkillButton\nwait 2\nshow " + skill + "/Center\n" +
+            "click " + skill + "/Center/Normal0/AddButton\nwait 1\nshow " + skill + "/Center/Normal0/Level\n" +
+            "click " + Hero + "/BottomRight/HeroInfo/EquipButton\nwait 2\n" +
+            "click " + Hero + "/BottomRight/HeroInfo/SkillButton\nwait 2\nshow " + skill, dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace("\"level\": 1, \"exp\": 0, \"equipItems\"",
+                "\"level\": 5, \"exp\": 0, \"skillItems\": [{\"skillId\": 1001, \"level\": 1}, {\"skillId\": 1002, \"level\": 1}], \"equipItems\""));
+        });
+
+        Assert.Contains("Name  text=\"Cleave\"", run.Player);                        // the normal attack (1001) is not listed
+        Assert.Contains("Money  text=\"100\"", run.Player);                           // skill_config: money type 1, level 1
+        Assert.Equal("text=\"2\"", GameRun.Shown(run, skill + "/Center/Normal0/Level"));
+        Assert.Contains("C0256_HeroSkillLevelUpReqMessage {\"heroId\":1,\"levelUpItems\":[{\"skillId\":1002,\"addLevel\":1}]}", run.Server);
+        string after = run.Player.Substring(run.Player.LastIndexOf("> show " + skill));
+        Assert.Contains("Label  text=\"剩余技能点数:2\"", after);                   // the 256 reply's skill points
+        Assert.Contains("Level  text=\"2\"", after);
+        Assert.Contains("Money  text=\"200\"", after);
+    }
+
+    // The summon screen from the main screen's MainUI_library: Jaina (hero 102 of cards_config) has her 10 soul stones, so a
+    // click on her summons her (253); the 254 reply's new hero is shown by the main screen.
+    [Fact]
+    public void HeroIsSummonedFromItsSoulStones()
+    {
+        string list = "UI Root/UI_Summon/UI_Summon/Summon/CollectPanel/Table/1";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/BottomOffset/MainUI_library\nwait 3\nshow " + list + "\n" +
+            "click " + list + "/0/Bg\nwait 3\nshow UI Root/UI_MAIN/UI_MainUI/ShowHero/Show/HeroInfo", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace("{\"goodsId\": 1101, \"num\": 10}",
+                "{\"goodsId\": 1101, \"num\": 10}, {\"goodsId\": 1102, \"num\": 10}"));
+        });
+
+        Assert.Contains("Label  text=\"Arthas\"", run.Player);                        // owned, with his level
+        Assert.Contains("Label  text=\"Jaina\"", run.Player);                         // not owned, can be summoned
+        Assert.Contains("CanSummon", run.Player);
+        Assert.Contains("C0253_HeroSummonReqMessage {\"heroTId\":102}", run.Server);
+        Assert.Equal("text=\"Jaina\"", GameRun.Shown(run, "Name"));
+        Assert.Equal("text=\"A mage hero\"", GameRun.Shown(run, "Info"));
+    }
+
     // The altar, reached as a player does: the star needs more soul stones -> where to get them -> the altar.
     const string Altar = "UI Root/UI_CITY/UI_ALTAR/UI_AltarNewUI";
     const string ToAltar = OpenHero +
@@ -215,5 +265,102 @@ public class HeroTests
         Assert.Contains("C1554_BattleRaidsReqMessage {\"battleId\":10001,\"raidsNum\":1", run.Server);
         Assert.Contains("ExpValue  text=\"30\"", run.Player);                             // the 1554 reply's sweep result
         Assert.Contains("GoldValue  text=\"300\"", run.Player);
+    }
+
+    // A hero trial fought: the line-up of the trial (Arthas, a human, for the Trial of Men), 1552 starts it, the battle runs
+    // by the battle part's code and 1553 ends it; the result shows the 1552 goods and the 1553 exp.
+    [Fact]
+    public void HeroTrialBattleIsStartedFoughtAndEnded()
+    {
+        string trial = "UI Root/UI_LEVEL/UI_HeroTrialUI(Clone)/Panel/CenterOffset/MainContents/";
+        string lineUp = "UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
+            "click UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/58\nwait 3\nclick " + trial + "BattleSelect/Battles/0\nwait 2\n" +
+            "click " + trial + "Battle/Attack\nwait 3\n" +
+            "click " + lineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +
+            "click " + lineUp + "/BottomInfo/FightButton\nwait 5\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60\n" +
+            "show UI Root/UI_BATTLE/UI_BattleUI/Context/Center/ResultPanel");
+
+        Assert.Contains("C1552_HeroTrialStartReqMessage {\"id\":1,\"dareItem\":{\"battleId\":10001,\"heroIds\":[0,0,0,1,0,0]", run.Server);
+        Assert.Contains("C1553_HeroTrialEndReqMessage {\"battleId\":10001,\"result\":2,", run.Server);   // won
+        Assert.Contains("\"sign\":\"t10001\"", run.Server);                                             // the 1552 reply's sign
+        Assert.Equal("text=\"+20\"", GameRun.Shown(run, "ExpValue"));
+        Assert.Equal("text=\"200\"", GameRun.Shown(run, "MoneyTxt"));
+        Assert.Equal("text=\"exp+ 50\"", GameRun.Shown(run, "ExpTxt"));
+        Assert.Contains("Icon  sprite=2001", run.Player);
+    }
+
+    // The world tree, a building of the world map (map_world event 61): its panel (1600), a level fought (1601, 1602); a
+    // cleared level (the 1600 reply's status 1) is reset for its world_tree cost (1603) and can be fought again.
+    [Fact]
+    public void WorldTreeLevelIsFoughtAndAClearedOneReset()
+    {
+        string tree = "UI Root/UI_LEVEL/UI_WorldTreeUI(Clone)/Panel";
+        string lineUp = "UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel";
+        const string open = "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
+            "click UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/61\nwait 3\n";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + open + "show " + tree + "/CenterOffset/MainContents/Battle/Level\n" +
+            "click " + tree + "/CenterOffset/MainContents/Battle/Attack\nwait 3\n" +
+            "click " + lineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +
+            "click " + lineUp + "/BottomInfo/FightButton\nwait 5\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60\n" +
+            "show UI Root/UI_BATTLE/UI_BattleUI/Context/Center/ResultPanel");
+
+        Assert.Contains("<- 1600 ", run.Server);
+        Assert.Contains("Name  text=\"Forest Road\"", run.Player);                   // world_tree's levels: their battles' names
+        Assert.Contains("Name  text=\"Old Bridge\"", run.Player);
+        Assert.Contains("C1601_WorldTreeBattleStartReqMessage {\"treeId\":1,\"dareItem\":{\"battleId\":10001,\"heroIds\":[0,0,0,1,0,0]", run.Server);
+        Assert.Contains("C1602_WorldTreeBattleEndReqMessage {\"battleId\":10001,\"result\":2,", run.Server);
+        Assert.Equal("text=\"+15\"", GameRun.Shown(run, "ExpValue"));             // the 1602 reply
+        Assert.Equal("text=\"exp+ 30\"", GameRun.Shown(run, "ExpTxt"));
+        Assert.Contains("Icon  sprite=7100", run.Player);                               // the 1601 reply's goods
+
+        GameRun.Result reset = GameRun.Play(GameRun.ToMainCity + open +
+            "click " + tree + "/CenterOffset/MainContents/Battle/Level/Table/0\nwait 1\n" +
+            "click " + tree + "/CenterOffset/MainContents/Battle/Reset\nwait 1\nshow " + tree + "/AddFightTimesPad\n" +
+            "click " + tree + "/AddFightTimesPad/OK\nwait 2\nshow " + tree + "/CenterOffset/MainContents/Battle/Attack", dir =>
+        {
+            string panel = Path.Combine(dir, "1600.json");
+            File.WriteAllText(panel, File.ReadAllText(panel).Replace("{\"treeId\": 1, \"status\": 0", "{\"treeId\": 1, \"status\": 1"));
+        });
+
+        Assert.Equal("text=\"50\"", GameRun.Shown(reset, "RMB"));                    // world_tree: tree 1's reset costs 50
+        Assert.Contains("C1603_WorldTreeResetReqMessage {\"treeId\":1}", reset.Server);
+        Assert.Contains("> show " + tree + "/CenterOffset/MainContents/Battle/Attack\n" + tree + "/CenterOffset/MainContents/Battle/Attack", reset.Player);
+    }
+
+    // The endless trial, a building of the world map (map_world event 63): its panel (1516: best floor 2), a reset to floor 1
+    // (1517), then the floors fought one after another (350/351 of battle type 10) and the panel asked for again.
+    [Fact]
+    public void EndlessTrialIsResetAndItsFloorsFoughtInARow()
+    {
+        string endless = "UI Root/UI_LEVEL/UI_InfiniteTrailUI(Clone)/Panel/CenterOffset/MainContents/Battle";
+        string lineUp = "UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
+            "click UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/63\nwait 3\nshow " + endless + "\n" +
+            "click " + endless + "/Reset\nwait 1\nshow UIRoot3\nclick UIRoot3/UI_ConfirmationUI(Clone)/TypePanel1/OK\nwait 2\n" +
+            "show " + endless + "/Time\nclick " + endless + "/Attack\nwait 3\n" +
+            "click " + lineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +
+            "click " + lineUp + "/BottomInfo/FightButton\nwait 5\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60", dir =>
+        {
+            foreach (string f in new[] { "0350.json", "0351.json" })
+                File.WriteAllText(Path.Combine(dir, f), File.ReadAllText(Path.Combine(dir, f)).Replace("\"battleType\": 1,", "\"battleType\": 10,"));
+        });
+
+        Assert.Contains("MaxLevel  text=\"2\"", run.Player);                          // the 1516 reply's best floor
+        Assert.Contains("Far  text=\"最远挑战\"", run.Player);
+        Assert.Contains("ItemFrame  sprite=7100", run.Player);                           // endless_trial: floor 2's first-clear goods
+        Assert.Contains("Des  text=\"您将重置到第[ff0000]1[-]关卡再次征战\"", run.Player);
+        Assert.Contains("<- 1517 ", run.Server);
+        Assert.Equal("text=\"0\"", GameRun.Shown(run, endless + "/Time"));           // the 1517 reply's resets left
+        int first = run.Server.IndexOf("C0350_BattleStartReqMessage {\"dareItem\":{\"battleId\":10001,\"heroIds\":[0,0,0,1,0,0],\"battleType\":10");
+        int next = run.Server.IndexOf("C0350_BattleStartReqMessage {\"dareItem\":{\"battleId\":10002,");
+        Assert.True(first > 0 && next > first, run.Server);                              // floor 1 (after the reset), then floor 2
+        Assert.Contains("C0351_BattleEndReqMessage {\"battleId\":10002,\"result\":2,", run.Server);
+        Assert.True(run.Server.LastIndexOf("<- 1516 ") > run.Server.LastIndexOf("C0351_BattleEndReqMessage"));   // back to the panel
     }
 }

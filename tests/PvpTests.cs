@@ -84,9 +84,11 @@ public class PvpTests
 
         Assert.Contains("C0554_ArenaBattleStartReqMessage {\"rivalRoleId\":2003,\"lineupItems\":[0,0,0,1,0,0]}", run.Server);
         // the battle loads in the arena scene, is fought to its end and the end goes to the server with its rounds
-        Assert.Contains("C0555_ArenaBattleEndReqMessage {\"result\":1,\"sceneId\":\"S_jingjichang01\",\"roundItems\":[{\"attackHeroId\":7,", run.Server);
+        Assert.Contains("C0555_ArenaBattleEndReqMessage {\"result\":2,\"sceneId\":\"S_jingjichang01\",\"roundItems\":[{\"attackHeroId\":1,", run.Server);
         Assert.Contains(" -> -555 ", run.Server);
-        Assert.NotNull(GameRun.Shown(run, "Fail"));                       // lost: the result panel
+        Assert.NotNull(GameRun.Shown(run, "Win"));                        // won (2): the win screen, with the new rank (555)
+        Assert.Contains("History\n        Best  text=\"5\"\n      Cur\n        Best  text=\"3\"", run.Player.Replace("\r", ""));
+        Assert.Contains("Value  text=\"50\"", run.Player);               // the rank's reward
     }
 
     [Fact]
@@ -163,14 +165,19 @@ public class PvpTests
         Assert.Null(GameRun.Shown(run, "yiya"));
     }
 
+    const string ToPvp1v1 = GameRun.ToMainCity +
+        "click " + MainUI + "TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
+        "click UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/52\nwait 2\n";
+    const string Pvp = "UI Root/UI_LEVEL/UI_PvPUI(Clone)/Panel/CenterOffset/";
+    // a matched PvP battle: auto play, then its result screen
+    const string PvpFightToItsEnd = "wait 8\nclick UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 25\n" +
+        "show UI Root/UI_BATTLE/UI_BattleUI/Context/Center";
+
     [Fact]
-    public void Pvp1v1PanelThenFightMatchesARivalOverTheSocket()
+    public void Pvp1v1PanelThenFightMatchesARivalOverTheSocketAndTheBattleIsFoughtToItsEnd()
     {
-        const string Pvp = "UI Root/UI_LEVEL/UI_PvPUI(Clone)/Panel/CenterOffset/MainContents/";
-        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
-            "click " + MainUI + "TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
-            "click UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/52\nwait 2\nshow " + Pvp + "Bg2\n" +
-            "click " + Pvp + "Bg2/Fight\nwait 5\nshow UI Root/UI_LOADING");
+        GameRun.Result run = GameRun.Play(ToPvp1v1 + "show " + Pvp + "MainContents/Bg2\n" +
+            "click " + Pvp + "MainContents/Bg2/Fight\n" + PvpFightToItsEnd);
 
         Assert.Contains(" <- 1250 ", run.Server);
         Assert.Contains("Txt  text=\"1200/1500\"", run.Player);      // season score of its level's maximum
@@ -179,7 +186,30 @@ public class PvpTests
         Assert.Contains("tcp <- 5 user_login.C0005_SocketConnReqMessage", run.Server);     // to the PvP socket first
         Assert.Contains("tcp <- 1252 pvp_1v1.C1252_Pvp1v1ApplyReqMessage {\"type\":1}", run.Server);
         Assert.Contains("tcp -> -1254 ", run.Server);                     // matched: the battle loads
-        Assert.NotNull(GameRun.Shown(run, "UI_LoadingUI"));
+        // the rival's connection drops (1259): the game plays its side, sends the end and shows the server's result
+        Assert.Contains("tcp <- 1253 pvp_1v1.C1253_Pvp1v1ResultReqMessage", run.Server);
+        Assert.NotNull(GameRun.Shown(run, "Win"));
+        Assert.Equal("text=\"20\"", GameRun.Shown(run, "ExpValue"));     // the season score won
+        Assert.Equal("text=\"15\"", GameRun.Shown(run, "MoneyTxt"));     // and the honour
+    }
+
+    [Fact]
+    public void Pvp1v1RecordsListTheFightsAndAVideoPlaysToItsEnd()
+    {
+        GameRun.Result run = GameRun.Play(ToPvp1v1 + "click " + Pvp + "MainContents/Bg1/Record\nwait 1\nshow " + Pvp + "RecordsContents\n" +
+            "click " + Pvp + "RecordsContents/Contents/Player0/v2002\nwait 30\nshow UI Root/UI_BATTLE/UI_BattleUI/Context", dir =>
+        {
+            string records = Path.Combine(dir, "0553.json");    // the 1v1 records (event 2)
+            File.WriteAllText(records, File.ReadAllText(records).Replace("\"eventType\": 1", "\"eventType\": 2"));
+        });
+
+        Assert.Contains("C0553_ArenaBattleRecordReqMessage {\"eventType\":2}", run.Server);
+        Assert.Contains("Name  text=\"rival2\"", run.Player);
+        Assert.Contains("C0559_ArenaVideoReqMessage {\"videoId\":\"v2002\",\"eventType\":2}", run.Server);
+        Assert.Contains("Lvl  text=\"25\"", run.Player);                 // the video's two sides on the battle screen
+        Assert.NotNull(GameRun.Shown(run, "End"));          // the video is played to its last round: the end screen
+        Assert.NotNull(GameRun.Shown(run, "Finish"));
+        Assert.DoesNotContain("Exception", run.Player.Substring(run.Player.IndexOf("v2002")));
     }
 
     [Fact]
@@ -201,6 +231,27 @@ public class PvpTests
     }
 
     [Fact]
+    public void WarGulchMatchLoadsItsMapWithThePlayersAndTheWarsClock()
+    {
+        const string Gulch = "UI Root/UI_LEVEL/UI_PvPBattleUI(Clone)/Panel/CenterOffset/MainContents/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click " + MainUI + "TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
+            "click UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/53\nwait 2\nclick " + Gulch + "Bg2/Fight\nwait 10\n" +
+            "show Battlemap\nshow UI Root/UI_BATLEMAP", dir =>
+        {
+            string apply = Path.Combine(dir, "1402.json");    // the missing players are found at once: the war's map (1358)
+            File.WriteAllText(apply, File.ReadAllText(apply).TrimEnd().TrimEnd(']') +
+                ", {\"cmd\": -1358, \"type\": \"scene.C1358_SceneSwitchNotifyMessage\", \"fields\": {\"sceneId\": 1}}]");
+        });
+
+        Assert.Contains("tcp <- 1350 ", run.Server);                       // the map (scene_config 1) loaded: enter it
+        Assert.Contains("Battlemap\n  1\n", run.Player.Replace("\r", ""));   // me and the rival (1350) on the map
+        Assert.Contains("\n  2008\n", run.Player.Replace("\r", ""));
+        Assert.StartsWith("text=\"09:5", GameRun.Shown(run, "FightTime"));   // the war's clock (1404: 600 s)
+        Assert.Equal("sprite=t1", GameRun.Shown(run, "Res1"));            // me on the mini map
+    }
+
+    [Fact]
     public void ResourceLootMineShowsItsDefenceTeamAndOpensTheLineUpToChangeIt()
     {
         const string Loot = "UI Root/UI_LEVEL/UI_ResLootUI(Clone)/Panel/CenterOffset/MainContents/Bg1/";
@@ -215,6 +266,32 @@ public class PvpTests
         power = power.Substring("text=\"战斗力:".Length).TrimEnd('"');
         Assert.True(int.Parse(power) > 0);
         Assert.Contains("LineUpPanel/FightScore  text=\"" + power + "\"", run.Player);   // the line-up to change them, same team
+    }
+
+    [Fact]
+    public void ResourceLootRevengeFromTheMapsRecordsIsFoughtToItsEnd()
+    {
+        const string Level = "UI Root/UI_LEVEL/UI_LevelUI/";
+        const string Loot = "UI Root/UI_LEVEL/UI_ResLootUI(Clone)/Panel/CenterOffset/MainContents";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click " + MainUI + "TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
+            "click " + Level + "MapTipContainer/54\nwait 2\nclick " + Loot + "/Bg1/Mine/Change\nwait 3\n" +
+            "click " + Level + "LineUpPanel/CloseButton\nwait 4\nclick " + Loot + "\nwait 2\n" +     // back on the map: its menu
+            "click " + Level + "MapSelectPanel/ZhanBaoBtn\nwait 2\nshow " + Level + "RecordsContents\n" +
+            "click " + Level + "RecordsContents/Contents/Table/98234675199999/Revenge\nwait 1\n" +
+            "click UIRoot3/UI_ConfirmationUI(Clone)/TypePanel1/OK\nwait 3\n" +
+            "click " + Level + "LineUpPanel/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +
+            "click " + Level + "LineUpPanel/BottomInfo/FightButton\nwait 5\nshow UI Root/UI_BATTLE\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 30");
+
+        Assert.Contains(" <- 686 ", run.Server);
+        Assert.Contains("Name  text=\"robber1\"", run.Player);             // lost to robber1: revenge offered, free
+        Assert.NotNull(GameRun.Shown(run, "Free"));
+        Assert.Contains("C0683_ResLootRevengeStartReqMessage {\"lineup\":[0,0,0,1,0,0],\"rivalId\":2005}", run.Server);
+        // the revenge loads in the other city's scene and its end goes to the server
+        Assert.Contains("\"sceneId\":\"S_chengshi01\"}", run.Server);
+        Assert.Contains(" -> -684 ", run.Server);
+        Assert.NotNull(GameRun.Shown(run, "UI_BattleUI"));
     }
 
     const string Chat = "UI Root/UI_CHAT/UI_ChatUI/ChatWindow/";
@@ -237,16 +314,17 @@ public class PvpTests
     }
 
     [Fact]
-    public void AcceptingAFriendsInviteStartsTheBattle()
+    public void AcceptingAFriendsInviteStartsTheBattleAndItIsFoughtToItsEnd()
     {
         GameRun.Result run = GameRun.Play(ToInvites + "show " + Chat + "BattleInviteChatUser\n" +
-            "click " + Chat + "BattleInviteChatUser/ChatUserPanel/t2007/Btn\nwait 5\nshow UI Root/UI_LOADING");
+            "click " + Chat + "BattleInviteChatUser/ChatUserPanel/t2007/Btn\n" + PvpFightToItsEnd);
 
         Assert.Contains("Dialog  text=\"Fight me!\"", run.Player);                   // friend2's invite (1871)
         Assert.Contains("Btn  sprite=buttonYellow", run.Player);
         Assert.Contains("tcp <- 1872 pvp_invite.C1872_PvpInviteAcceptReqMessage {\"token\":\"t2007\",\"roleId\":2007,\"ext\":\"e1\"}", run.Server);
         Assert.Contains("tcp -> -1254 ", run.Server);
-        Assert.NotNull(GameRun.Shown(run, "UI_LoadingUI"));                          // the battle loads
+        Assert.Contains("tcp <- 1253 pvp_1v1.C1253_Pvp1v1ResultReqMessage", run.Server);  // fought to its end
+        Assert.NotNull(GameRun.Shown(run, "Win"));
     }
 
     const string ToRobot = GameRun.ToMainCity + "click " + MainUI + "TopRight/LeftOffset/MainUI_wood_Offset\nwait 2\n" +
@@ -278,10 +356,10 @@ public class PvpTests
     }
 
     [Fact]
-    public void PvpBestGroupMatchEntersOverTheSocketAndTheBattleLoads()
+    public void PvpBestGroupMatchEntersOverTheSocketAndTheBattleIsFoughtToItsEnd()
     {
         GameRun.Result run = GameRun.Play(ToPvpBest + "show " + PvpBest + "MainContents/kaiSai\n" +
-            "click " + PvpBest + "MainContents/kaiSai/Enter\nwait 5\nshow UI Root/UI_LOADING", dir =>
+            "click " + PvpBest + "MainContents/kaiSai/Enter\n" + PvpFightToItsEnd, dir =>
         {
             PvpBestMenu(dir);
             string panel = Path.Combine(dir, "1650.json");    // the match is open and I am in the bracket, ready
@@ -293,6 +371,7 @@ public class PvpTests
         Assert.Contains("tcp <- 5 user_login.C0005_SocketConnReqMessage", run.Server);
         Assert.Contains("tcp <- 1653 pvp_group.C1653_PvpGroupEnterMatchReqMessage {\"matchType\":1,\"applyType\":1}", run.Server);
         Assert.Contains("tcp -> -1254 ", run.Server);
-        Assert.NotNull(GameRun.Shown(run, "UI_LoadingUI"));
+        Assert.Contains("tcp <- 1253 pvp_1v1.C1253_Pvp1v1ResultReqMessage", run.Server);  // fought to its end
+        Assert.NotNull(GameRun.Shown(run, "Win"));
     }
 }

@@ -246,6 +246,56 @@ public class SocialTests
         Assert.Contains("C1952_TeamCopyHeroJoinReqMessage {\"index\":0,\"heroId\":1}", run.Server);   // own hero ready
     }
     [Fact]
+    public void TeamCopyBattleIsFoughtToAWinItsBoxOpenedAndLeadsBackToTheCopies()
+    {
+        const string T = "UI Root/UI_LEVEL/UI_TeamUI/Panel/CenterOffset/MainContents/";
+        const string Box = "UI Root/UI_BATTLE/UI_BattleUI/Context/Center/BoxPanel/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
+            "click UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/56\nwait 2\nclick " + T + "BattleSelect/Battles/0\nwait 1\n" +
+            "click " + T + "BattleSelect/Battles/0/Bar/Team\nwait 2\nclick " + T + "TeamSelect/Teams/Go\nwait 8\n" +
+            "show UI Root/UI_BATTLE/UI_BattleUI/Context/TopLeft\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 30\n" +
+            "click " + Box + "Box\nwait 2\nshow " + Box + "\nclick " + Box + "BoxExit\nwait 8\nshow " + T + "TeamSelect/Teams/Team");
+
+        Assert.Contains("http <- 1958 ", run.Server);
+        Assert.Contains("Icon  sprite=9001", run.Player);                              // battle 20001's goblin in the queue
+        // the end goes out with the battle and the key of the start reply
+        Assert.Contains("C1959_TeamCopyBattleEndReqMessage {\"battleId\":20001,\"result\":2,", run.Server);
+        Assert.Contains("\"sign\":\"s1\"", run.Server);
+        Assert.Contains("http <- 1957 ", run.Server);                                   // the first box opened ...
+        Assert.Contains("Background  sprite=BigBox_Open", run.Player);
+        Assert.Contains("Label  text=\"10\"", run.Player);                              // ... the second costs the end reply's fee
+        Assert.Equal(2, Regex.Matches(run.Server, "http <- 1950 ").Count);              // back to the copies
+        Assert.Equal(new[] { "player1", "Alice" }, Texts(run, "Name2"));
+    }
+    // The adventure (nether, MapSystem function 7): map_world building 62; its play building asks for the panel (1200) on the map.
+    [Fact]
+    public void AdventureShowsTheStagesRivalAndAnAttackIsFoughtAndEnded()
+    {
+        const string Tbc = "UI Root/UI_LEVEL/UI_TbcUI(Clone)/Panel/";
+        const string LineUp = "UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
+            "click UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/62\nwait 3\nshow " + Tbc + "PlayerInfo\n" +
+            "click " + Tbc + "PlayerInfo/PlayerInfo/Attack\nwait 3\n" +
+            "click " + LineUp + "HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\nclick " + LineUp + "BottomInfo/FightButton\nwait 5\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 40\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/Center/ResultPanel/Arena/Finish\nwait 8\nshow " + Tbc);
+
+        Assert.Contains("http <- 1200 ", run.Server);
+        Assert.Equal("text=\"Shade\"", GameRun.Shown(run, "Name"));                   // the stage's rival of the reply
+        Assert.Contains("Tittle  text=\"第 1 波入侵\"", run.Player);
+        Assert.Contains("Score  text=\"战斗力:3000\"", run.Player);
+        Assert.Contains("Hp  value=1", run.Player);                                      // its hero at full health
+        Assert.Contains("C1201_NetherBattleStartReqMessage {\"NetherDareItem\":{\"levelId\":1,\"lineup\":[0,0,0,1,0,0]", run.Server);
+        // fought on the adventure's scene; the end carries both sides' health and the start's key
+        Assert.Contains("C1202_NetherBattleEndReqMessage {\"levelId\":1,\"battleResult\":", run.Server);
+        Assert.Contains("\"rivalHeroHpItems\":[{\"heroId\":30011,", run.Server);
+        Assert.Contains("\"sign\":\"n1\"", run.Server);
+        Assert.Contains("> show " + Tbc + "\n>", run.Player.Replace("\r", ""));              // back on the map, the panel closed
+    }
+    [Fact]
     public void GuildHeroTrainingPutsAHeroOnAnOpenAltar()
     {
         const string Train = Guild + "HeroTrain/";
@@ -295,6 +345,92 @@ public class SocialTests
         Assert.Contains("packCount  text=\"x120\"", run.Player);                       // what the grab gave
         Assert.Single(Regex.Matches(run.Server, "http <- 937 "));                       // the locked one is refused by the code
         Assert.Contains("UI_PopMsgUI(Clone)  text=\"公会3级解锁\"", run.Player);
+    }
+    [Fact]
+    public void GuildRedPacketsSendRankAndGrabAMembersPacket()
+    {
+        const string Packs = Guild + "RedPackets/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + GuildSign +
+            "click " + Guild + "Panel/Scroll View/Container/HongBao\nwait 2\nclick " + Packs + "MainPanel/SendButton/ButtonBG\nwait 1\n" +
+            "click " + Packs + "SendPanel/0\nwait 1\nshow " + Packs + "SendPanel/SendPanel\n" +
+            "click " + Packs + "SendPanel/SendPanel/1/Button\nwait 0.5\nshow " + Packs + "SendPanel/Count\nshow UIRoot4\n" +
+            "click " + Packs + "SendPanel/RankButton/ButtonBG\nwait 2\nshow " + Packs + "PaiMingPanel\nclick " + Packs + "PaiMingPanel/Close\n" +
+            "click " + Packs + "SendPanel/Button/ButtonBG\nwait 2\nclick " + Packs + "GetPanel/RightList/View/Packet/BG\nwait 2\n" +
+            "show " + Packs + "GetPanel", dir => GuildHall(dir, true));
+
+        Assert.Contains("Name  text=\"Small packet\"", run.Player);                  // guild_lucky's packet to send
+        Assert.Contains("Money  text=\"x80\"", run.Player);                         // its 100 diamonds at the reply's 0.8
+        Assert.Contains("C0938_LuckySendReqMessage {\"luckyId\":1}", run.Server);
+        Assert.Contains("Count  text=\"1\"", run.Player);                            // sent one of three today
+        Assert.Contains("UI_PopMsgUI(Clone)  text=\"红包发送成功\"", run.Player);
+        Assert.Contains("http <- 939 ", run.Server);
+        Assert.Equal(new[] { "Alice", "player1" }, Texts(run, "Name").Where(n => n == "Alice" || n == "player1").Take(2).ToArray());
+        Assert.Contains("MySendCount  text=\"80\"", run.Player);
+        Assert.Contains("http <- 940 ", run.Server);
+        Assert.Contains("C0941_LuckyPersonalReqMessage {\"id\":\"p1\"}", run.Server);
+        Assert.Equal("1/5", Texts(run, "Count").Last(c => c.EndsWith("/5")));                       // grabbed today
+        Assert.Equal("5/10", Texts(run, "Count").Last(c => c.EndsWith("/10")));                      // left of Alice's (6 before)
+        Assert.Contains("1  text=\"player1 got 100 gold from Alice\"", run.Player);   // the grab's record
+    }
+    [Fact]
+    public void GuildMasterRemovesAMemberAndMayNotLeaveWhileMembersRemain()
+    {
+        const string Hall = Guild + "HaveSociatyBase/";
+        const string Manager = Guild + "ManagerPanel/Manager/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + GuildSign +
+            "click " + Guild + "Panel/Scroll View/Container/DaTing\nwait 1\nclick " + Hall + "ButtonManager/ButtonBG\nwait 1\n" +
+            "click " + Manager + "SociatyList/Table/Item(Clone)/Button1/ButtonBG\nwait 1\n" +                  // Bob
+            "click UIRoot3/UI_ConfirmationUI(Clone)/TypePanel1/OK\nwait 2\nshow " + Manager + "\n" +
+            "click " + Guild + "ManagerPanel/Close\nwait 1\nshow " + Hall + "TopMessage\n" +
+            "click " + Hall + "ExitSociaty\nwait 1\nshow UIRoot3", dir => GuildHall(dir, true));
+
+        Assert.Contains("C0919_GuildExitReqMessage {\"roleId\":3}", run.Server);
+        Assert.DoesNotContain("Bob", string.Join(",", Texts(run, "Name").Skip(3)));   // the list after the reply
+        Assert.Contains("Value  text=\"2/25\"", run.Player);
+        Assert.Contains("[EAA241]2[-]", Texts(run, "Members").Last());
+        Assert.Single(Regex.Matches(run.Server, "http <- 919 "));                      // the master's leaving is refused
+        Assert.Contains("Des  text=\"请先移交公长权限\"", run.Player);
+    }
+    [Fact]
+    public void GuildMemberLeavesTheGuild()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + GuildSign +
+            "click " + Guild + "Panel/Scroll View/Container/DaTing\nwait 1\nclick " + Guild + "HaveSociatyBase/ExitSociaty\nwait 1\n" +
+            "click UIRoot3/UI_ConfirmationUI(Clone)/TypePanel1/OK\nwait 0.5\nshow UIRoot4\nshow UI Root/UI_SOCIATY", dir =>
+            {
+                GuildHall(dir, true);
+                Edit(dir, "0903.json", "\"icon\": 1, \"duty\": 2,", "\"icon\": 1, \"duty\": 0,");   // player1 a plain member
+            });
+
+        Assert.Contains("C0919_GuildExitReqMessage {\"roleId\":-1}", run.Server);
+        Assert.Contains("UI_PopMsgUI(Clone)  text=\"已退出公会\"", run.Player);
+        Assert.Contains("> show UI Root/UI_SOCIATY\n>", run.Player.Replace("\r", ""));   // the guild screen has closed
+    }
+    // The guild copy (union raid): battle 30001 of battle_config, its boss the bandit chief (npc 9002, 600 hp).
+    [Fact]
+    public void UnionRaidShowsItsBossAttacksWithTheLineUpAndSendsTheHurtAtTheEnd()
+    {
+        const string Raid = "UI Root/UI_SOCIATY/UI_UionRaidUI(Clone)/";
+        const string LineUp = "UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + GuildSign +
+            "click " + Guild + "Panel/Scroll View/Container/SheTuanFuBen\nwait 2\nshow " + Raid + "Panel\n" +
+            "click " + Raid + "Panel/Grid/0/Head\nwait 2\nshow " + Raid + "Detail\nclick " + Raid + "Detail/Child/Attack\nwait 3\n" +
+            "click " + LineUp + "HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\nclick " + LineUp + "BottomInfo/FightButton\nwait 5\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 40\nshow UI Root/UI_BATTLE/UI_BattleUI/Context/Center\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/Center/ResultPanel/UnionRaid/Finish\nwait 8\nshow " + Raid + "Panel",
+            dir => GuildHall(dir, true));
+
+        Assert.Equal(2, Regex.Matches(run.Server, "http <- 2000 ").Count);              // the panel, again after the battle
+        Assert.Equal(3, Regex.Matches(run.Player, "Name  text=\"Bandit Chief\"").Count);   // the boss, its detail, again
+        Assert.Contains("Value  text=\"25.0%\"", run.Player);                           // 150 of its 600 hp taken
+        Assert.Contains("C2001_GuildCopyDetailReqMessage {\"battleId\":30001}", run.Server);
+        Assert.Contains("LeftTime  text=\"2/3\"", run.Player);                          // attacks left today
+        Assert.Contains("0  text=\"Iron Wolves\"", run.Player);                         // the guilds' progress
+        Assert.Contains("C2006_GuildCopyBattleStartReqMessage {\"battleId\":30001,\"heroIds\":[0,0,0,1,0,0]}", run.Server);
+        // the boss starts with the hurt of the start reply taken; the end goes out with the start's key and the hurt done
+        Assert.Contains("C2007_GuildCopyBattleEndReqMessage {\"battleId\":30001,\"result\":2,", run.Server);
+        Assert.Contains("\"sign\":\"u1\",\"hurt\":450", run.Server);
+        Assert.Equal("text=\"450\"", GameRun.Shown(run, "Damage"));
     }
     [Fact]
     public void GuildDonateRaisesTheGuildLevelAndAClosedBuildingIsRefused()

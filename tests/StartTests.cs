@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
 using Xunit;
 
 // Issue 7: the start, from GameProxy to the main city.
@@ -11,6 +13,7 @@ public class StartTests
             "show UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nshow UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset");
 
         Assert.Contains("all  time:", run.Player);                     // DataLoadManager: every config table loaded
+        Assert.Contains("gateway <- 6001 {\"commandId\":6001,\"passportId\":\"player1\"", run.Server);   // the platform's account logs in
         Assert.Contains("C0101_UserLoginReqMessage", run.Server);      // entered with the role
         Assert.Equal("text=\"player1\"", GameRun.Shown(run, "MainUI_Name"));
         Assert.Equal("text=\"10\"", GameRun.Shown(run, "MainUI_Level"));
@@ -29,6 +32,17 @@ public class StartTests
 
         Assert.DoesNotContain("C0101_UserLoginReqMessage", run.Server);
         Assert.Contains("no object UI Root/UI_MAIN", run.Player);
+    }
+
+    [Fact]
+    public void AnAccountTheGatewayRefusesIsToldWhyAndGoesNoFurther()
+    {
+        GameRun.Result run = GameRun.Play("wait 5\nshow UIRoot3\nshow UI Root/UI_NOTICE", dir =>
+            File.WriteAllText(Path.Combine(dir, "gateway/6001.json"), "{\"status\": \"0\", \"info\": \"Wrong account or password\"}"));
+
+        Assert.Equal("text=\"Wrong account or password\"", GameRun.Shown(run, "Contents"));   // LoginUIData: the gateway's reason
+        Assert.DoesNotContain("gateway <- 6101", run.Server);                                   // no notice, no server list
+        Assert.Contains("no object UI Root/UI_NOTICE", run.Player);
     }
 
     // What the Nth "show" of the script printed (0 = the first), up to the next command: nothing if the object is inactive.
@@ -98,6 +112,74 @@ public class StartTests
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":38,\"step\":-1}", run.Server);   // the guide is done
         Assert.Equal("", ShowAnswer(run, 1).Trim());                                         // and closed
         Assert.Contains("HeadUIOffset", ShowAnswer(run, 2));                                 // the portrait's own screen
+    }
+
+    [Fact]
+    public void ANewRoleInItsFirstGuideIsShownTheNewFunctionPanel()
+    {
+        // a new role in its first guide (29): three heroes and battle 10004 not won yet, so it resumes at step 76
+        const string Tap = "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\n";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + string.Concat(Enumerable.Repeat(Tap, 10)) +
+            "show UI Root/UI_NewFunctionPanel\nclick UI Root/UI_NewFunctionPanel/UI_NewFuncitonOpen/Mark\nwait 1\n" +
+            "show UI Root/UI_NewFunctionPanel\n" + Tap, dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            JsonArray replies = JsonNode.Parse(File.ReadAllText(login).Replace(";29|-1;", ";29|0;")).AsArray();
+            JsonArray heroes = replies.First(m => (int)m["cmd"] == -250)["fields"]["itemList"].AsArray();
+            for (int id = 2; id <= 3; id++)
+            {
+                JsonNode hero = heroes[0].DeepClone();
+                hero["heroId"] = id;
+                heroes.Add(hero);
+            }
+            File.WriteAllText(login, replies.ToJsonString());
+        });
+
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":76}", run.Server);
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":85}", run.Server);
+        Assert.Contains("Icon  sprite=MainUI_discovery", ShowAnswer(run, 0));                  // step 86: the panel
+        Assert.Equal("", ShowAnswer(run, 1).Trim());                                           // tapped away
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":-1}", run.Server);  // the guide is done
+    }
+
+    [Fact]
+    public void TheSharedBoxesOpenFromTheScreensThatNeedThem()
+    {
+        // the first charge's hero gift shows the hero's tip; stamina tapped with a potion in the depot: the
+        // add-attribute box uses one; the campaign opens behind the cloud; a level's drop shows the goods info box
+        const string Campaign = "UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/Top/Panel/1802\nwait 1\nclick UI Root/UI_FIRSTPAY/UI_ActiveFirstPay/Tips\n" +
+            "wait 1\nshow UIRoot3\nclick UIRoot3/UI_GoodActorTipUI(Clone)/Obj/LeftTopOffset/Close\nwait 1\n" +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_power_Offset\nwait 1\nshow UIRoot2\n" +
+            "click UIRoot2/UI_AddAttr(Clone)/Window/Button\nwait 1\n" +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_battle\nwait 0.2\nshow UIRoot3\nwait 3\n" +
+            "click " + Campaign + "/Center/Map/2\nwait 1\nclick " + Campaign + "/Detail/Child/Item/0\nwait 1\nshow UIRoot2\n" +
+            "click UIRoot2/UI_GooodsInfo(Clone)/Bg2\nwait 1\nshow UIRoot2", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace("{\"goodsId\": 2001, \"num\": 5}",
+                "{\"goodsId\": 9000, \"num\": 2}, {\"goodsId\": 2001, \"num\": 5}"));
+            File.WriteAllText(Path.Combine(dir, "1453.json"), "[{\"cmd\": -1302, \"type\": \"operate_active.C1302_FirstPayInfoRespMessage\", " +
+                "\"fields\": {\"status\": 2, \"minGold\": 60, \"condAwards\": {\"condValue\": 60, \"goodsList\": [{\"goodsId\": 10101, \"num\": 1}]}}}]");
+        });
+
+        string hero = ShowAnswer(run, 0);                                        // goods 10101: Arthas at 3 stars
+        Assert.Contains("Name  text=\"Arthas\"", hero);
+        Assert.Contains("2  sprite=star", hero);
+        Assert.DoesNotContain("3  sprite=star", hero);
+        Assert.Contains("1  text=\"Sharp Edge\"", hero);                         // a fate from cards_equip
+        string addAttr = ShowAnswer(run, 1);
+        Assert.Contains("Icon  sprite=9000", addAttr);
+        Assert.Contains("Num  text=\"2\"", addAttr);
+        Assert.Contains("Stamina Potion", addAttr);
+        Assert.Contains("C0154_GoodsUseReqMessage {\"goodsId\":9000,\"goodsNum\":1}", run.Server);
+        Assert.Contains("UI_CloudUI(Clone)", ShowAnswer(run, 2));
+        string goods = ShowAnswer(run, 3);                                       // battle 10002's drop: goods 2001
+        Assert.Contains("Name  text=\"Iron\"", goods);
+        Assert.Contains("Label  text=\"A bar of iron\"", goods);
+        Assert.Contains("Number  text=\"50\"", goods);                            // its sell price
+        Assert.DoesNotContain("UI_GooodsInfo", ShowAnswer(run, 4));               // tapped away
     }
 
     [Fact]

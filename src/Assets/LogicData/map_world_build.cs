@@ -11,12 +11,14 @@ public class map_world_build
     public int zOffset;
     public int level;
     public string levelTips;
+    // a resource point's state (the 650 MapEventItem.state, as ResPointState and MapBuiding's tips read it):
+    // 0 NPC guards it, 1 it is mine, 3 another player holds it
     public enum BUILD_STATE
     {
-        OPEN = 1,
-        NPC,
-        FLOATING,
-        BATTLE
+        NPC = 0,
+        FLOATING = 1,
+        BATTLE = 3,
+        OPEN = 4
     }
 
     public enum BUILD_TYPE

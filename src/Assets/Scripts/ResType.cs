@@ -3,7 +3,7 @@
 /// </summary>
 public enum ResType
 {
-    Tower = 0,
-    Reap = 1,
+    Reap = 0,
+    Tower = 1,
     PvP = 2,
 }

@@ -24,8 +24,10 @@ namespace Vectrosity
         {
         }
 
+        // The line lives in the scene as an object named "Vector " + its name (the game finds it there).
         public static VectorLine MakeLine(string name, Vector3[] points)
         {
+            new GameObject("Vector " + name);
             VectorLine line = new VectorLine();
             line.name = name;
             line.points3 = points;

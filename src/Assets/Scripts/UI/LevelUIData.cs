@@ -42,7 +42,7 @@ public partial class LevelUIData
         LevelUIData_EnterMap_OpenMapEffect = 0x00000400,          // DisableOpenFogEffect
         LevelUIData_MapSelectPanelOpen = 0x00000800,              // EnableMapSelectClose
         LevelUIData_MapSelectPanelOpen_OpenForZhanBao = 0x00001000, // DisableMapSelectClose
-        LevelUIData_ReFreshTreeTrigger = 0x00002000,              // set by the screens that start a battle from the map
+        LevelUIData_ReFreshTreeTrigger = 0x20000000,              // EnterRevengeFight: the revenge battle (other city) loads
         LevelUIData_MapTipContainerOpen = 0x00004000,
         LevelUIData_CloseMainUI = 0x00008000,                     // DisableMainUI
         LevelUIData_Enter31 = 0x00010000,
@@ -59,7 +59,7 @@ public partial class LevelUIData
         LevelUIData_ClosePos2 = 0x08000000,
         LevelUIData_EnterOpenShopTip = 0x10000000,                // EnableOpenShop
         LevelUIData_EnterAchievement = 0x20000000,
-        LevelUIData_EnterFormationSelectPadIndex_DiWeiFinish = 0x20000000,
+        LevelUIData_EnterFormationSelectPadIndex_DiWeiFinish = LevelUIData_MapSelectPanelOpen, // line-up closed: the map menu again
         LevelUIData_OpenFakeRecordPanel = 0x40000000,             // MapFakeRecordOpen
         LevelUIData_MapTipContainerOpen_forzhanbao = 0x80000000,
         LevelUIData_EnterSociety = 0x80000000,
@@ -70,6 +70,12 @@ public partial class LevelUIData
     public const int HIDEINFO = (int)LevelUI_Flag.LevelUIData_DisappearSelectPanel;      // group 0, back to the best-pvp screen
     public const int ANIM = (int)LevelUI_Flag.LevelUIData_EnterOpenShopTip;              // group 1, the random shop's time
     public const int MAP_ROB_REVENGE = global::LevelUIFlag.EnterRevengeFight;            // group 1
+
+    // the resource loot screen's messages to the map (group 1)
+    public void SetFlag(LevelMSG msg, bool bSet)
+    {
+        SetFlag((uint)msg, 1);
+    }
 
     public enum ONLY_FLAG { BACK_LAST_WINDOW = (int)LevelUI_Flag.LevelUIData_Active }    // the map panel again when the shop closes
     public enum INTO_FLAG { INTO_FLAG_TITLE = 1 }                                        // group of BACK_LAST_WINDOW

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // the world map's touch panel (LevelUI's "BgTouch"): it keeps the point the map camera looks at
-// and moves it to a map building when one is picked
+// and moves it to a map building when one is picked; a tap on it picks what the map camera's ray hits
 public class MapTouchManager : MonoBehaviour
 {
     public static MapTouchManager _instance;
@@ -82,8 +82,44 @@ public class MapTouchManager : MonoBehaviour
         }
     }
 
+    // a tap on the map: the ray from the map camera hits the map (treasure hunt: the spot to dig) or a cell's collider
+    // (a cell that can open next offers its fog to open: MapSystem function 99; a building does what its tip does)
+    void OnClick()
+    {
+        Camera pCamera = CameraManager.Instance().m_Camera;
+        RaycastHit hit;
+        if (pCamera == null || !Physics.Raycast(pCamera.ScreenPointToRay(UICamera.lastTouchPosition), out hit))
+        {
+            return;
+        }
+        if (MapSystem.s_pTanBao.activeInHierarchy)
+        {
+            MapSystem.s_pFindBaoComp.MousePress(hit.point);
+            return;
+        }
+        MapBuiding pBuilding = hit.transform.GetComponent<MapBuiding>();
+        if (pBuilding == null)
+        {
+            return;
+        }
+        if (pBuilding.m_bNextOpen)
+        {
+            MapSystem.s_nNextOpenIndex = pBuilding.m_Row * 100 + pBuilding.m_Column;
+            MapSystem.s_nNextFunction = 99;
+        }
+        else
+        {
+            pBuilding.OnClickTip(pBuilding.gameObject);
+        }
+    }
+
     void Update()
     {
+        if (m_curCameraTime < m_MaxCameraTime && m_curCameraTime + Time.deltaTime >= m_MaxCameraTime)
+        {
+            // the camera's way onto the map is over: the map's menu
+            LevelUIData.Instance().SetFlag((uint)LevelUIData.LevelUI_Flag.LevelUIData_MapSelectPanelOpen, 1);
+        }
         m_curCameraTime += Time.deltaTime;
         if (!m_IsSwitchBuilding)
         {

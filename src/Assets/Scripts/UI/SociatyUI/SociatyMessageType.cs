@@ -9,5 +9,5 @@ public enum SociatyMessageType
     CreateSociatySuccess,   //创建公会成功
     RefuseMemberSuccess,    //拒绝申请成功
     DismissSociatySuccess,  //解散公会成功
-    ExitSociatySuccess,     //退出公会成功
+    ExitSociatySuccess = RemoveSociatySucess,     //退出公会成功: 同样离开公会
 }
