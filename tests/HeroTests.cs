@@ -247,6 +247,44 @@ public class HeroTests
         Assert.Equal("text=\"S\\nh\\ni\\ne\\nl\\nd\"", GameRun.Shown(run, art + "/Name"));   // the unlocked Shield is shown
     }
 
+    // The statues (app_switch: open at role level 10, the artifacts at 12): the main screen made at level 10 gives the
+    // function panel the statue button, and the panel opens once the role reaches 12 (here from a quest reward's 116 push).
+    // Statue 1 (Arthas, the login's 1031 push) has title 1 enabled and in use; title 2 is enabled (1032), then used (1033).
+    [Fact]
+    public void StatueTitleIsEnabledAndUsed()
+    {
+        string statue = "UI Root/UI_DiaoXiang/UI_TongXiang/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_task\nwait 1\n" +
+            "click UI Root/UI_TASK/UI_TaskUI/TaskWindow/TaskPanel/Grid/011/Get\nwait 3\n" +
+            "click UI Root/UI_TASK/UI_TaskUI/TaskWindow/CloseButton\nwait 1\n" +
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/BottomOffset/MainUI_library\nwait 1\n" +
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/Panel/MainUI_DiaoXiang\nwait 2\nshow " + statue + "MainPanel\n" +
+            "click " + statue + "MainPanel/MemberList/Table/0/0\nwait 2\nshow " + statue + "DiaoXiaoGuanPanel/ItemList/Item1\n" +
+            "click " + statue + "DiaoXiaoGuanPanel/ItemList/Item1\nwait 2\nshow " + statue + "InfoPanel\n" +
+            "click " + statue + "InfoPanel/Button\nwait 2\nshow " + statue + "SinglePanel/Hero1\n" +
+            "click " + statue + "SinglePanel/Hero1/ButtonGet\nwait 2\nshow " + statue + "SinglePanel/Hero1/ButtonUseing\n" +
+            "click " + statue + "SinglePanel/Hero1/ButtonUseing\nwait 2\nshow " + statue + "SinglePanel", dir =>
+        {
+            string quest = Path.Combine(dir, "0401.json");
+            File.WriteAllText(quest, File.ReadAllText(quest).Replace("{\"attriType\": 4, \"attriValue\": 120}",
+                "{\"attriType\": 4, \"attriValue\": 120}, {\"attriType\": 8, \"attriValue\": 12}"));
+        });
+
+        Assert.Contains("Label  text=\"[35c0fe]雕像馆总价值:[-]  100\"", run.Player);     // the 1031 statue's worth
+        Assert.Contains("Name  text=\"Hall of Men\"", run.Player);                           // statue_config's hall 1
+        Assert.Contains("Useing  text=\"Stone\"", run.Player);                               // its quality 0
+        Assert.Contains("Name  text=\"Arthas Stone\"", run.Player);                        // the info panel: hero and quality
+        Assert.Contains("1  text=\"[35c0fe]力量:[-] 10 [eaa217]+12%\"", run.Player);      // title 1's add, star 5% + quality 5% + count 2%
+        Assert.Contains("Conmuse  text=\"80\"", run.Player);                                 // title 2 costs 80
+        Assert.Contains("C1032_EnableStatueReqMessage {\"statueId\":1,\"quality\":0,\"title\":2}", run.Server);
+        Assert.Contains("> show " + statue + "SinglePanel/Hero1/ButtonUseing\n" + statue + "SinglePanel/Hero1/ButtonUseing", run.Player);
+        Assert.Contains("C1033_UseStatueReqMessage {\"statueId\":1,\"quality\":0,\"title\":2}", run.Server);
+        string used = run.Player.Substring(run.Player.LastIndexOf("> show " + statue + "SinglePanel"));
+        Assert.Contains("CurUseing  text=\"当前使用雕像:ArthasStone([167b14]工匠级[-])\"", used);   // the 1033 reply's title 2
+        Assert.Contains("LabelUsing", used.Substring(used.IndexOf("  Hero1\n"), used.IndexOf("  Hero2\n") - used.IndexOf("  Hero1\n")));
+    }
+
     // The hero trial, a building of the world map (map_world event 58): its panel (1551) and a sweep of a won battle (1554).
     [Fact]
     public void HeroTrialPanelListsTheTrialsAndAWonBattleIsSwept()

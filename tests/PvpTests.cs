@@ -231,17 +231,22 @@ public class PvpTests
     }
 
     [Fact]
-    public void WarGulchMatchLoadsItsMapWithThePlayersAndTheWarsClock()
+    public void WarGulchMatchLoadsItsMapWithThePlayersAndTheWarsClockThenEndsOnItsResult()
     {
         const string Gulch = "UI Root/UI_LEVEL/UI_PvPBattleUI(Clone)/Panel/CenterOffset/MainContents/";
+        const string Result = "UI Root/UI_BATLEMAP/UI_MapBattleUI/Context/Center/Result";
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
             "click " + MainUI + "TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
             "click UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/53\nwait 2\nclick " + Gulch + "Bg2/Fight\nwait 10\n" +
-            "show Battlemap\nshow UI Root/UI_BATLEMAP", dir =>
+            "show Battlemap\nshow UI Root/UI_BATLEMAP\nwait 60\nshow " + Result + "\n" +
+            "click " + Result + "/Continue\nwait 5\nshow UI Root/UI_BATLEMAP", dir =>
         {
             string apply = Path.Combine(dir, "1402.json");    // the missing players are found at once: the war's map (1358)
             File.WriteAllText(apply, File.ReadAllText(apply).TrimEnd().TrimEnd(']') +
                 ", {\"cmd\": -1358, \"type\": \"scene.C1358_SceneSwitchNotifyMessage\", \"fields\": {\"sceneId\": 1}}]");
+            string heart = Path.Combine(dir, "0001.json");    // the war's time is over: its end (1412) rides on the next heartbeat
+            File.WriteAllText(heart, File.ReadAllText(heart).TrimEnd().TrimEnd(']') + ", {\"cmd\": -1412, \"type\": " +
+                "\"wargulch.C1412_WarGulchWarEndRespMessage\", \"fields\": {\"warResult\": 2, \"killNum\": 3, \"merit\": 120}}]");
         });
 
         Assert.Contains("tcp <- 1350 ", run.Server);                       // the map (scene_config 1) loaded: enter it
@@ -249,6 +254,10 @@ public class PvpTests
         Assert.Contains("\n  2008\n", run.Player.Replace("\r", ""));
         Assert.StartsWith("text=\"09:5", GameRun.Shown(run, "FightTime"));   // the war's clock (1404: 600 s)
         Assert.Equal("sprite=t1", GameRun.Shown(run, "Res1"));            // me on the mini map
+        Assert.Contains(Result + "\n  Result\n    Win\n", run.Player.Replace("\r", ""));   // the war's end (1412): won
+        Assert.Equal("text=\"3\"", GameRun.Shown(run, "KillNum"));
+        Assert.Equal("text=\"120\"", GameRun.Shown(run, "gongxunCount"));   // merit
+        Assert.Contains("no object UI Root/UI_BATLEMAP", run.Player);     // continue: the war's map is left
     }
 
     [Fact]

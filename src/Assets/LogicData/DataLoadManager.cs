@@ -81,6 +81,7 @@ public class DataManager
         HERO_ICONS,
         LOADING_CONFIG,
         TEXT_DATA,
+        DIAOXIANG,
         COUNT
     }
 
@@ -178,7 +179,8 @@ public class DataManager
         "Data/LogicData/hero_icons",
         "Data/LogicData/loading_config",
         /// 所有url的末尾
-        "Data/LogicData/"
+        "Data/LogicData/",
+        "Data/LogicData/statue_config"
     };
     public static char InitType = 'i';
     public static char FloatType = 'f';
@@ -925,6 +927,11 @@ public class DataManager
             case DATA_TYPE.PVP3V3_DATA:
                 {
                     Pvp2DataManager.Instance().Init(_asset);
+                }
+                break;
+            case DATA_TYPE.DIAOXIANG:
+                {
+                    DiaoXiangDataManager.Instance().Init(_asset);
                 }
                 break;
             case DATA_TYPE.WORLD_TREE2:
