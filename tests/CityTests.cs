@@ -150,11 +150,36 @@ public class CityTests
         Assert.Contains("Label  text=\"9000\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
     }
 
+    // Past campaign level 10001 with its chapter award taken (352) the city has its farmers and lumber robots (142: robot 7
+    // with 6 s left, robot 8 with a day): robot 7's time runs out on its walk, its sign comes up and takes its wood (141).
+    [Fact]
+    public void ALumberRobotWhoseTimeIsUpBringsItsWoodFromItsSign()
+    {
+        const string Sign = "UI Root/UI_BuildScreenLumberUI(Clone)";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "wait 20\n" +
+            "show " + Sign + "\n" +
+            "click " + Sign + "/Sprites/Icon\nwait 0.2\n" +
+            "show " + Sign + "\nwait 2\nshow " + Wood, dir =>
+            {
+                string login = Path.Combine(dir, "0101.json");
+                File.WriteAllText(login, File.ReadAllText(login)
+                    .Replace("\"curChallengeNum\": 0}]", "\"curChallengeNum\": 0}], \"chapterAwardItems\": [{\"chapterId\": 1000, \"awardStars\": [3]}]")
+                    .Replace("\"lumberList\": []", "\"lumberList\": [{\"lumberId\": 7, \"remainDate\": 6, \"hireLevel\": 10}, " +
+                        "{\"lumberId\": 8, \"remainDate\": 86400, \"hireLevel\": 10}]"));
+            });
+
+        Assert.Contains("Icon", Section(run, Sign, 1));
+        Assert.Contains("C0141_LumberAwardReqMessage {\"lumberId\":7}", run.Server);
+        Assert.Contains("Count  text=\"+2400\"", Section(run, Sign, 2));                // lumber_config: 100 an hour for 24 hours
+        Assert.Contains("Label  text=\"3400\"", Section(run, Wood));
+    }
+
     const string MapTips = "UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/";
     const string Boss = "UI Root/UI_LEVEL/UI_MapMonsterUI(Clone)/Panel/CenterOffset/MainContents/BattleSelect/";
 
     // The world map of the 650 reply: its open cells hold map buildings with tips; 55 is a box (map_world box 1: 200 gold),
-    // 57 the map boss, fought to its end (1053 reply: 25 role exp, hero 1 +60 exp).
+    // 57 the map bosses (1051: the Stone Giant and a second boss), the first fought to its end (1052: 100 gold each 100 hp
+    // of the boss's blood; 1053 reply: 25 role exp, hero 1 +60 exp).
     [Fact]
     public void TheWorldMapOpensItsBoxIsOpenedAndItsBossChallengedToTheEnd()
     {
@@ -166,6 +191,7 @@ public class CityTests
             "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset\n" +
             // 57 is the map boss: its panel (1051), its battles (1054), the line-up, the challenge (1052) and the battle
             "click " + MapTips + "57\nwait 3\n" +
+            "show " + Boss + "Battles/1\n" +
             "click " + Boss + "Battles/0\nwait 2\n" +
             "show " + Boss + "Tips\n" +
             "click " + Boss + "Tips/ItemInfo/ItemIcon/0/0\nwait 3\n" +
@@ -173,19 +199,26 @@ public class CityTests
             "click UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel/BottomInfo/FightButton\nwait 5\n" +
             "show UI Root/UI_BATTLE\n" +
             "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60\n" +
-            "show UI Root/UI_BATTLE/UI_BattleUI/Context/Center/ResultPanel");
+            "show UI Root/UI_BATTLE/UI_BattleUI/Context/Center/ResultPanel", dir =>
+            {
+                string bosses = Path.Combine(dir, "1051.json");
+                File.WriteAllText(bosses, File.ReadAllText(bosses).Replace("\"dareCd\": 0}]", "\"dareCd\": 0}, " +
+                    "{\"id\": 2, \"name\": \"Ice Queen\", \"surplusDareNum\": 2, \"desc\": \"Cold\", \"roleLvLimit\": 1, \"bossDesc\": \"Brr\", \"dareCd\": 0}]"));
+            });
 
         Assert.Contains("<- 650 ", run.Server);                                                 // the map asked for
         Assert.StartsWith(MapTips + "55", Section(run, MapTips + "55"));                          // the box's tip on the map
         Assert.Contains("C0654_MapOpenBoxReqMessage {\"eventId\":55}", run.Server);
         Assert.Contains("Count  text=\"200\"", Section(run, "UI Root/UI_GainRewards/UI_GainRewards/Window/Panel/Grid"));
         Assert.Contains("Label  text=\"10200\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
+        Assert.Contains("Name  text=\"Ice Queen\"", Section(run, Boss + "Battles/1"));         // the second boss's slot
         Assert.Contains("C1054_MapBossDetailReqMessage {\"id\":1}", run.Server);
         Assert.Contains("Name  text=\"Stone Giant\"", Section(run, Boss + "Tips"));
         Assert.Contains("LeftTime  text=\"3\"", Section(run, Boss + "Tips"));                 // challenges left (1051)
         Assert.Contains("C1052_MapBossDareStartReqMessage {\"id\":1,\"dareItem\":{\"battleId\":10001,\"heroIds\":[0,0,0,1,0,0]", run.Server);
         Assert.Contains("UI_BattleUI", Section(run, "UI Root/UI_BATTLE"));                     // the boss battle is on
         Assert.Contains("C1053_MapBossDareEndReqMessage {\"battleId\":10001,\"result\":2,", run.Server);   // won: its end sent
+        Assert.DoesNotContain("DivideByZeroException", run.Player);                             // the blood rule's gold
         string result = Section(run, "UI Root/UI_BATTLE/UI_BattleUI/Context/Center/ResultPanel");
         Assert.Contains("MapBoss", result);                                                     // the boss's result...
         Assert.Contains("ExpValue  text=\"25\"", result);                                      // ...from the 1053 reply
@@ -213,8 +246,8 @@ public class CityTests
         Assert.Contains("Label  text=\"10300\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
     }
 
-    // Map point 60 is held by the player Rival (650 reply); its pad (679) enters his city (685 reply: his city hall and gold
-    // mine), shown with his name, level and the gold to loot; closing it goes back to the map.
+    // Map point 60 is held by the player Rival (650 reply); its pad (679) enters his city (685 reply: his city hall, gold
+    // mine and tower, each with its board), shown with his name, level and the gold to loot; closing it goes back to the map.
     [Fact]
     public void AnotherPlayersCityIsViewedFromHisMapPointAndLeft()
     {
@@ -223,7 +256,7 @@ public class CityTests
             "show " + MapTips + "60\n" +
             "click " + MapTips + "60\nwait 2\n" +
             "click " + Loot + "Bg7/Player/Scout\nwait 5\n" +
-            "show City\nshow " + Other + "\n" +
+            "show City\nshow " + Other + "\nshow UI Root/UI_OTHERBUILD_PANEL\n" +
             "click " + Other + "/RightOffset/Colse\nwait 5\n" +
             "show UI Root/UI_OtherCityUI\nshow UI Root/UI_LEVEL");
 
@@ -231,9 +264,10 @@ public class CityTests
         Assert.Contains("C0679_ResPointInfoReqMessage {\"eventId\":60}", run.Server);
         Assert.Contains("C0685_ResPointEnterReqMessage {\"eventId\":60}", run.Server);
         string city = Section(run, "City");
-        Assert.Contains("\n  maincity", city);                                     // his buildings...
+        Assert.Contains("\n  SM_zhucheng01", city);                                   // his buildings...
         Assert.Contains("\n  jinku", city);
         Assert.DoesNotContain("\n  minju", city);                                  // ...not my house
+        Assert.Equal(3, Regex.Matches(Section(run, "UI Root/UI_OTHERBUILD_PANEL"), "UI_BuildScreenUI").Count);   // a board each
         string bar = Section(run, Other);
         Assert.Contains("Name  text=\"Rival\"", bar);
         Assert.Contains("Lvl  text=\"12\"", bar);

@@ -5,8 +5,12 @@ using UnityEngine;
 /// </summary>
 public class OtherBuildFunctionItem : MonoBehaviour
 {
+    public OtherBuildManager mBuild;
+
     public void ShowName()
     {
+        transform.FindChild("Name").GetComponent<UILabel>().text = mBuild.mName;
+        transform.FindChild("Level").GetComponent<UILabel>().text = UtilTools.GetLevelString(mBuild.mData.level);
         SetNameActive(true);
     }
 

@@ -10,6 +10,19 @@ public class OtherBuildFunctionPanel : MonoBehaviour
         _instance = this;
     }
 
+    // OtherCityManager opens the panel once his buildings are placed: each gets its board, as BuildFunctionPanel.Start
+    // gives the own city's buildings theirs
+    void OnEnable()
+    {
+        foreach (OtherBuildManager b in OtherCityManager.sOtherCityManager.sOtherBuildManagerList)
+        {
+            if (b.mFunction == null && b.mFunctionTarget != null)
+            {
+                ResManager.Instance().LoadOtherBuildFunctionUIModel(TextManager.GetUIDataPath("UI/UIData/UI_BuildScreenUI"), b);
+            }
+        }
+    }
+
     void OnDestroy()
     {
         if (_instance == this)
@@ -23,5 +36,7 @@ public class OtherBuildFunctionPanel : MonoBehaviour
         obj.transform.parent = transform;
         obj.transform.localScale = Vector3.one;
         b.mFunction = obj.AddComponent<OtherBuildFunctionItem>();
+        b.mFunction.mBuild = b;
+        b.mFunction.CloseName();
     }
 }
