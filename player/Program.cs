@@ -1,6 +1,12 @@
 // The host: does the Unity player's part. It builds the first scene (FirstScene.cs), runs frames, and takes
 // commands from standard input:
-//   wait SECONDS | click PATH | type PATH TEXT | show [PATH] | quit        (PATH: a scene path "Root/Child/...")
+//   wait SECONDS | click PATH | type PATH TEXT | show [PATH] | quit        (PATH: a scene path "Root/Child/...";
+//                                                    "Name#N" takes the N-th, from 1, of same-named children)
+//   tap PATH | tap X Y     a widget (under a UI root) is clicked as by click; a scene object, or a screen point
+//                          (pixels, origin bottom-left), is touched: a one-finger touch and mouse button 0 at its
+//                          screen point through Camera.main, down in one frame and up in the next
+//   drag FROM -> TO        FROM and TO each a PATH or X Y: touch down at FROM, moved over a few frames, up at TO
+// A click or tap on an object whose colliders are all disabled is refused (the game refuses clicks so).
 //   dotnet run --project player
 // The gateway's address comes from Resources/Settings/platform.txt (127.0.0.1:8080), or GAME_GATEWAY_URL;
 // the game's log goes to standard output.
@@ -34,7 +40,20 @@ static class Program
                     Run(float.Parse(arg, CultureInfo.InvariantCulture));
                     break;
                 case "click":
-                    if (!UICamera.HostClick(Host.Find(arg))) Console.WriteLine("no active object " + arg);
+                    Click(arg);
+                    Run(Frame);
+                    break;
+                case "tap":
+                    Vector2 point;
+                    if (!IsPoint(arg) && Host.Find(arg) != null && NGUITools.FindInParents<UIRoot>(Host.Find(arg)) != null) Click(arg);
+                    else if (ScreenPoint(arg, out point)) Touch(point, point, 0);
+                    Run(Frame);
+                    break;
+                case "drag":
+                    string[] ends = arg.Split(new[] { "->" }, StringSplitOptions.None);
+                    Vector2 from, to;
+                    if (ends.Length != 2) Console.WriteLine("drag FROM -> TO");
+                    else if (ScreenPoint(ends[0].Trim(), out from) && ScreenPoint(ends[1].Trim(), out to)) Touch(from, to, 5);
                     Run(Frame);
                     break;
                 case "type":
@@ -56,11 +75,62 @@ static class Program
                 case "quit":
                     return 0;
                 default:
-                    Console.WriteLine("commands: wait SECONDS | click PATH | type PATH TEXT | show [PATH] | quit");
+                    Console.WriteLine("commands: wait SECONDS | click PATH | tap PATH | tap X Y | drag FROM -> TO | type PATH TEXT | show [PATH] | quit");
                     break;
             }
         }
         return 0;
+    }
+
+    static void Click(string path)
+    {
+        GameObject go = Host.Find(path);
+        if (go == null || !go.activeInHierarchy) Console.WriteLine("no active object " + path);
+        else if (!UICamera.HostClick(go)) Console.WriteLine("refused (its collider is disabled): " + path);
+    }
+
+    static bool IsPoint(string arg)
+    {
+        string[] xy = arg.Split(' ');
+        float v;
+        return xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out v) &&
+            float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out v);
+    }
+
+    // "X Y", or the screen point of the object at a path: its collider's centre (else its position) seen by its
+    // UI root's camera when it lies under one, else by Camera.main.
+    static bool ScreenPoint(string arg, out Vector2 point)
+    {
+        point = Vector2.zero;
+        if (IsPoint(arg))
+        {
+            string[] xy = arg.Split(' ');
+            point = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
+            return true;
+        }
+        GameObject go = Host.Find(arg);
+        if (go == null || !go.activeInHierarchy) { Console.WriteLine("no active object " + arg); return false; }
+        UIRoot root = NGUITools.FindInParents<UIRoot>(go);
+        Camera camera = root != null ? root.GetComponentInChildren<Camera>() : Camera.main;
+        if (camera == null) { Console.WriteLine("no camera sees " + arg); return false; }
+        BoxCollider box = go.GetComponent<BoxCollider>();
+        Vector3 p = camera.WorldToScreenPoint(box != null ? go.transform.TransformPoint(box.center) : go.transform.position);
+        point = new Vector2(p.x, p.y);
+        return true;
+    }
+
+    // One finger down at `from` in a frame, moved toward `to` over `moves` frames, up at `to` in the next.
+    static void Touch(Vector2 from, Vector2 to, int moves)
+    {
+        Host.Feed(from, TouchPhase.Began);
+        Host.RunFrame(Frame);
+        for (int i = 1; i <= moves; i++)
+        {
+            Host.Feed(Vector2.Lerp(from, to, (float)i / moves), TouchPhase.Moved);
+            Host.RunFrame(Frame);
+        }
+        Host.Feed(to, TouchPhase.Ended);
+        Host.RunFrame(Frame);
     }
 
     // Runs frames of 1/30 s for the given time (at least one).

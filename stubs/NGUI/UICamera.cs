@@ -1,4 +1,5 @@
-// Stand-in for NGUI's UICamera: the UI camera's event source. Touches come from the host through HostClick.
+// Stand-in for NGUI's UICamera: the UI camera's event source. A click on a widget comes from the host through
+// HostClick; a touch the host feeds to Input (a tap or drag on the screen) is sent, once a frame, to the widget under it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -36,18 +37,77 @@ public class UICamera : MonoBehaviour
         sList.Remove(this);
     }
 
-    // Nothing has geometry here, so a ray from a screen point hits no widget.
+    // Widgets have no place on the screen here, except those as large as their UI root (full-screen backgrounds and
+    // touch catchers): a screen point hits the topmost of these that takes touches (a live widget with an enabled
+    // collider). It is kept as the hovered object.
     public static bool Raycast(Vector3 inPos)
     {
-        return false;
+        GameObject best = null;
+        int bestPanel = int.MinValue, bestDepth = int.MinValue;
+        foreach (UIWidget w in FindObjectsOfType<UIWidget>())
+        {
+            UIRoot root = NGUITools.FindInParents<UIRoot>(w.gameObject);
+            if (root == null || !w.enabled || w.width < root.manualWidth || w.height < root.manualHeight || !TakesTouches(w.gameObject, false)) continue;
+            UIPanel panel = NGUITools.FindInParents<UIPanel>(w.gameObject);
+            int panelDepth = panel == null ? 0 : panel.depth;
+            if (panelDepth < bestPanel || (panelDepth == bestPanel && w.depth <= bestDepth)) continue;
+            best = w.gameObject;
+            bestPanel = panelDepth;
+            bestDepth = w.depth;
+        }
+        hoveredObject = best;
+        return best != null;
+    }
+
+    // An object with colliders takes touches only while one of them is enabled (the game switches a collider off to
+    // refuse a click); one without any takes those the host clicks on it.
+    static bool TakesTouches(GameObject go, bool withoutCollider)
+    {
+        Collider c = go.GetComponent<Collider>();
+        Collider2D c2 = go.GetComponent<Collider2D>();
+        if (c == null && c2 == null) return withoutCollider;
+        return (c != null && c.enabled) || (c2 != null && c2.enabled);
+    }
+
+    static float sFrameTime = -1f;
+    static GameObject sPressed;
+    static Vector2 sPressPosition;
+
+    // The fed touch, once a frame: Began presses the widget under it, Moved drags it, Ended releases it and clicks it
+    // when the finger has not moved far.
+    void Update()
+    {
+        if (Input.touchCount == 0 || sFrameTime == Time.realtimeSinceStartup) return;
+        sFrameTime = Time.realtimeSinceStartup;
+        Touch touch = Input.GetTouch(0);
+        Vector2 delta = touch.position - lastTouchPosition;
+        lastTouchPosition = touch.position;
+        currentCamera = mainCamera;
+        if (touch.phase == TouchPhase.Began)
+        {
+            sPressPosition = touch.position;
+            sPressed = Raycast(touch.position) ? hoveredObject : null;
+            if (sPressed != null) sPressed.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        }
+        else if (sPressed == null) return;
+        else if (touch.phase == TouchPhase.Moved)
+            sPressed.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
+        else
+        {
+            GameObject go = sPressed;
+            sPressed = null;
+            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+            if (touch.phase == TouchPhase.Ended && (touch.position - sPressPosition).magnitude < 40f && go != null && go.activeInHierarchy)
+                go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+        }
     }
 
     // What a finger tap on `go` does: the touch is placed on it, then it gets OnPress(true), OnPress(false)
     // and OnClick (sent to all its components: UIEventListener, UIToggle... and the game's own handlers).
-    // Returns false when the object is missing or hidden (a tap cannot reach it).
+    // Returns false when the object is missing or hidden (a tap cannot reach it), or refuses touches (its collider is off).
     public static bool HostClick(GameObject go)
     {
-        if (go == null || !go.activeInHierarchy) return false;
+        if (go == null || !go.activeInHierarchy || !TakesTouches(go, true)) return false;
         currentCamera = mainCamera;
         Vector3 screen = new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
         if (currentCamera != null) screen = currentCamera.WorldToScreenPoint(go.transform.position);

@@ -10,7 +10,14 @@ public class UILabel : UIWidget
         Outline,
     }
 
-    public string text = "";
+    [SerializeField] string mText = "";
+
+    // null is kept as an empty text
+    public string text
+    {
+        get { return mText; }
+        set { mText = value ?? ""; }
+    }
     public int fontSize = 16;
     public bool applyGradient;
     public Color gradientTop = Color.white;

@@ -12,8 +12,8 @@ namespace UnityEngine
         internal static readonly List<Exception> s_Exceptions = new List<Exception>();
 
         // Runs one frame of the given length, in Unity's order: pending web requests finish, Time advances,
-        // Start of new behaviours, FixedUpdate (per fixedDeltaTime), Update, due Invokes and coroutines,
-        // LateUpdate, then the destroys asked for.
+        // Start of new behaviours, FixedUpdate (per fixedDeltaTime), 2D triggers, Update, due Invokes and coroutines,
+        // LateUpdate, then the destroys asked for; a fed touch lasts that one frame.
         public static void RunFrame(float seconds)
         {
             WWW.CompletePending();
@@ -28,41 +28,50 @@ namespace UnityEngine
                 Scene.CallAll(LifeEvent.FixedUpdate);
             }
             Time.deltaTime = dt;
+            Scene.StepTriggers();
             Scene.CallAll(LifeEvent.Update);
             Scene.RunInvokes();
             Scene.RunCoroutines();
             Scene.CallAll(LifeEvent.LateUpdate);
             Scene.RunDestroys();
+            Input.EndFrame();
         }
 
         // The root objects of the scene.
         public static IEnumerable<GameObject> Roots { get { return Scene.s_Roots.ToArray(); } }
 
-        // The object at a scene path "Root/Child/Grandchild", active or not; null if there is none. Where siblings
-        // share a name (clones of one prefab), the first that leads to the rest of the path is taken.
+        // The object at a scene path "Root/Child/Grandchild", active or not; null if there is none. "Name#N" takes the
+        // N-th (from 1) of the same-named siblings; a plain "Name", where siblings share it (clones of one prefab),
+        // takes the first that leads to the rest of the path.
         public static GameObject Find(string scenePath)
         {
             string[] parts = (scenePath ?? "").Trim('/').Split('/');
-            foreach (GameObject root in Scene.s_Roots.ToArray())
+            List<Transform> roots = new List<Transform>();
+            foreach (GameObject root in Scene.s_Roots.ToArray()) roots.Add(root.transform);
+            Transform t = FindAmong(roots, parts, 0);
+            return t == null ? null : t.gameObject;
+        }
+
+        static Transform FindAmong(List<Transform> siblings, string[] parts, int i)
+        {
+            if (i == parts.Length) return null;
+            string name = parts[i];
+            int nth = 0, hash = name.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth) && nth > 0) name = name.Substring(0, hash);
+            else nth = 0;
+            int seen = 0;
+            foreach (Transform c in siblings)
             {
-                if (root.m_Destroyed || root.name != parts[0]) continue;
-                Transform t = FindUnder(root.transform, parts, 1);
-                if (t != null) return t.gameObject;
+                if (c.m_Destroyed || c.m_GameObject.name != name) continue;
+                if (nth > 0 && ++seen != nth) continue;
+                Transform found = i + 1 == parts.Length ? c : FindAmong(new List<Transform>(c.m_Children), parts, i + 1);
+                if (found != null || nth > 0) return found;
             }
             return null;
         }
 
-        static Transform FindUnder(Transform t, string[] parts, int i)
-        {
-            if (i == parts.Length) return t;
-            foreach (Transform c in t.m_Children.ToArray())
-            {
-                if (c.m_Destroyed || c.m_GameObject.name != parts[i]) continue;
-                Transform found = FindUnder(c, parts, i + 1);
-                if (found != null) return found;
-            }
-            return null;
-        }
+        // Puts one finger (and the mouse, button 0 held until the touch ends) at a screen point for the next frame.
+        public static void Feed(Vector2 point, TouchPhase phase) { Input.Feed(point, phase); }
 
         // Set by Application.Quit.
         public static bool QuitRequested { get; internal set; }
@@ -248,6 +257,11 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour mb in s_Behaviours.ToArray())
                 if (mb.m_Started && Runs(mb)) Call(mb, e);
+        }
+
+        internal static void StepTriggers()
+        {
+            Triggers2D.Step(s_Behaviours.ToArray());
         }
 
         internal static void RunInvokes()
