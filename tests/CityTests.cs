@@ -276,21 +276,66 @@ public class CityTests
         Assert.Contains("UI_LevelUI", Section(run, "UI Root/UI_LEVEL"));
     }
 
-    // The treasure hunt (1280 reply: one spot dug, 10 s a dig) turns the map to its hunt; its record (1282) lists the digs with
-    // their findbox_config text. Picking a spot to dig is a tap on the 3D map (MapTouchManager: a physics raycast), Unity's.
+    // The treasure hunt (1280 reply: spot (3,2) dug, 10 s a dig) turns the map to its hunt. A tap on the map picks the spot
+    // under it (the fog cover's middle: (3,4)), its OK digs it 10 s later (1281 reply: +150 gold); a tap on a dug spot
+    // offers nothing. Its record (1282) lists the digs with their findbox_config text.
     [Fact]
-    public void TheTreasureHuntOpensOnTheMapAndListsItsDigs()
+    public void TheTreasureHuntDigsTheTappedSpotAndListsItsDigs()
     {
         const string Hunt = "UI Root/UI_LEVEL/UI_FindBaoUI(Clone)";
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenMap +
             "click UI Root/UI_LEVEL/UI_LevelUI/MapSelectPanel/FindBaoBtn\nwait 3\n" +
             "show " + Hunt + "\nshow UI Root/UI_LEVEL/UI_LevelUI/MapSelectPanel\n" +
+            "tap LevelScreen/scene/Ditu/SM_zhanyi01_mimu\nwait 1\nshow " + Hunt + "/Window\n" +
+            "click " + Hunt + "/Window/OK\nwait 1\nshow " + Hunt + "/Window\nwait 10\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset\n" +
+            "tap LevelScreen/scene/Ditu/SM_zhanyi01_mimu\nwait 1\nshow " + Hunt + "/Window\n" +
             "click UI Root/UI_LEVEL/UI_LevelUI/MapSelectPanel/FindBaoRecordBtn\nwait 2\nshow " + Hunt + "/Record");
 
         Assert.Contains("<- 1280 ", run.Server);
         Assert.StartsWith(Hunt, Section(run, Hunt));                                          // the hunt's pads are on
         Assert.Contains("FindBaoRecordBtn", Section(run, "UI Root/UI_LEVEL/UI_LevelUI/MapSelectPanel"));
+        Assert.Contains("Text  text=\"当前所选勘察的区域坐标为: ( 3 , 4 )\"", Section(run, Hunt + "/Window", 1));   // the tapped spot
+        Assert.Contains("Label  text=\"勘察中(9秒)\"", Section(run, Hunt + "/Window", 2));                     // digging
+        Assert.Contains("C1281_FindBoxOpenReqMessage {\"x\":3,\"y\":4,", run.Server);
+        Assert.Contains("Label  text=\"10150\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
+        Assert.Equal("", Section(run, Hunt + "/Window", 3).Trim());                                         // dug: no pick
         Assert.Contains("<- 1282 ", run.Server);
         Assert.Contains("Label  text=\"坐标(3,2)的勘察结果:\\n\\n       Only sand here.", Section(run, Hunt + "/Record"));
+    }
+
+    const string Cells = "LevelScreen/scene/Ditu/SM_zhanyi01_ditu/";
+
+    // A map cell next to the open ones shows its fog plane; a tap on it offers its fog to open (map_world fog 8: 100 gold).
+    // OK sends 651; the air ship flies there (651 reply: 2 s left) and on its arrival the "fog opened" pad asks to end it
+    // (652 reply: fog 8 open). The cell, with no map building, is gone and the cell behind it (0,2) can open next.
+    [Fact]
+    public void AFogCellTappedOnTheMapIsOpenedToItsEnd()
+    {
+        const string Level = "UI Root/UI_LEVEL/UI_LevelUI/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenMap +
+            "show " + Cells + "2\n" +
+            "tap " + Cells + "102\nwait 1\nshow " + Level + "OpenFogPad\n" +
+            "click " + Level + "OpenFogPad/OK\nwait 0.5\nshow " + Level + "OpenFogResultPad\nwait 3\n" +
+            "show " + Level + "OpenFogResultPad\n" +
+            "click " + Level + "OpenFogResultPad/OK\nwait 5\n" +
+            "show " + Cells + "102\nshow " + Cells + "2\nshow " + Level + "OpenFogResultPad", dir =>
+            {
+                File.WriteAllText(Path.Combine(dir, "0651.json"), "[{\"cmd\": -651, \"type\": \"fog.C0651_MapOpenFogStartRespMessage\", " +
+                    "\"fields\": {\"result\": 1, \"openFogId\": 8, \"openLastTime\": 2}}]");
+                File.WriteAllText(Path.Combine(dir, "0652.json"), "[{\"cmd\": -652, \"type\": \"fog.C0652_MapOpenFogEndRespMessage\", " +
+                    "\"fields\": {\"result\": 1, \"openRemainTime\": 0, \"openingFogId\": 8}}]");
+            });
+
+        Assert.Contains("no object " + Cells + "2", run.Player);                                 // not yet next to an open cell
+        string pad = Section(run, Level + "OpenFogPad");
+        Assert.Contains("Value  text=\"100\"", pad);                                          // its cost
+        Assert.Contains("C0651_MapOpenFogStartReqMessage {\"fogId\":8}", run.Server);
+        Assert.Equal("", Section(run, Level + "OpenFogResultPad", 1).Trim());                  // the ship is on its way...
+        Assert.Contains("OK", Section(run, Level + "OpenFogResultPad", 2));                     // ...and has arrived
+        Assert.Contains("<- 652 ", run.Server);
+        Assert.Contains("no object " + Cells + "102", run.Player);                              // opened
+        Assert.Contains("plan(Clone)", Section(run, Cells + "2", 2));                             // the next cell's fog plane
+        Assert.Equal("", Section(run, Level + "OpenFogResultPad", 3).Trim());
     }
 }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The main city's camera: it keeps looking at its target t, which a drag or a building moves.
-/// Move says whether the player may drag it; mDontMove stops it while a screen covers the city.
+/// Move says whether the player may drag it; mDontMove stops it while a screen covers the city. It rests while the city
+/// is hidden (its target with it): the world map's views move the camera then.
 /// </summary>
 public class CameraMove : MonoBehaviour
 {
@@ -29,7 +30,7 @@ public class CameraMove : MonoBehaviour
 
     void LateUpdate()
     {
-        if (Target != null && !mDontMove)
+        if (Target != null && !mDontMove && Target.gameObject.activeInHierarchy)
         {
             transform.position = Target.position + m_Offset;
         }
