@@ -71,7 +71,7 @@ public class CityTests
     const string Wood = "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_wood_Offset";
 
     // The city of the login reply: city hall, gold mine (500 gold ready), canteen (3 roast meat), academy, house (level 1);
-    // 1000 wood, 100 diamonds.
+    // 1000 wood, 100 diamonds. A new house comes at the middle of the screen and is dragged to (800, 500) before OK.
     [Fact]
     public void BuildingsCollectFeedLevelUpAndAreBuiltAndTheBuildCdIsSpedUp()
     {
@@ -96,6 +96,7 @@ public class CityTests
             "show UIRoot3/UI_ConfirmationUI(Clone)\n" +
             "click UIRoot3/UI_ConfirmationUI(Clone)/TypePanel2/OK\nwait 1\n" +
             "click " + NewBuilding + "05\nwait 2\n" +
+            "drag City/minju#2 -> 800 500\nwait 1\n" +
             "click UI Root/UI_CITY/UI_BUILDING_MOVE/UI_BuildingMove/BottomRight/List1/OK\nwait 2\n" +
             "show City\nshow " + Wood + "\n" +
             // the build CD of the reply (10 minutes): the next building opens the CD panel; speed it up with diamonds
@@ -117,13 +118,48 @@ public class CityTests
         Assert.Contains("Label  text=\"600\"", Section(run, Wood, 1));
         Assert.Contains("Des  text=", Section(run, "UIRoot3/UI_ConfirmationUI(Clone)"));        // the tower is refused...
         Assert.DoesNotContain("\"buildTId\":1011", run.Server);                              // ...and never asked for
-        Assert.Contains("C0303_BuildNewReqMessage {\"buildTId\":1010", run.Server);
+        Assert.Contains("C0303_BuildNewReqMessage {\"buildTId\":1010,\"posX\":44,\"posZ\":46}", run.Server);   // where it was dragged
         Assert.Equal(2, Regex.Matches(Section(run, "City"), "\n  minju").Count);
         Assert.Contains("Label  text=\"500\"", Section(run, Wood, 2));
         Assert.Contains("Label  text=\"x50\"", Section(run, "UI Root/UI_CITY/UI_BUILD_CD_PANEL/UI_BuildCDPanel/RMB"));
         Assert.Contains("<- 306 ", run.Server);                                         // the speed-up request (an empty body)
         Assert.Equal("", Section(run, "UI Root/UI_CITY/UI_BUILD_CD_PANEL").Trim());          // the CD is over: the panel closed
         Assert.Contains("Label  text=\"50\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_diamond_Offset"));
+    }
+
+    const string Menu = "UI Root/UI_CITY/UI_BUILDING_FUNCTION/UI_BuildFunctionsUI/BottomRight/List/";
+    const string Info = "UI Root/UI_CITY/UI_BUILDING_INFO_PANEL/UI_BuildDesPanel/Center";
+
+    // A tap on the house (cells 40/40) opens its menu: level up, move, info. Info shows its panel (build_config, level 1),
+    // and the gold mine's shows what it makes. Move lets a drag carry the house to the screen point (500, 300), where OK
+    // puts it down (302).
+    [Fact]
+    public void TheBuildingMenuFromATapShowsABuildingsInfoAndMovesIt()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "tap City/minju\nwait 1\nshow " + Menu + "\n" +
+            "click " + Menu + "Function6\nwait 1\nshow " + Info + "\n" +
+            "click " + Info + "/Close\nwait 1\n" +
+            "tap City/jinku\nwait 1\nclick " + Menu + "Function6\nwait 1\nshow " + Info + "\n" +
+            "click " + Info + "/Close\nwait 1\n" +
+            "tap City/minju\nwait 1\nclick " + Menu + "Function5\nwait 1\n" +
+            "drag City/minju -> 500 300\nwait 1\n" +
+            "click UI Root/UI_CITY/UI_BUILDING_MOVE/UI_BuildingMove/BottomRight/List1/OK\nwait 2\n" +
+            "show UI Root/UI_CITY/UI_BUILDING_MOVE");
+
+        string menu = Section(run, Menu);
+        Assert.Contains("Word  sprite=word_shengji", menu);
+        Assert.Contains("Word  sprite=word_yidong", menu);
+        Assert.Contains("Word  sprite=word_xiangqing", menu);
+        string house = Section(run, Info, 1);
+        Assert.Contains("Name  text=\"House 级 1\"", house);
+        Assert.Contains("Info  text=\"A house\"", house);
+        Assert.Contains("CurLevel  text=\"Lv.1\"", house);
+        Assert.Contains("Icon  sprite=Build1010", house);
+        Assert.Contains("Name  text=\"Gold Mine 级 1\"", Section(run, Info, 2));
+        Assert.Contains("C0302_BuildMoveReqMessage {\"buildId\":5,\"posX\":32,\"posZ\":35}", run.Server);
+        Assert.Equal("", Section(run, "UI Root/UI_CITY/UI_BUILDING_MOVE").Trim());        // put down: the move bar closed
+        Assert.DoesNotContain("Exception", run.Player);
     }
 
     const string Tech = "UI Root/UI_CITY/UI_BuildTech_Panel/UI_BuildTech/";
@@ -247,7 +283,8 @@ public class CityTests
     }
 
     // Map point 60 is held by the player Rival (650 reply); its pad (679) enters his city (685 reply: his city hall, gold
-    // mine and tower, each with its board), shown with his name, level and the gold to loot; closing it goes back to the map.
+    // mine and tower, each with its board; a tap on one shows its name and level), shown with his name, level and the gold
+    // to loot; closing it goes back to the map.
     [Fact]
     public void AnotherPlayersCityIsViewedFromHisMapPointAndLeft()
     {
@@ -257,6 +294,8 @@ public class CityTests
             "click " + MapTips + "60\nwait 2\n" +
             "click " + Loot + "Bg7/Player/Scout\nwait 5\n" +
             "show City\nshow " + Other + "\nshow UI Root/UI_OTHERBUILD_PANEL\n" +
+            "tap City/jinku\nwait 1\nshow UI Root/UI_OTHERBUILD_PANEL\n" +
+            "tap City/SM_zhucheng01\nwait 1\nshow UI Root/UI_OTHERBUILD_PANEL\n" +
             "click " + Other + "/RightOffset/Colse\nwait 5\n" +
             "show UI Root/UI_OtherCityUI\nshow UI Root/UI_LEVEL");
 
@@ -268,6 +307,13 @@ public class CityTests
         Assert.Contains("\n  jinku", city);
         Assert.DoesNotContain("\n  minju", city);                                  // ...not my house
         Assert.Equal(3, Regex.Matches(Section(run, "UI Root/UI_OTHERBUILD_PANEL"), "UI_BuildScreenUI").Count);   // a board each
+        Assert.DoesNotContain("Name  text=", Section(run, "UI Root/UI_OTHERBUILD_PANEL"));
+        string picked = Section(run, "UI Root/UI_OTHERBUILD_PANEL", 2);                   // a tap picks his gold mine...
+        Assert.Contains("Name  text=\"Gold Mine\"", picked);
+        Assert.Contains("Level  text=\"级 3\"", picked);
+        picked = Section(run, "UI Root/UI_OTHERBUILD_PANEL", 3);                          // ...then his city hall alone
+        Assert.Contains("Name  text=\"City Hall\"", picked);
+        Assert.DoesNotContain("Gold Mine", picked);
         string bar = Section(run, Other);
         Assert.Contains("Name  text=\"Rival\"", bar);
         Assert.Contains("Lvl  text=\"12\"", bar);
