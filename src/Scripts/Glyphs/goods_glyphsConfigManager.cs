@@ -32,6 +32,7 @@ public class goods_glyphsConfigManager
     public void SetData(goods_glyphs _data)
     {
         m_Datas[_data.id] = _data;
+        DataManager.AddGoods(_data);
     }
 
     public goods_glyphs GetData(int _id)
