@@ -242,7 +242,7 @@ public class HeroTests
         Assert.Contains("C1025_ArtifactOperateReqMessage {\"artifactId\":1,\"type\":1}", run.Server);
         Assert.Contains("BarValue  text=\"13/100\"", run.Player);                      // kept: the 1025 reply's values
         Assert.Contains("C1022_ArtifactCondReqMessage {\"artifactId\":2}", run.Server);
-        Assert.Contains("Info  text=\"Reach role level {0}\"", run.Player);              // the 1022 reply's conditions, texts from the config
+        Assert.Contains("Info  text=\"Reach the role level\"", run.Player);                 // the 1022 reply's conditions, texts from the config
         Assert.Contains("C1023_ArtifactUnlockReqMessage {\"artifactId\":2}", run.Server);
         Assert.Equal("text=\"S\\nh\\ni\\ne\\nl\\nd\"", GameRun.Shown(run, art + "/Name"));   // the unlocked Shield is shown
     }
