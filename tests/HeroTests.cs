@@ -95,6 +95,85 @@ public class HeroTests
         Assert.Contains("Money  text=\"200\"", after);
     }
 
+    // A second hero (Jaina, hero 102 of cards_config, at quality 5 and star 2: first of the hero heads, before Arthas) picked
+    // again after Arthas: levelled with an exp book (255), her skill page lists Mend, and her weapon (the Staff of
+    // cards_equip's show rows) is awakened (206).
+    [Fact]
+    public void SecondHeroIsSelectedLevelledAndHerWeaponAwakened()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenHero +
+            "show " + Hero + "/Props/ShowMode\nclick " + Hero + "/Props/ShowMode/1\nwait 2\nclick " + Hero + "/Props/ShowMode/0\nwait 2\n" +
+            "show " + Hero + "/UpLeft/HeroName\n" +
+            "click " + Hero + "/UpLeft/AddEXPButton\nwait 1\nclick " + Hero + "/BottomLeft/AddLevelPanel/0/0\nwait 2\n" +
+            "show " + Hero + "/UpLeft/X\nclick " + Hero + "/BottomRight/HeroInfo/SkillButton\nwait 2\n" +
+            "show " + Hero + "/BottomRight/HeroInfo/Hero/HeroSkill/Center\nclick " + Hero + "/BottomRight/HeroInfo/EquipButton\nwait 2\n" +
+            "click " + Hero + "/Props/Equips/0\nwait 1\nclick " + Hero + "/Props/JXTab2\nwait 2\nshow " + Hero + "/Props/Left\n" +
+            "click " + Hero + "/Props/JueXingButton\nwait 3\nshow " + Hero + "/Props/Left/Star", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            string text = File.ReadAllText(login);
+            int from = text.IndexOf("{\"heroId\": 1, \"heroTid\": 101"), to = text.IndexOf("\"combat\": 100}", from) + 14;
+            string jaina = text.Substring(from, to - from).Replace("\"heroId\": 1, \"heroTid\": 101, \"star\": 1, \"quality\": 1",
+                "\"heroId\": 2, \"heroTid\": 102, \"star\": 2, \"quality\": 5").Replace("\"lineupPos\": 1", "\"lineupPos\": 0");
+            File.WriteAllText(login, text.Insert(to, ", " + jaina));
+        });
+
+        Assert.Contains("Quality  sprite=HeadBg_6", run.Player);                               // her quality 5
+        Assert.Equal("text=\"Jaina\"", GameRun.Shown(run, Hero + "/UpLeft/HeroName"));
+        Assert.Contains("C0255_HeroEatExpReqMessage {\"heroId\":2,\"goodsId\":1,\"goodsNum\":1}", run.Server);
+        Assert.Contains("HeroEXP  text=\"20/200\"", run.Player);
+        Assert.Contains("Name  text=\"Mend\"", run.Player);                                   // her skill besides the normal attack
+        Assert.Contains("Name  text=\"Staff\"", run.Player);
+        Assert.Contains("Icon  sprite=5100", run.Player);
+        Assert.Contains("C0206_EquipStarUpReqMessage {\"heroId\":2,\"position\":0}", run.Server);
+        string stars = run.Player.Substring(run.Player.LastIndexOf("> show " + Hero + "/Props/Left/Star"));
+        Assert.Contains("1  sprite=PurpleStar\n", stars);                                      // the 206 reply's star 2
+        Assert.Contains("2  sprite=PurpleStarGray", stars);
+    }
+
+    // A mail holding a rune (glyph 7001 of goods_glyphs), iron and gold: its attachment is taken (702) and the rewards window
+    // shows all three on one page; with the rune bag full (200 glyphs in the 150 push) the game asks first, and a cancel
+    // takes nothing.
+    const string Mail = "UI Root/UI_CITY/UI_POSTBOX/UI_PostboxUI/";
+    const string TakeRuneMail = "click UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset/MainUI_activity\nwait 2\n" +
+        "show " + Mail + "PostboxWindow/MailList/Grid/0823467515\nclick " + Mail + "PostboxWindow/MailList/Grid/0823467515\nwait 1\n" +
+        "click " + Mail + "PostPanel/PostWindow/ReceiveButton\nwait 2\n";
+
+    static void RuneMail(string dir)
+    {
+        string list = Path.Combine(dir, "0700.json");
+        File.WriteAllText(list, File.ReadAllText(list).Replace("\n]}}]", ",\n  {\"id\": \"m5\", \"roleId\": 1, \"type\": 1, \"title\": \"Runes\", " +
+            "\"from\": \"System\", \"createTime\": 1765324840000, \"content\": \"A rune\", \"readed\": 0, \"deleteAfterRead\": 0, \"attachments\": " +
+            "[{\"goodsId\": 7001, \"count\": 1}, {\"goodsId\": 2001, \"count\": 2}, {\"attrId\": 5, \"count\": 100}]}\n]}}]"));
+    }
+
+    [Fact]
+    public void MailWithARuneIsTakenAndAFullRuneBagAskedFirst()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + TakeRuneMail + "show UI Root/UI_GainRewards/UI_GainRewards/Window/Panel/Grid", RuneMail);
+
+        Assert.Contains("Glyph  sprite=Glyph7001", run.Player);                                // the letter's first attachment
+        Assert.Contains("C0702_MailGetAttachmentReqMessage {\"id\":\"m5\"}", run.Server);
+        string rewards = run.Player.Substring(run.Player.LastIndexOf("> show UI Root/UI_GainRewards"));
+        Assert.Contains("Name  text=\"Rune of Might\"", rewards);
+        Assert.Contains("Name  text=\"Iron\"", rewards);
+        Assert.Contains("Count  text=\"100\"", rewards);
+
+        GameRun.Result full = GameRun.Play(GameRun.ToMainCity + TakeRuneMail + "show UIRoot3\n" +
+            "click UIRoot3/UI_ConfirmationUI(Clone)/TypePanel1/Cancle\nwait 1", dir =>
+        {
+            RuneMail(dir);
+            string login = Path.Combine(dir, "0101.json");
+            string glyphs = "";
+            for (int i = 0; i < 198; i++)
+                glyphs += ", {\"id\": \"r" + i + "\", \"goodsId\": 7002, \"strengLevel\": 0, \"tradeNum\": 3, \"curNum\": 1, \"strengthMaxNum\": 0}";
+            File.WriteAllText(login, File.ReadAllText(login).Replace("\"curNum\": 1, \"strengthMaxNum\": 0}]", "\"curNum\": 1, \"strengthMaxNum\": 0}" + glyphs + "]"));
+        });
+
+        Assert.Contains("Des  text=\"雕文数量已达上限,邮件获得的雕文将会被熔炼\"", full.Player);   // TextManager: MAIL_GLYPH_FULL
+        Assert.DoesNotContain("C0702_MailGetAttachmentReqMessage", full.Server);
+    }
+
     // The summon screen from the main screen's MainUI_library: Jaina (hero 102 of cards_config) has her 10 soul stones, so a
     // click on her summons her (253); the 254 reply's new hero is shown by the main screen.
     [Fact]
