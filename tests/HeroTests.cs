@@ -195,6 +195,7 @@ public class HeroTests
         Assert.Contains("C0253_HeroSummonReqMessage {\"heroTId\":102}", run.Server);
         Assert.Equal("text=\"Jaina\"", GameRun.Shown(run, "Name"));
         Assert.Equal("text=\"A mage hero\"", GameRun.Shown(run, "Info"));
+        Assert.Contains("Label  text=\"Mend\"", run.Player);                           // her skill (cards_config) on the new-hero screen
     }
 
     // The altar, reached as a player does: the star needs more soul stones -> where to get them -> the altar.
