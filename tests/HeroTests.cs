@@ -125,6 +125,7 @@ public class HeroTests
         Assert.Contains("Name  text=\"Mend\"", run.Player);                                   // her skill besides the normal attack
         Assert.Contains("Name  text=\"Staff\"", run.Player);
         Assert.Contains("Icon  sprite=5100", run.Player);
+        Assert.Contains("Property  text=\"攻击:+32\"", run.Player);   // cards_equip: attack 10 + quality 1's 10, star 1's +10% and +10
         Assert.Contains("C0206_EquipStarUpReqMessage {\"heroId\":2,\"position\":0}", run.Server);
         string stars = run.Player.Substring(run.Player.LastIndexOf("> show " + Hero + "/Props/Left/Star"));
         Assert.Contains("1  sprite=PurpleStar\n", stars);                                      // the 206 reply's star 2
