@@ -11,7 +11,7 @@ public static class BattleUIFlag
     public const int HUDTOP = 16384;
     public const int DAMAGETOP = 65536;
     public const int DIE = 1048576;                   // BUD_BLACK_OFF
-    public const int FOCUS = 4194304;                 // BUD_UP_BATTLE_CONTEXT
+    public const int FOCUS = 8388608;                 // BUD_SHOW_BATTLE_START
     public const int WAITSHOW = 1;                    // BUD_HIDE_CONTEXTS
     public const int SkipAttack = 33554432;           // BUD_NEED_SKIP
     public const int FORCE_UNLOCK_SKILL_BT = 67108864; // BUD_NO_NEED_SKIP
