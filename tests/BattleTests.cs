@@ -46,6 +46,66 @@ public class BattleTests
         Assert.Contains("Icon  sprite=2001", run.Player);
     }
 
+    // Two heroes owned (Jaina added to the login's 250), Arthas placed: the population counts him, Fight asks whether to place
+    // the other too and "fight" starts the battle with the one. The Bandit Chief's passive Intimidate (npc_template, skill 3001)
+    // fires as the battle opens (its tip) and lands its debuff Fear (buff 2001, icon 501) on the hero's head bar; then the
+    // battle is fought to its end.
+    [Fact]
+    public void CampaignBattleWithOneOfTwoHeroesPlacedLandsTheChiefsDebuffAndIsFoughtToItsEnd()
+    {
+        string tips = "";
+        for (int i = 0; i < 10; i++) tips += "wait 0.5\nshow UI Root/UI_BATTLE/UI_BattleUI/Context/TopRight/SkillTips\n";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenCampaign +
+            "click " + Campaign + "/Center/Map/2\nwait 1\n" +
+            "click " + Campaign + "/Detail/Child/Attack\nwait 3\n" +
+            "click " + LineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +
+            "show " + LineUp + "/BottomInfo/UITexture/Center/PopulationSprite\n" +
+            "click " + LineUp + "/BottomInfo/FightButton\nwait 2\nshow UIRoot3\n" +
+            "click UIRoot3/UI_ConfirmationUI(Clone)/TypePanel1/Cancle\n" + tips +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 3\nshow UI Root/HudRoot/Hud3\nwait 60\n" +
+            "show " + Center + "/WinPanel", OwnJaina);
+
+        Assert.Equal("text=\"2/21\"", GameRun.Shown(run, "Population"));               // Arthas's population 2
+        Assert.Contains("Des  text=\"还有可上阵的英雄是否上阵？\"", run.Player);                 // Jaina may yet be placed
+        Assert.Contains("C0350_BattleStartReqMessage {\"dareItem\":{\"battleId\":10002,\"heroIds\":[0,0,0,1,0,0]", run.Server);
+        Assert.Contains("Label  text=\"Intimidate\"", run.Player);
+        Assert.Contains("Buffs\n      Buff1\n        Bg  sprite=501\n          Bg  sprite=ItemBg_4", run.Player.Replace("\r", ""));
+        Assert.Contains("C0351_BattleEndReqMessage {\"battleId\":10002,\"result\":2", run.Server);
+        Assert.Contains("Star  sprite=BigStar", run.Player);
+    }
+
+    static void OwnJaina(string dir)
+    {
+        string login = Path.Combine(dir, "0101.json");
+        string s = File.ReadAllText(login);
+        int from = s.IndexOf("{\"heroId\": 1,"), to = s.IndexOf("\"combat\": 100}", from) + 14;
+        string jaina = s.Substring(from, to - from).Replace("\"heroId\": 1,", "\"heroId\": 2,").Replace("\"heroTid\": 101", "\"heroTid\": 102")
+            .Replace("\"lineupPos\": 1", "\"lineupPos\": 0");
+        File.WriteAllText(login, s.Insert(to, ", " + jaina));
+    }
+
+    // At role level 5 (role_levelup) the line-up has five places: the sixth says the level it opens at. Fight with nobody
+    // placed is refused by the game's own check (after its question whether to place heroes) and nothing is asked of the server.
+    [Fact]
+    public void AtRoleLevelFiveTheSixthPlaceIsLockedAndAnEmptyLineUpIsRefused()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenCampaign +
+            "click " + Campaign + "/Center/Map/2\nwait 1\n" +
+            "click " + Campaign + "/Detail/Child/Attack\nwait 3\nshow LevelUIHeroPosition\n" +
+            "click LevelUIHeroPosition/5\nwait 0.5\nshow UIRoot4\n" +
+            "click " + LineUp + "/BottomInfo/FightButton\nwait 2\n" +
+            "click UIRoot3/UI_ConfirmationUI(Clone)/TypePanel1/Cancle\nwait 1\nshow UIRoot3", dir =>
+            {
+                string login = Path.Combine(dir, "0101.json");
+                File.WriteAllText(login, File.ReadAllText(login).Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 5}"));
+            });
+
+        Assert.Contains("  4\n    gezikong\n  5\n    gezisuo\n", run.Player.Replace("\r", ""));   // grids 0-4 open, 5 locked
+        Assert.Equal("text=\"领主等级10级开启\"", GameRun.Shown(run, "UI_PopMsgUI(Clone)"));
+        Assert.Equal("text=\"请派遣至少一位佣兵出战\"", GameRun.Shown(run, "content"));
+        Assert.DoesNotContain("C0350", run.Server);
+    }
+
     [Fact]
     public void ClearedLevelIsSweptAndTheSweepShowsTheRaidReply()
     {
@@ -223,9 +283,10 @@ public class BattleTests
         Assert.False(SkillContext.isActorSuit(airOnly, SkillScope.Single, front));   // a ground unit
     }
 
-    // Passive skills: one fires on its own trigger only, for its skill, while it has triggers left and its rate allows.
+    // Passive skills (one fired in a played battle above): one is ready on its own trigger only, for its skill, while it has
+    // triggers left and its rate allows.
     [Fact]
-    public void PassiveFiresOnItsTriggerForItsSkillWhileItHasTriggersLeft()
+    public void PassiveIsReadyOnItsOwnTriggerForItsSkillWhileItHasTriggersLeftAndItsRateAllows()
     {
         SkillPassive passive = Passive(new PassiveSkillData { m_pTrigger = PassiveSkillTrigger.AfterHurt, m_triggerRate = 2f, m_MaxTriggerTimes = 2 });
         Assert.False(passive.DoTrigger(PassiveSkillTrigger.BeforeSkill, new ActorControler()));

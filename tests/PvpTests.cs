@@ -351,16 +351,19 @@ public class PvpTests
         Assert.NotNull(GameRun.Shown(run, "UI_ConfirmationUI(Clone)"));    // hired: the game says so
     }
 
+    // No hires left today (canHireNum 0 at login) and no VIP level hires more (vip_config): the game says the day's limit
+    // is reached and asks nothing of the server.
     [Fact]
     public void HiringWithNoHiresLeftIsRefused()
     {
-        GameRun.Result run = GameRun.Play(ToRobot + "click UI Root/UI_FaMuRobot(Clone)/EmolpoyeeButton\nwait 2", dir =>
+        GameRun.Result run = GameRun.Play(ToRobot + "click UI Root/UI_FaMuRobot(Clone)/EmolpoyeeButton\nwait 0.5\nshow UIRoot4", dir =>
         {
             string login = Path.Combine(dir, "0101.json");
             File.WriteAllText(login, File.ReadAllText(login).Replace("\"canHireNum\": 1", "\"canHireNum\": 0"));
         });
 
         Assert.Equal("text=\"0\"", GameRun.Shown(run, "Count"));
+        Assert.Equal("text=\"今日次数已达上限\"", GameRun.Shown(run, "UI_PopMsgUI(Clone)"));
         Assert.DoesNotContain(" <- 140 ", run.Server);
     }
 
