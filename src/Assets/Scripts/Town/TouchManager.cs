@@ -621,9 +621,9 @@ public class TouchManager : MonoBehaviour
                     }
                     else
                     {
-                        UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_FUNCTION, HidenUIType.NO);
                         BuildingListUI.sInit = build_current.mFunctions;
                         BuildingListUI.sBuilding = build_current;
+                        UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_FUNCTION, HidenUIType.NO);
                     }
 
                     if (sSelectGameEffect == null)
