@@ -131,8 +131,8 @@ public class CityTests
     const string Info = "UI Root/UI_CITY/UI_BUILDING_INFO_PANEL/UI_BuildDesPanel/Center";
 
     // A tap on the house (cells 40/40) opens its menu: level up, move, info. Info shows its panel (build_config, level 1),
-    // and the gold mine's shows what it makes. Move lets a drag carry the house to the screen point (500, 300), where OK
-    // puts it down (302).
+    // and the gold mine's shows what it makes. Move lets a drag carry the house: OK refuses it over the gold mine, and puts it
+    // down at the screen point (500, 300) (302).
     [Fact]
     public void TheBuildingMenuFromATapShowsABuildingsInfoAndMovesIt()
     {
@@ -143,6 +143,8 @@ public class CityTests
             "tap City/jinku\nwait 1\nclick " + Menu + "Function6\nwait 1\nshow " + Info + "\n" +
             "click " + Info + "/Close\nwait 1\n" +
             "tap City/minju\nwait 1\nclick " + Menu + "Function5\nwait 1\n" +
+            "drag City/minju -> City/jinku\nwait 1\n" +
+            "click UI Root/UI_CITY/UI_BUILDING_MOVE/UI_BuildingMove/BottomRight/List1/OK\nwait 1\n" +
             "drag City/minju -> 500 300\nwait 1\n" +
             "click UI Root/UI_CITY/UI_BUILDING_MOVE/UI_BuildingMove/BottomRight/List1/OK\nwait 2\n" +
             "show UI Root/UI_CITY/UI_BUILDING_MOVE");
@@ -156,8 +158,12 @@ public class CityTests
         Assert.Contains("Info  text=\"A house\"", house);
         Assert.Contains("CurLevel  text=\"Lv.1\"", house);
         Assert.Contains("Icon  sprite=Build1010", house);
-        Assert.Contains("Name  text=\"Gold Mine 级 1\"", Section(run, Info, 2));
-        Assert.Contains("C0302_BuildMoveReqMessage {\"buildId\":5,\"posX\":32,\"posZ\":35}", run.Server);
+        string mine = Section(run, Info, 2);
+        Assert.Contains("Name  text=\"Gold Mine 级 1\"", mine);
+        Assert.Contains("Count  text=\"6000/小时\"", mine);                                  // what it makes (build_levelUp)...
+        Assert.Contains("MaxCount  text=\"1000\"", mine);                                     // ...and holds
+        Assert.Single(Regex.Matches(run.Server, "C0302_BuildMoveReqMessage"));            // not onto the gold mine...
+        Assert.Contains("C0302_BuildMoveReqMessage {\"buildId\":5,\"posX\":32,\"posZ\":35}", run.Server);   // ...but there
         Assert.Equal("", Section(run, "UI Root/UI_CITY/UI_BUILDING_MOVE").Trim());        // put down: the move bar closed
         Assert.DoesNotContain("Exception", run.Player);
     }

@@ -7,5 +7,5 @@ public enum FunctionType
     Function_HeroCheck,
     Function_Time_Crack,
     Funciton_Voyage,
-    COLLECTION
+    COLLECTION = 9      // a building's collect function (build_config functions, BuildingMethod 9)
 }
