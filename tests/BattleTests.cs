@@ -61,8 +61,8 @@ public class BattleTests
             "click " + LineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +
             "show " + LineUp + "/BottomInfo/UITexture/Center/PopulationSprite\n" +
             "click " + LineUp + "/BottomInfo/FightButton\nwait 2\nshow UIRoot3\n" +
-            "click UIRoot3/UI_ConfirmationUI(Clone)/TypePanel1/Cancle\n" + tips +
-            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 3\nshow UI Root/HudRoot/Hud3\nwait 60\n" +
+            "click UIRoot3/UI_ConfirmationUI(Clone)/TypePanel1/Cancle\n" + tips + "show UI Root/HudRoot/Hud3\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60\n" +
             "show " + Center + "/WinPanel", OwnJaina);
 
         Assert.Equal("text=\"2/21\"", GameRun.Shown(run, "Population"));               // Arthas's population 2
