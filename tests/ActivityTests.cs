@@ -471,4 +471,58 @@ public class ActivityTests
         Assert.Contains("BulidingName  text=\"Gold Mine\"", prompt);
         Assert.DoesNotContain("<- 203 ", run.Server);
     }
+
+    [Fact]
+    public void DiamondsRollInOpensFromTheBarRollsAndShowsTheWin()
+    {
+        string zsggl = "UI Root/UI_ZSGGL/UI_ZSGGL/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop + "show UI Root/UI_ZSGGL\n" +    // the bar's only button
+            "click " + zsggl + "PlayButton\nwait 4\nshow " + zsggl + "SlotMachine\nshow " + Gained, Replies("zsggl"));
+
+        Assert.Contains("C1453_MenuFuncReqMessage {\"menuId\":114}", run.Server);
+        string panel = Block(run, "UI Root/UI_ZSGGL");
+        Assert.Contains("Num  text=\"100\"", panel);                                    // diamonds held, and the 1340 reply's price
+        Assert.Contains("Num  text=\"[FFFFFF]50\"", panel);
+        Assert.Contains("Value  text=\"99999\"", panel);
+        Assert.Contains("1  text=\"Bob\"\n          Num  text=\"1200\"", panel);       // the latest winners
+        Assert.Contains("Label  text=\"钻石滚滚来\"", panel);
+        Assert.Contains("C1341_GoodLuckJoinReqMessage {\"activeId\":114}", run.Server);
+        string reels = Block(run, zsggl + "SlotMachine");
+        Assert.Contains("Column0\n    0  sprite=1", reels);                                // the reels stop on 12345 (1341)
+        Assert.Contains("Column4\n    0  sprite=5", reels);
+        Assert.Contains("Count  text=\"12.3k\"", Block(run, Gained));
+    }
+
+    [Fact]
+    public void RushBuyOpensFromTheBarBetsOnASlotRefusesPastItsLimitAndExchangesPoints()
+    {
+        string rush = "UI Root/UI_QuanMinQiangGou/UI_QuanMinQiangGou/";
+        string shop = rush + "ShopPanel/Scroll View/Grid/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop + "show " + rush + "\n" +    // the bar's only button
+            "click " + rush + "Goods/Button\nwait 1\nclick " + rush + "TouZhuPanel/ButtonMax\nwait 0.5\nshow " + rush + "TouZhuPanel\n" +
+            "click " + rush + "TouZhuPanel/Button\nwait 1\nshow " + rush + "Goods\n" +
+            "click " + rush + "Goods/Button\nwait 1\nshow UIRoot4\n" +                             // 5 of 5 bets placed
+            "click " + rush + "Scroll View2/Table/Item(Clone)/Sprite\nwait 1\nshow " + rush + "Goods\n" +
+            "click " + rush + "ButtonShop\nwait 1\nclick " + shop + "0(Clone)/Button\nwait 1\n" +   // exchanged to its limit
+            "click " + shop + "0/Button\nwait 1\nshow " + shop + "0\nshow " + rush + "JiFen", Replies("rushbuy"));
+
+        Assert.Contains("C1453_MenuFuncReqMessage {\"menuId\":115}", run.Server);
+        Assert.Contains("C1432_RushDetailReqMessage {\"activeId\":115,\"batchId\":2}", run.Server);   // the 1431 reply's batch
+        string panel = Block(run, rush);
+        Assert.Contains("1\n        Select\n        Name  text=\"Tuesday\"", panel);
+        Assert.Contains("Type  text=\"[00FF00]正在进行\"", panel);                         // the 1432 reply's slots: on now, to come
+        Assert.Contains("Type  text=\"[FF0000]即将开始...\"", panel);
+        Assert.Contains("Count  text=\"2/[40E0D0]5\"", panel);
+        Assert.Contains("Icon  sprite=2001", panel);
+        Assert.Contains("Input  input=\"3\"", Block(run, rush + "TouZhuPanel"));             // the most left to bet
+        Assert.Contains("C1433_RushBetReqMessage {\"activeId\":115,\"batchId\":2,\"groupId\":1,\"bet\":3}", run.Server);
+        Assert.Contains("Count  text=\"5/[40E0D0]5\"", Block(run, rush + "Goods"));
+        Assert.Contains("text=\"投注已达上限\"", Block(run, "UIRoot4"));                   // the code's own refusal
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(run.Server, "<- 1433 "));
+        Assert.Contains("Icon  sprite=3001", Block(run, rush + "Goods", true));               // the second slot's goods
+        Assert.DoesNotContain("\"exchangeId\":2", run.Server);
+        Assert.Contains("C1435_RushExchangeReqMessage {\"activeId\":115,\"exchangeId\":1}", run.Server);
+        Assert.Contains("Count  text=\"兑换次数:1/2\"", Block(run, shop + "0"));
+        Assert.Contains("JiFen  text=\"30\"", Block(run, rush + "JiFen"));
+    }
 }
