@@ -473,11 +473,11 @@ public class ActivityTests
     }
 
     [Fact]
-    public void DiamondsRollInOpensFromTheBarRollsAndShowsTheWin()
+    public void DiamondsRollInOpensFromTheBarRollsOnceAfterReopeningAndShowsTheWin()
     {
         string zsggl = "UI Root/UI_ZSGGL/UI_ZSGGL/";
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop + "show UI Root/UI_ZSGGL\n" +    // the bar's only button
-            "click " + zsggl + "PlayButton\nwait 4\nshow " + zsggl + "SlotMachine\nshow " + Gained, Replies("zsggl"));
+            "click " + zsggl + "CloseButton\nwait 1\n" + MenuShop + "click " + zsggl + "PlayButton\nwait 4\nshow " + zsggl + "SlotMachine\nshow " + Gained, Replies("zsggl"));
 
         Assert.Contains("C1453_MenuFuncReqMessage {\"menuId\":114}", run.Server);
         string panel = Block(run, "UI Root/UI_ZSGGL");
@@ -487,6 +487,7 @@ public class ActivityTests
         Assert.Contains("1  text=\"Bob\"\n          Num  text=\"1200\"", panel);       // the latest winners
         Assert.Contains("Label  text=\"钻石滚滚来\"", panel);
         Assert.Contains("C1341_GoodLuckJoinReqMessage {\"activeId\":114}", run.Server);
+        Assert.Equal(4, System.Text.RegularExpressions.Regex.Matches(run.Server, "<- 1453 ").Count);   // two opens, one roll's two
         string reels = Block(run, zsggl + "SlotMachine");
         Assert.Contains("Column0\n    0  sprite=1", reels);                                // the reels stop on 12345 (1341)
         Assert.Contains("Column4\n    0  sprite=5", reels);

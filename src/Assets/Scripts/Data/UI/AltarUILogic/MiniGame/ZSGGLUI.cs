@@ -93,9 +93,10 @@ public class ZSGGLUI : MonoBehaviour
         MessageHandle.instance().RegisterMessage(1341, OnMessage1341);
     }
 
-    void Disable()
+    void OnDisable()
     {
         MessageHandle.instance().UnRegisterMessage(1340, OnMessage1340);
+        MessageHandle.instance().UnRegisterMessage(1341, OnMessage1341);
     }
 
     void OnClickPlayButton(GameObject gobj)
