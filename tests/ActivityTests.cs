@@ -406,27 +406,31 @@ public class ActivityTests
     }
 
     [Fact]
-    public void GoldenMinerIsReachedFromAGoodsSourcePlaysARoundAndReportsIt()
+    public void GoldenMinerIsReachedFromAGoodsSourceCatchesGoldAndReportsTheRound()
     {
         string miner = "UI Root/UI_GoldenMinerGame/GoldenMinerGame/";
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(5) +
             "click " + Page + "UI_ActiveCollectPropExchange/PanelPage/Goods/GoodsBg0\nwait 1\nshow UI Root/UI_Source\n" +   // where gold nuggets come from
             "click UI Root/UI_Source/UI_Source/Content/ScrollView/Grid/0\nwait 1\nshow " + miner + "StartObj\n" +
-            "click " + miner + "StartObj/StartButton\nwait 5\nshow " + miner + "Game/Time\n" +
-            "wait 55.5\nshow " + miner + "Game\nwait 3\nshow " + miner + "StartObj", Replies("goldminer"));
+            "click " + miner + "StartObj/StartButton\nwait 1.27\ntap 100 100\nwait 1\nshow " + miner + "Game/Rope\n" +   // the rope hangs straight down
+            "tap 100 100\nwait 12\nshow " + miner + "Game\nwait 46.5\nshow " + miner + "Game\nwait 3\nshow " + Gained, Replies("goldminer"));
 
         string source = Block(run, "UI Root/UI_Source");
         Assert.Contains("Name  text=\"Gold Nugget\"", source);                         // goods_material's source text
         Assert.Contains("BulidingName  text=\"Gold Mine\"", source);
         Assert.Contains("http <- 931 ", run.Server);                                      // the mine's panel opens the game
         Assert.Contains("StartButton", Block(run, miner + "StartObj"));
-        Assert.Contains("Time  text=\"54s\"", Block(run, miner + "Game/Time"));          // a round's 60 s running down
-        string over = Block(run, miner + "Game");
+        Assert.Contains("Hook  sprite=hook_close\n      BigHj", Block(run, miner + "Game/Rope"));   // the tap dropped the hook onto the gold
+        string caught = Block(run, miner + "Game");
+        Assert.Contains("ShowGold  text=\"500\"", caught);                              // big gold: prop_config's 500
+        Assert.Contains("Time  text=\"45s\"", caught);                                  // a round's 60 s running down
+        Assert.DoesNotContain("BigHj", caught);
+        string over = Block(run, miner + "Game", true);
         Assert.Contains("TimeEndDesc  text=\"Time is up\"", over);
         Assert.Contains("Time  text=\"0s\"", over);
-        Assert.Contains("C0932_GoldenMinerOverReqMessage {\"propList\":[]}", run.Server);   // nothing caught: no hook drop here
-        Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(run.Server, "http <- 931 ").Count);   // 932 answered: panel again
-        Assert.Contains("StartButton", Block(run, miner + "StartObj", true));             // ready for the next round
+        Assert.Contains("C0932_GoldenMinerOverReqMessage {\"propList\":[{\"id\":1,\"num\":1,\"limit\":0}]}", run.Server);   // one caught
+        Assert.Contains("Count  text=\"500\"", Block(run, Gained));                    // 932 answered: the round's gold
+        Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(run.Server, "http <- 931 ").Count);   // and the panel again
     }
 
     [Fact]
