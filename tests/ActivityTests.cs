@@ -359,24 +359,32 @@ public class ActivityTests
     }
 
     [Fact]
-    public void SevenDayTargetsShowTheDaysAndClaimAReachedTarget()
+    public void SevenDayTargetsShowTheDaysClaimATargetOfEachOpenDayAndRefuseALockedDay()
     {
         string window = "UI Root/UI_SERVENTARGET/UI_ActivityServenTarget/ActivityWindow/";
         string page = window + "ActivityPage/UI_ActiveTargetPage/PanelPage/";
+        string day = "click " + window + "ActivityList/Panel/UI_ActivityListButton(Clone)#";
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop + "show " + window + "ActivityList\nshow " + page + "PageTab\n" +
-            "show " + page + "SubPanelPage/Package\nclick " + page + "SubPanelPage/Package/0/GetReward\nwait 1\nshow " + Gained,
-            Replies("sevenday"));                                                          // the bar's only button
+            "show " + page + "SubPanelPage/Package\nclick " + page + "SubPanelPage/Package/0/GetReward\nwait 1\nshow " + Gained + "\n" +
+            "click UI Root/UI_GainRewards/UI_GainRewards/Window/Small/OK\nwait 1\n" +
+            day + "3\nwait 1\nclick " + page + "SubPanelPage/Package/0/GetReward\nwait 1\n" +
+            day + "2\nwait 1\nshow " + page + "SubPanelPage/Package", Replies("sevenday"));   // the bar's only button
 
         Assert.Contains("C1453_MenuFuncReqMessage {\"menuId\":112}", run.Server);
         string days = Block(run, window + "ActivityList");
         Assert.Contains("Name  text=\"Day 1\"", days);                                   // the 1328 reply's days
-        Assert.Contains("LockBG", days);                                                  // day 2 not open yet
+        Assert.Contains("Name  text=\"Day 2\"\n      Date  text=\"\"\n      LockBG", days);   // day 2 not open yet
         Assert.Contains("Tab  text=\"Battles\"", Block(run, page + "PageTab"));
         string targets = Block(run, page + "SubPanelPage/Package");
         Assert.Contains("CondLable  text=\"Lord level 10(10/10)\"", targets);
         Assert.Contains("CondLable  text=\"Lord level 15([ff0000]10[-]/15)\"", targets);
         Assert.Contains("C1329_TargetRewardReqMessage {\"activeId\":112,\"targetId\":1,\"condIndex\":1}", run.Server);
         Assert.Contains("Count  text=\"1k\"", Block(run, Gained));
+        string third = Block(run, page + "SubPanelPage/Package", true);                     // day 3 chosen; day 2's click refused
+        Assert.Contains("CondLable  text=\"Win 3 battles(3/3)\"", third);
+        Assert.DoesNotContain("Lord level", third);
+        Assert.Contains("C1329_TargetRewardReqMessage {\"activeId\":112,\"targetId\":3,\"condIndex\":1}", run.Server);
+        Assert.Contains("refused (its collider is disabled): " + window + "ActivityList/Panel/UI_ActivityListButton(Clone)#2", run.Player);
     }
 
     [Fact]
