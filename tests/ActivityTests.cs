@@ -286,6 +286,33 @@ public class ActivityTests
     }
 
     [Fact]
+    public void TheSignTotalRewardBeforeEnoughDaysAndABoughtGrowthFundsBuyButtonRefuseClicks()
+    {
+        string sign = Page + "UI_ActiveSignUI/SignWindow/SignPackage";
+        string fund = Page + "UI_ActiveGrowFund/PanelPage/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuActivities + "show " + sign + "\nclick " + sign + "/GetReward\nwait 1\n" +
+            "click UI Root/UI_ACTIVITY/UI_ActivityUI/ActivityWindow/ActivityList/Panel/6\nwait 1\nclick " + fund + "SwitchButton\nwait 1\nshow " + fund + "MyBuyPanel\n" +
+            "click " + fund + "MyBuyPanel/MyBuyButton\nwait 1\nshow " + fund, dir =>
+            {
+                Replies("growthfund")(dir);                                                      // signed 3 days of 5; the fund bought
+                string sign120 = Path.Combine(dir, "0120.json"), fund1301 = Path.Combine(dir, "1301.json");
+                File.WriteAllText(sign120, File.ReadAllText(sign120).Replace("\"days\": 5", "\"days\": 3").Replace("\"totalDays\": 5", "\"totalDays\": 3"));
+                File.WriteAllText(fund1301, File.ReadAllText(fund1301).Replace("\"buyState\": 0", "\"buyState\": 1"));
+            });
+
+        string total = Block(run, sign);
+        Assert.Contains("CondLable  text=\"3/5\"", total);                                // total_award's first step: 5 days
+        Assert.Contains("GetReward  sprite=button_hui", total);
+        Assert.Contains("refused (its collider is disabled): " + sign + "/GetReward", run.Player);
+        Assert.DoesNotContain("<- 122 ", run.Server);
+        Assert.Contains("Bg  sprite=GrowFund_HasBuy", Block(run, fund + "MyBuyPanel"));    // the welfare tab's buy button, bought
+        string after = Block(run, fund);
+        Assert.Contains("refused (its collider is disabled): " + fund + "MyBuyPanel/MyBuyButton", run.Player);
+        Assert.Contains("WelfatePackage", after);                                            // still the welfare tab
+        Assert.DoesNotContain("FundPackage", after);
+    }
+
+    [Fact]
     public void FlashSaleSendsTooFewDiamondsToThePromptAndBuysWithEnough()
     {
         string page = Page + "UI_ActiveLimitTimePromotion/PanelPage/SubPanelPage/PromotionPackage/";
