@@ -447,7 +447,7 @@ public class ActivityTests
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(5) +
             "click " + Page + "UI_ActiveCollectPropExchange/PanelPage/Goods/GoodsBg0\nwait 1\nshow UI Root/UI_Source\n" +   // where gold nuggets come from
             "click UI Root/UI_Source/UI_Source/Content/ScrollView/Grid/0\nwait 1\nshow " + miner + "StartObj\n" +
-            "click " + miner + "StartObj/StartButton\nwait 1.27\ntap 100 100\nwait 1\nshow " + miner + "Game/Rope\n" +   // the rope hangs straight down
+            "click " + miner + "StartObj/StartButton\nwait 1.27\ntap 100 100\nwait 1\nshow " + miner + "Game/Rope\n" +   // 1.27 s in, the swinging rope hangs straight down
             "tap 100 100\nwait 12\nshow " + miner + "Game\nwait 46.5\nshow " + miner + "Game\nwait 3\nshow " + Gained, Replies("goldminer"));
 
         string source = Block(run, "UI Root/UI_Source");
