@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Issue 7: the start, from GameProxy to the main city.
@@ -24,14 +25,71 @@ public class StartTests
     [Fact]
     public void EnteringAClosedServerIsRefusedByTheLoginCode()
     {
-        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_MAIN", dir =>
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity.Replace("wait 10\n", "wait 0.2\nshow UIRoot4\nwait 10\n") +
+            "show UI Root/UI_MAIN", dir =>
         {
             string list = Path.Combine(dir, "gateway/6001.json");
             File.WriteAllText(list, File.ReadAllText(list).Replace("\"openFlag\": 1", "\"openFlag\": 0"));
         });
 
+        Assert.Equal("text=\"服务器未开启,请稍后重试！\"", GameRun.Shown(run, "UI_PopMsgUI(Clone)"));   // EntryUI: the server is not open
         Assert.DoesNotContain("C0101_UserLoginReqMessage", run.Server);
         Assert.Contains("no object UI Root/UI_MAIN", run.Player);
+    }
+
+    [Fact]
+    public void LoggingOutAndInWithAnotherRoleShowsThatRoleOnTheHeadBar()
+    {
+        // the second login (0101.2.json) answers with another role: level 20, its own gold and stamina
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nwait 1\n" +
+            "click UI Root/UI_CITY/UI_HEADUI/UI_HeadUI/HeadUIOffset/ExitButton\nwait 1\n" +
+            "click UI Root/UI_CITY/UI_HEADUI/UI_HeadUI/ExitPanel/ExitWindow/AffirmButton\nwait 3\n" +
+            "click UI Root/UI_LOGIN/UI_LoginUI/Platform/LoginButton\n" +
+            GameRun.ToMainCity +
+            "show UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nshow UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset", dir =>
+        {
+            string login = File.ReadAllText(Path.Combine(dir, "0101.json"));
+            File.WriteAllText(Path.Combine(dir, "0101.2.json"), login.Replace("\"roleId\": 1,", "\"roleId\": 2,")
+                .Replace("\"player1\"", "\"Sylvanas\"").Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 20}")
+                .Replace("{\"attriType\": 5, \"attriValue\": 10000}", "{\"attriType\": 5, \"attriValue\": 777}")
+                .Replace("{\"attriType\": 23, \"attriValue\": 100}", "{\"attriType\": 23, \"attriValue\": 55}"));
+        });
+
+        Assert.Contains("<- 102 ", run.Server);                                         // the logout
+        Assert.Equal(2, Regex.Matches(run.Server, "C0101_UserLoginReqMessage").Count);
+        Assert.Equal("text=\"Sylvanas\"", GameRun.Shown(run, "MainUI_Name"));
+        Assert.Equal("text=\"20\"", GameRun.Shown(run, "MainUI_Level"));
+        Assert.Contains("Label  text=\"777\"", run.Player);
+        Assert.Contains("Label  text=\"55/100\"", run.Player);                           // stamina / level 20's maximum
+        Assert.Equal(2, Regex.Matches(run.Server, "<- 1300 ").Count);     // the new role's data is asked again
+        Assert.Equal(2, Regex.Matches(run.Server, "<- 120 ").Count);
+    }
+
+    [Fact]
+    public void ARolePastTheSecondLevelReachesTheMainCityAndWinsABattle()
+    {
+        // 10001 and 10002 cleared, 10003 once with 1 star: the role's last level is 10003, whose city level the home scene holds
+        const string Campaign = "UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel";
+        const string LineUp = "UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_LOADING\n" +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_battle\nwait 3\n" +
+            "click " + Campaign + "/Center/Map/2\nwait 1\nclick " + Campaign + "/Detail/Child/Attack\nwait 3\n" +
+            "click " + LineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +
+            "click " + LineUp + "/BottomInfo/FightButton\nwait 5\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60\nshow UI Root/UI_BATTLE/UI_BattleUI/Context/Center", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace("{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}",
+                "{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}, {\"battleId\": 10002, \"star\": 3, \"curChallengeNum\": 0}, " +
+                "{\"battleId\": 10003, \"star\": 1, \"curChallengeNum\": 0}"));
+        });
+
+        Assert.Equal("", ShowAnswer(run, 0).Trim());                                     // the loading ended (not held at 90%)
+        Assert.Contains("C0350_BattleStartReqMessage {\"dareItem\":{\"battleId\":10002", run.Server);
+        Assert.Contains("C0351_BattleEndReqMessage {\"battleId\":10002,\"result\":2", run.Server);
+        Assert.DoesNotContain("BattleMsgManager.AddTip", run.Player);                    // the hits' tips are shown
+        Assert.Contains("Star  sprite=BigStar", run.Player);
     }
 
     [Fact]

@@ -11,6 +11,7 @@
 //   [{"cmd":-101,"type":"user_login.C0101_UserLoginRespMessage","fields":{"type":1,"roleName":"x"}}, {"cmd":-4}]
 //   "cmd" is the reply's command id as the game registers it (negative), "type" a message class of the game
 //   (left out: a frame with no body), "fields" its field values. No file: an empty answer.
+// DIR/CCCC.N.json, if there is one, answers the Nth request of C (from 1) in place of DIR/CCCC.json.
 // In reply files the text $GATEWAY_PORT, $GAME_PORT and $TCP_PORT is replaced by the ports in use.
 // Requests are decoded with the game's own message classes (those ClientMessageInit registers) and logged.
 using System;
@@ -36,6 +37,7 @@ static class Program
     static Assembly s_Game;
     static Dictionary<short, Type> s_RequestTypes = new Dictionary<short, Type>();
     static int s_SessionCount = 0;
+    static Dictionary<short, int> s_RequestCounts = new Dictionary<short, int>();
     static readonly object s_Lock = new object();
 
     static int Main(string[] args)
@@ -236,7 +238,14 @@ static class Program
 
     static byte[] Reply(string via, short cmd)
     {
-        string path = Path.Combine(s_Replies, cmd.ToString("D4") + ".json");
+        int n;
+        lock (s_Lock)
+        {
+            s_RequestCounts.TryGetValue(cmd, out n);
+            s_RequestCounts[cmd] = ++n;
+        }
+        string path = Path.Combine(s_Replies, cmd.ToString("D4") + "." + n + ".json");
+        if (!File.Exists(path)) path = Path.Combine(s_Replies, cmd.ToString("D4") + ".json");
         if (!File.Exists(path))
         {
             Log(via + " : no reply file " + path);
