@@ -637,7 +637,7 @@ public class UIManager
     {
         GAMEUI curUI = GAMEUI.UI_NONE;
         m_UIToHiden[(int)uiType] = GAMEUI.UI_NONE;
-        if (_HidenType != HidenUIType.NO && m_UIStack.size > 0 && !IsSubCityUI(uiType))
+        if (_HidenType != HidenUIType.NO && m_UIStack.size > 0)
         {
             curUI = m_UIStack[m_UIStack.size - 1];
         }

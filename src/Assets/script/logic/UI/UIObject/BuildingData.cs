@@ -378,7 +378,7 @@ public class BuildingData : MonoBehaviour
 
         if (GameManager.sCreateBuildCD > 0)
         {
-            UIManager.Instance().ShowUI(GAMEUI.UI_BUILD_CD_PANEL);
+            UIManager.Instance().ShowUI(GAMEUI.UI_BUILD_CD_PANEL, HidenUIType.NO);
             return;
         }
 
@@ -392,7 +392,7 @@ public class BuildingData : MonoBehaviour
             TouchManager.sTouchManager.Create(mData.GetCreateBuildID());
 
             UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING);
-            UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_MOVE);
+            UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_MOVE, HidenUIType.NO);
             MainUIData.Instance().SetFlag(8);
         }
         else
