@@ -38,6 +38,34 @@ public class StartTests
     }
 
     [Fact]
+    public void EveryAreaOfTheGatewaysListIsShownAndAServerOfTheLastIsChosen()
+    {
+        const string Server = "UI Root/UI_SERVER/UI_ServerUI/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity.Replace("SubPanelList/0", "SubPanelList/2").Replace("SubPanelArea/0", "SubPanelArea/1")
+            .Replace("click UI Root/UI_ENTRY/UI_EntryUI/EntryButton", "show " + Server + "LeftServer/PanelList/SubPanelList\nshow " + Server +
+            "MainServer\nclick UI Root/UI_ENTRY/UI_EntryUI/EntryButton") + "show UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset", dir =>
+        {
+            string list = Path.Combine(dir, "gateway/6001.json");
+            string local = "{\"serverId\": 1, \"serverName\": \"Local 1\", \"openFlag\": 1, \"ip\": \"127.0.0.1\", \"port\": $GAME_PORT}";
+            File.WriteAllText(list, File.ReadAllText(list).Replace(local, local + "]}, {\"areaName\": \"East\", \"serverList\": [" +
+                local.Replace("1, \"serverName\": \"Local 1", "2, \"serverName\": \"East 1") + "]}, {\"areaName\": \"West\", \"serverList\": [" +
+                local.Replace("1, \"serverName\": \"Local 1", "3, \"serverName\": \"West 1").Replace("\"openFlag\": 1", "\"openFlag\": 3") + ", " +
+                local.Replace("1, \"serverName\": \"Local 1", "4, \"serverName\": \"West 2")));
+        });
+
+        string areas = ShowAnswer(run, 0);
+        Assert.Contains("Name  text=\"Local\"", areas);
+        Assert.Contains("Name  text=\"East\"", areas);
+        Assert.Contains("Name  text=\"West\"", areas);
+        string servers = ShowAnswer(run, 1);                                                // the chosen area's servers
+        Assert.Contains("NameLabel  text=\"West 1\"", servers);
+        Assert.Contains("StateBg  sprite=Crowded", servers);
+        Assert.Contains("NameLabel  text=\"West 2\"", servers);
+        Assert.Contains("\"serverId\":\"4\"", run.Server);                                    // entered West 2
+        Assert.Equal("text=\"player1\"", GameRun.Shown(run, "MainUI_Name"));
+    }
+
+    [Fact]
     public void LoggingOutAndInWithAnotherRoleShowsThatRoleOnTheHeadBar()
     {
         // the second login (0101.2.json) answers with another role: level 20, its own gold and stamina
