@@ -19,6 +19,7 @@ static class FirstScene
         GameObject camera = Root("Main Camera");
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
+        camera.AddComponent<Animator>().enabled = false;   // the city fly-around of the first guide (MainUI), off until played
         GameObject audioMounter = Root("AudioMounter");
         Child(audioMounter, "SceneMusic0").AddComponent<AudioSource>();
         GameObject[] others = { UIRootObject("UIRoot2", 13), UIRootObject("UIRoot3", 20), UIRootObject("UIRoot4", 21) };

@@ -225,7 +225,48 @@ public class StartTests
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":85}", run.Server);
         Assert.Contains("Icon  sprite=MainUI_discovery", ShowAnswer(run, 0));                  // step 86: the panel
         Assert.Equal("", ShowAnswer(run, 1).Trim());                                           // tapped away
-        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":-1}", run.Server);  // the guide is done
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":86}", run.Server);  // and the guide goes on
+    }
+
+    [Fact]
+    public void ANewRolesFirstGuideFliesAroundTheCityFromItsThirdStep()
+    {
+        // a level-2 role without the altar (1003) and no level won: guide 29 from step 0; step 2 plays the main camera's
+        // fly-around (MainUI hides the head bar behind its cover while the camera's Animator plays)
+        const string Tap = "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\n";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + string.Concat(Enumerable.Repeat(Tap, 5)) + "show UI Root/UI_MAIN/UI_MainUI", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace(";29|-1;", ";29|0;")
+                .Replace("{\"buildId\": 6, \"buildTId\": 1003, \"buildLevel\": 1, \"posX\": 30, \"posZ\": 10, \"curOutput\": 0}, ", "")
+                .Replace("{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}", "{\"battleId\": 10001, \"star\": 0, \"curChallengeNum\": 0}")
+                .Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 2}"));
+        });
+
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":0}", run.Server);
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":4}", run.Server);   // on past the fly-around's start
+        Assert.DoesNotContain("at MainUI.Update", run.Player);
+        string main = ShowAnswer(run, 0);
+        Assert.Contains("\n  Cover\n", main);                                                 // the fly-around's cover
+        Assert.DoesNotContain("TopOffset", main);                                            // the head bar hidden meanwhile
+    }
+
+    [Fact]
+    public void ALevel19RolesGuildTaskGuideLeadsToTheBuildingList()
+    {
+        // guide 39 not seen yet and no building 1001: CityUI starts it from level 16
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_GRUID\n" +
+            "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\nshow UI Root/UI_GRUID\nshow UI Root/UI_CITY/UI_BUILDING", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace(";39|-1;", ";39|0;")
+                .Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 19}"));
+        });
+
+        Assert.Equal("text=\"A guild task has come: build its hall\"", GameRun.Shown(run, "TalkSpecial"));
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":39,\"step\":-1}", run.Server);   // the guide is done
+        Assert.Equal("", ShowAnswer(run, 1).Trim());                                         // and closed
+        Assert.Contains("UI_BuildingPanelUI", ShowAnswer(run, 2));                           // the build button's list
     }
 
     [Fact]
