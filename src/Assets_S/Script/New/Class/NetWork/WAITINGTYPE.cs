@@ -1,6 +1,8 @@
 /// <summary>
 /// what a waiting screen waits for (MessageObject.DataType, set by MessageSendManager), so that
-/// MessageHandle knows what to show once it ends; INIT_PLAYER_DATA is the role data command (101)
+/// MessageHandle knows what to show once it ends; INIT_PLAYER_DATA is the role data command (101). Each number is the
+/// DataType its sender sets: 10 SendProto251, 11 SendSellProto, 13 SendShopBuy, 17 Send1100Proto (the rank list's
+/// request: its end opens the rank list, whatever the name says)
 /// </summary>
 public enum WAITINGTYPE
 {
