@@ -310,6 +310,27 @@ public class StartTests
     }
 
     [Fact]
+    public void FeedbackIsSentOnlyWithTextAndALanguageChangeLogsOut()
+    {
+        const string Head = "UI Root/UI_CITY/UI_HEADUI/UI_HeadUI/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nwait 1\nclick " + Head + "HeadUIOffset/HeadUI_GM/Bg\nwait 1\n" +
+            "click " + Head + "GM/Choose/1\nclick " + Head + "GM/Btn\nwait 0.2\nshow UIRoot3\n" +          // nothing written yet
+            "type " + Head + "GM/Input Lost my sword\nclick " + Head + "GM/Choose/2\nclick " + Head + "GM/Btn\nwait 1\n" +
+            "show " + Head + "GM/Choose\nclick " + Head + "GM/Close\n" +
+            "click " + Head + "HeadUIOffset/HeadUI_ChangeLan/Bg\nwait 1\nclick " + Head + "ChangeLan/BorderWindow/2\nwait 1\n" +
+            "show " + Head + "ExitPanel\nclick " + Head + "ExitPanel/ExitWindow/AffirmButton\nwait 3");
+
+        Assert.Contains("content  text=\"内容不能为空\"", ShowAnswer(run, 0));                   // HeadUI: the feedback is empty
+        Assert.Equal(1, Regex.Matches(run.Server, "C0112_KeFuHelpReqMessage").Count);
+        Assert.Contains("C0112_KeFuHelpReqMessage {\"info\":\"Lost my sword\",\"type\":2}", run.Server);
+        Assert.Contains("\n  2\n    Press\n", ShowAnswer(run, 1));                               // the chosen kind
+        Assert.DoesNotContain("\n  1\n    Press\n", ShowAnswer(run, 1));
+        Assert.Contains("AffirmLabel  text=\"切换语言将使你离开游戏", ShowAnswer(run, 2));
+        Assert.Contains("<- 102 ", run.Server);                                              // left to come back in German
+    }
+
+    [Fact]
     public void SettingsRenameChangeTheHeadAndPictureQualityAndTakeAGiftCode()
     {
         const string Head = "UI Root/UI_CITY/UI_HEADUI/UI_HeadUI/";
