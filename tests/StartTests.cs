@@ -183,6 +183,24 @@ public class StartTests
     }
 
     [Fact]
+    public void HintsLightTheirRedPointsOnTheMainScreen()
+    {
+        // the heartbeat brings the hint list: a main task (1), sign-in (4), a friend (22), the depot (47)
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset\nwait 61\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nshow UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset", dir =>
+            File.WriteAllText(Path.Combine(dir, "0001.json"), "[{\"cmd\": -1}, {\"cmd\": -1000, \"type\": \"hint.C1000_HintListRespMessage\", " +
+                "\"fields\": {\"ids\": [1, 4, 22, 47]}}]"));
+
+        Assert.DoesNotContain("RedPoint", ShowAnswer(run, 0));                              // none before
+        string top = ShowAnswer(run, 1), bottom = ShowAnswer(run, 2);
+        Assert.Contains("MainUI_activity\n    RedPoint1  sprite=hongdian\n", top);
+        Assert.Contains("MainUI_Friend\n    RedPoint  sprite=hongdian\n", top);
+        Assert.Contains("MainUI_cangku\n    RedPoint  sprite=hongdian", top);
+        Assert.Contains("MainUI_arrowhead\n    RedPoint  sprite=hongdian\n", bottom);     // the task's way: arrowhead and task
+        Assert.Contains("MainUI_task\n      HeroPoint  sprite=hongdian\n", bottom);
+    }
+
+    [Fact]
     public void ARoleThatHasNotSeenItsGuideIsLedToItsPortrait()
     {
         // a level-15 role whose login reply marks guide 38 as not done (step 0)
