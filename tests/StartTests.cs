@@ -66,6 +66,20 @@ public class StartTests
     }
 
     [Fact]
+    public void TheCityStaysUnderTheScreensOpenedOverIt()
+    {
+        // the building list opened and closed (UIManager's stack: the city alone), then a building's level-up icon: the
+        // panel opens inside UI_CITY, which stays shown with the city scene
+        const string Signs = "UI Root/UI_CITY/UI_BUILD_PANEL/UI_BuildFunctionPanel/UI_BuildScreenUI(Clone)/Function/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "click UI Root/UI_MAIN/UI_MainUI/TopLeft/BottomOffset/MainUI_build\nwait 2\n" +
+            "click UI Root/UI_CITY/UI_BUILDING/UI_BuildingPanelUI/PanelClose/Mark\nwait 1\nclick " + Signs + "91/Icon\nwait 1\n" +
+            "show UI Root/UI_CITY\nshow City");
+
+        Assert.Contains("UI_BuildLevelUp", ShowAnswer(run, 0));
+        Assert.Contains("\n  minju\n", ShowAnswer(run, 1));
+    }
+
+    [Fact]
     public void LoggingOutAndInWithAnotherRoleShowsThatRoleOnTheHeadBar()
     {
         // the second login (0101.2.json) answers with another role: level 20, its own gold and stamina

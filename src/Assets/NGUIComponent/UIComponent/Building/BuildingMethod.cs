@@ -28,7 +28,7 @@ public class BuildingMethod : MonoBehaviour {
     private void OnClickInfo()
     {
         UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION);        
-        UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_INFO_PANEL);
+        UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_INFO_PANEL, HidenUIType.NO);
     }
     private void OnClickActive()
     {
@@ -54,7 +54,7 @@ public class BuildingMethod : MonoBehaviour {
         {
             BuildFoodUIData.s_BuildID = BuildingListUI.sBuilding.mBuildData.m_BuildID;
             UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION);
-            UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_FOOD_PANEL);
+            UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_FOOD_PANEL, HidenUIType.NO);
         }
         else
         {
@@ -69,7 +69,7 @@ public class BuildingMethod : MonoBehaviour {
         TouchManager.sTouchManager.SetMove();
         TouchManager.sTouchManager.ClearMapIndex();
         AudioManager.Instance().PlayNormalAudio("BuildUp");
-        UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_MOVE);
+        UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_MOVE, HidenUIType.NO);
         BuildingMoveData.Instance().SetFlag(4);
     }
     private void OnClickEnterDepot()
@@ -196,7 +196,7 @@ public class BuildingMethod : MonoBehaviour {
                 break;
             case 16:
                 UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION);
-                UIManager.Instance().ShowUI(GAMEUI.UI_BuildTech_Panel);
+                UIManager.Instance().ShowUI(GAMEUI.UI_BuildTech_Panel, HidenUIType.NO);
                 break;
             case 9:
                 OnClickCollect();
@@ -277,7 +277,7 @@ public class BuildingMethod : MonoBehaviour {
                 break;
             case 91:
                 UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION);
-                UIManager.Instance().ShowUI(GAMEUI.UI_BUILD_LEVELUP_PANEL);
+                UIManager.Instance().ShowUI(GAMEUI.UI_BUILD_LEVELUP_PANEL, HidenUIType.NO);
                 break;
             case 92:
                 OnClickInfo();

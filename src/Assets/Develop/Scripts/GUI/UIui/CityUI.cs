@@ -130,7 +130,7 @@ public class CityUI : MonoBehaviour
                     build.SetMove(false);
                     CameraMove.SwitchToBuilding(build.gameObject);
                     TouchManager.MoveObj = build.gameObject;
-                    UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_FUNCTION);
+                    UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_FUNCTION, HidenUIType.NO);
                     if (BuildingListUI.Instance() == null)
                     {
                         BuildingListUI.sInit = build.mFunctions;

@@ -789,7 +789,7 @@ public class BuildFunciton : MonoBehaviour
                 break;
             case 91:
                 {
-                    UIManager.Instance().ShowUI(GAMEUI.UI_BUILD_LEVELUP_PANEL);
+                    UIManager.Instance().ShowUI(GAMEUI.UI_BUILD_LEVELUP_PANEL, HidenUIType.NO);
                 }
                 break;
             case 93:
@@ -799,7 +799,7 @@ public class BuildFunciton : MonoBehaviour
                     {
                         BuildFoodUIData.s_BuildID = BuildingListUI.sBuilding.mBuildData.m_BuildID;
                         UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_FUNCTION, false);
-                        UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_FOOD_PANEL);
+                        UIManager.Instance().ShowUI(GAMEUI.UI_BUILDING_FOOD_PANEL, HidenUIType.NO);
                     }
                     else
                     {
@@ -810,7 +810,7 @@ public class BuildFunciton : MonoBehaviour
                 break;
             case 16:
                 {
-                    UIManager.Instance().ShowUI(GAMEUI.UI_BuildTech_Panel);
+                    UIManager.Instance().ShowUI(GAMEUI.UI_BuildTech_Panel, HidenUIType.NO);
                 }
                 break;
             case 6:
