@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Issue 7: the start, from GameProxy to the main city.
@@ -24,14 +25,113 @@ public class StartTests
     [Fact]
     public void EnteringAClosedServerIsRefusedByTheLoginCode()
     {
-        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_MAIN", dir =>
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity.Replace("wait 10\n", "wait 0.2\nshow UIRoot4\nwait 10\n") +
+            "show UI Root/UI_MAIN", dir =>
         {
             string list = Path.Combine(dir, "gateway/6001.json");
             File.WriteAllText(list, File.ReadAllText(list).Replace("\"openFlag\": 1", "\"openFlag\": 0"));
         });
 
+        Assert.Equal("text=\"服务器未开启,请稍后重试！\"", GameRun.Shown(run, "UI_PopMsgUI(Clone)"));   // EntryUI: the server is not open
         Assert.DoesNotContain("C0101_UserLoginReqMessage", run.Server);
         Assert.Contains("no object UI Root/UI_MAIN", run.Player);
+    }
+
+    [Fact]
+    public void EveryAreaOfTheGatewaysListIsShownAndAServerOfTheLastIsChosen()
+    {
+        const string Server = "UI Root/UI_SERVER/UI_ServerUI/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity.Replace("SubPanelList/0", "SubPanelList/2").Replace("SubPanelArea/0", "SubPanelArea/1")
+            .Replace("click UI Root/UI_ENTRY/UI_EntryUI/EntryButton", "show " + Server + "LeftServer/PanelList/SubPanelList\nshow " + Server +
+            "MainServer\nclick UI Root/UI_ENTRY/UI_EntryUI/EntryButton") + "show UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset", dir =>
+        {
+            string list = Path.Combine(dir, "gateway/6001.json");
+            string local = "{\"serverId\": 1, \"serverName\": \"Local 1\", \"openFlag\": 1, \"ip\": \"127.0.0.1\", \"port\": $GAME_PORT}";
+            File.WriteAllText(list, File.ReadAllText(list).Replace(local, local + "]}, {\"areaName\": \"East\", \"serverList\": [" +
+                local.Replace("1, \"serverName\": \"Local 1", "2, \"serverName\": \"East 1") + "]}, {\"areaName\": \"West\", \"serverList\": [" +
+                local.Replace("1, \"serverName\": \"Local 1", "3, \"serverName\": \"West 1").Replace("\"openFlag\": 1", "\"openFlag\": 3") + ", " +
+                local.Replace("1, \"serverName\": \"Local 1", "4, \"serverName\": \"West 2")));
+        });
+
+        string areas = ShowAnswer(run, 0);
+        Assert.Contains("Name  text=\"Local\"", areas);
+        Assert.Contains("Name  text=\"East\"", areas);
+        Assert.Contains("Name  text=\"West\"", areas);
+        string servers = ShowAnswer(run, 1);                                                // the chosen area's servers
+        Assert.Contains("NameLabel  text=\"West 1\"", servers);
+        Assert.Contains("StateBg  sprite=Crowded", servers);
+        Assert.Contains("NameLabel  text=\"West 2\"", servers);
+        Assert.Contains("\"serverId\":\"4\"", run.Server);                                    // entered West 2
+        Assert.Equal("text=\"player1\"", GameRun.Shown(run, "MainUI_Name"));
+    }
+
+    [Fact]
+    public void TheCityStaysUnderTheScreensOpenedOverIt()
+    {
+        // the building list opened and closed (UIManager's stack: the city alone), then a building's level-up icon: the
+        // panel opens inside UI_CITY, which stays shown with the city scene
+        const string Signs = "UI Root/UI_CITY/UI_BUILD_PANEL/UI_BuildFunctionPanel/UI_BuildScreenUI(Clone)/Function/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "click UI Root/UI_MAIN/UI_MainUI/TopLeft/BottomOffset/MainUI_build\nwait 2\n" +
+            "click UI Root/UI_CITY/UI_BUILDING/UI_BuildingPanelUI/PanelClose/Mark\nwait 1\nclick " + Signs + "91/Icon\nwait 1\n" +
+            "show UI Root/UI_CITY\nshow City");
+
+        Assert.Contains("UI_BuildLevelUp", ShowAnswer(run, 0));
+        Assert.Contains("\n  minju\n", ShowAnswer(run, 1));
+    }
+
+    [Fact]
+    public void LoggingOutAndInWithAnotherRoleShowsThatRoleOnTheHeadBar()
+    {
+        // the second login (0101.2.json) answers with another role: level 20, its own gold and stamina
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nwait 1\n" +
+            "click UI Root/UI_CITY/UI_HEADUI/UI_HeadUI/HeadUIOffset/ExitButton\nwait 1\n" +
+            "click UI Root/UI_CITY/UI_HEADUI/UI_HeadUI/ExitPanel/ExitWindow/AffirmButton\nwait 3\n" +
+            "click UI Root/UI_LOGIN/UI_LoginUI/Platform/LoginButton\n" +
+            GameRun.ToMainCity +
+            "show UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nshow UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset", dir =>
+        {
+            string login = File.ReadAllText(Path.Combine(dir, "0101.json"));
+            File.WriteAllText(Path.Combine(dir, "0101.2.json"), login.Replace("\"roleId\": 1,", "\"roleId\": 2,")
+                .Replace("\"player1\"", "\"Sylvanas\"").Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 20}")
+                .Replace("{\"attriType\": 5, \"attriValue\": 10000}", "{\"attriType\": 5, \"attriValue\": 777}")
+                .Replace("{\"attriType\": 23, \"attriValue\": 100}", "{\"attriType\": 23, \"attriValue\": 55}"));
+        });
+
+        Assert.Contains("<- 102 ", run.Server);                                         // the logout
+        Assert.Equal(2, Regex.Matches(run.Server, "C0101_UserLoginReqMessage").Count);
+        Assert.Equal("text=\"Sylvanas\"", GameRun.Shown(run, "MainUI_Name"));
+        Assert.Equal("text=\"20\"", GameRun.Shown(run, "MainUI_Level"));
+        Assert.Contains("Label  text=\"777\"", run.Player);
+        Assert.Contains("Label  text=\"55/100\"", run.Player);                           // stamina / level 20's maximum
+        Assert.Equal(2, Regex.Matches(run.Server, "<- 1300 ").Count);     // the new role's data is asked again
+        Assert.Equal(2, Regex.Matches(run.Server, "<- 120 ").Count);
+    }
+
+    [Fact]
+    public void ARolePastTheSecondLevelReachesTheMainCityAndWinsABattle()
+    {
+        // 10001 and 10002 cleared, 10003 once with 1 star: the role's last level is 10003, whose city level the home scene holds
+        const string Campaign = "UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel";
+        const string LineUp = "UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_LOADING\n" +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_battle\nwait 3\n" +
+            "click " + Campaign + "/Center/Map/2\nwait 1\nclick " + Campaign + "/Detail/Child/Attack\nwait 3\n" +
+            "click " + LineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +
+            "click " + LineUp + "/BottomInfo/FightButton\nwait 5\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60\nshow UI Root/UI_BATTLE/UI_BattleUI/Context/Center", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace("{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}",
+                "{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}, {\"battleId\": 10002, \"star\": 3, \"curChallengeNum\": 0}, " +
+                "{\"battleId\": 10003, \"star\": 1, \"curChallengeNum\": 0}"));
+        });
+
+        Assert.Equal("", ShowAnswer(run, 0).Trim());                                     // the loading ended (not held at 90%)
+        Assert.Contains("C0350_BattleStartReqMessage {\"dareItem\":{\"battleId\":10002", run.Server);
+        Assert.Contains("C0351_BattleEndReqMessage {\"battleId\":10002,\"result\":2", run.Server);
+        Assert.DoesNotContain("BattleMsgManager.AddTip", run.Player);                    // the hits' tips are shown
+        Assert.Contains("Star  sprite=BigStar", run.Player);
     }
 
     [Fact]
@@ -97,6 +197,24 @@ public class StartTests
     }
 
     [Fact]
+    public void HintsLightTheirRedPointsOnTheMainScreen()
+    {
+        // the heartbeat brings the hint list: a main task (1), sign-in (4), a friend (22), the depot (47)
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset\nwait 61\n" +
+            "show UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nshow UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset", dir =>
+            File.WriteAllText(Path.Combine(dir, "0001.json"), "[{\"cmd\": -1}, {\"cmd\": -1000, \"type\": \"hint.C1000_HintListRespMessage\", " +
+                "\"fields\": {\"ids\": [1, 4, 22, 47]}}]"));
+
+        Assert.DoesNotContain("RedPoint", ShowAnswer(run, 0));                              // none before
+        string top = ShowAnswer(run, 1), bottom = ShowAnswer(run, 2);
+        Assert.Contains("MainUI_activity\n    RedPoint1  sprite=hongdian\n", top);
+        Assert.Contains("MainUI_Friend\n    RedPoint  sprite=hongdian\n", top);
+        Assert.Contains("MainUI_cangku\n    RedPoint  sprite=hongdian", top);
+        Assert.Contains("MainUI_arrowhead\n    RedPoint  sprite=hongdian\n", bottom);     // the task's way: arrowhead and task
+        Assert.Contains("MainUI_task\n      HeroPoint  sprite=hongdian\n", bottom);
+    }
+
+    [Fact]
     public void ARoleThatHasNotSeenItsGuideIsLedToItsPortrait()
     {
         // a level-15 role whose login reply marks guide 38 as not done (step 0)
@@ -139,7 +257,48 @@ public class StartTests
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":85}", run.Server);
         Assert.Contains("Icon  sprite=MainUI_discovery", ShowAnswer(run, 0));                  // step 86: the panel
         Assert.Equal("", ShowAnswer(run, 1).Trim());                                           // tapped away
-        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":-1}", run.Server);  // the guide is done
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":86}", run.Server);  // and the guide goes on
+    }
+
+    [Fact]
+    public void ANewRolesFirstGuideFliesAroundTheCityFromItsThirdStep()
+    {
+        // a level-2 role without the altar (1003) and no level won: guide 29 from step 0; step 2 plays the main camera's
+        // fly-around (MainUI hides the head bar behind its cover while the camera's Animator plays)
+        const string Tap = "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\n";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + string.Concat(Enumerable.Repeat(Tap, 5)) + "show UI Root/UI_MAIN/UI_MainUI", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace(";29|-1;", ";29|0;")
+                .Replace("{\"buildId\": 6, \"buildTId\": 1003, \"buildLevel\": 1, \"posX\": 30, \"posZ\": 10, \"curOutput\": 0}, ", "")
+                .Replace("{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}", "{\"battleId\": 10001, \"star\": 0, \"curChallengeNum\": 0}")
+                .Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 2}"));
+        });
+
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":0}", run.Server);
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":4}", run.Server);   // on past the fly-around's start
+        Assert.DoesNotContain("at MainUI.Update", run.Player);
+        string main = ShowAnswer(run, 0);
+        Assert.Contains("\n  Cover\n", main);                                                 // the fly-around's cover
+        Assert.DoesNotContain("TopOffset", main);                                            // the head bar hidden meanwhile
+    }
+
+    [Fact]
+    public void ALevel19RolesGuildTaskGuideLeadsToTheBuildingList()
+    {
+        // guide 39 not seen yet and no building 1001: CityUI starts it from level 16
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_GRUID\n" +
+            "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\nshow UI Root/UI_GRUID\nshow UI Root/UI_CITY/UI_BUILDING", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace(";39|-1;", ";39|0;")
+                .Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 19}"));
+        });
+
+        Assert.Equal("text=\"A guild task has come: build its hall\"", GameRun.Shown(run, "TalkSpecial"));
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":39,\"step\":-1}", run.Server);   // the guide is done
+        Assert.Equal("", ShowAnswer(run, 1).Trim());                                         // and closed
+        Assert.Contains("UI_BuildingPanelUI", ShowAnswer(run, 2));                           // the build button's list
     }
 
     [Fact]
@@ -180,6 +339,27 @@ public class StartTests
         Assert.Contains("Label  text=\"A bar of iron\"", goods);
         Assert.Contains("Number  text=\"50\"", goods);                            // its sell price
         Assert.DoesNotContain("UI_GooodsInfo", ShowAnswer(run, 4));               // tapped away
+    }
+
+    [Fact]
+    public void FeedbackIsSentOnlyWithTextAndALanguageChangeLogsOut()
+    {
+        const string Head = "UI Root/UI_CITY/UI_HEADUI/UI_HeadUI/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nwait 1\nclick " + Head + "HeadUIOffset/HeadUI_GM/Bg\nwait 1\n" +
+            "click " + Head + "GM/Choose/1\nclick " + Head + "GM/Btn\nwait 0.2\nshow UIRoot3\n" +          // nothing written yet
+            "type " + Head + "GM/Input Lost my sword\nclick " + Head + "GM/Choose/2\nclick " + Head + "GM/Btn\nwait 1\n" +
+            "show " + Head + "GM/Choose\nclick " + Head + "GM/Close\n" +
+            "click " + Head + "HeadUIOffset/HeadUI_ChangeLan/Bg\nwait 1\nclick " + Head + "ChangeLan/BorderWindow/2\nwait 1\n" +
+            "show " + Head + "ExitPanel\nclick " + Head + "ExitPanel/ExitWindow/AffirmButton\nwait 3");
+
+        Assert.Contains("content  text=\"内容不能为空\"", ShowAnswer(run, 0));                   // HeadUI: the feedback is empty
+        Assert.Equal(1, Regex.Matches(run.Server, "C0112_KeFuHelpReqMessage").Count);
+        Assert.Contains("C0112_KeFuHelpReqMessage {\"info\":\"Lost my sword\",\"type\":2}", run.Server);
+        Assert.Contains("\n  2\n    Press\n", ShowAnswer(run, 1));                               // the chosen kind
+        Assert.DoesNotContain("\n  1\n    Press\n", ShowAnswer(run, 1));
+        Assert.Contains("AffirmLabel  text=\"切换语言将使你离开游戏", ShowAnswer(run, 2));
+        Assert.Contains("<- 102 ", run.Server);                                              // left to come back in German
     }
 
     [Fact]
