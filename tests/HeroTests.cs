@@ -432,6 +432,7 @@ public class HeroTests
         Assert.Contains("Name  text=\"Old Bridge\"", run.Player);
         Assert.Contains("C1601_WorldTreeBattleStartReqMessage {\"treeId\":1,\"dareItem\":{\"battleId\":10001,\"heroIds\":[0,0,0,1,0,0]", run.Server);
         Assert.Contains("C1602_WorldTreeBattleEndReqMessage {\"battleId\":10001,\"result\":2,", run.Server);
+        Assert.DoesNotContain("at BattleUI.Update", run.Player);                      // the battle's flags as BattleUI reads them
         Assert.Equal("text=\"+15\"", GameRun.Shown(run, "ExpValue"));             // the 1602 reply
         Assert.Equal("text=\"exp+ 30\"", GameRun.Shown(run, "ExpTxt"));
         Assert.Contains("Icon  sprite=7100", run.Player);                               // the 1601 reply's goods
