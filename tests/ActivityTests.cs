@@ -286,6 +286,33 @@ public class ActivityTests
     }
 
     [Fact]
+    public void TheSignTotalRewardBeforeEnoughDaysAndABoughtGrowthFundsBuyButtonRefuseClicks()
+    {
+        string sign = Page + "UI_ActiveSignUI/SignWindow/SignPackage";
+        string fund = Page + "UI_ActiveGrowFund/PanelPage/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuActivities + "show " + sign + "\nclick " + sign + "/GetReward\nwait 1\n" +
+            "click UI Root/UI_ACTIVITY/UI_ActivityUI/ActivityWindow/ActivityList/Panel/6\nwait 1\nclick " + fund + "SwitchButton\nwait 1\nshow " + fund + "MyBuyPanel\n" +
+            "click " + fund + "MyBuyPanel/MyBuyButton\nwait 1\nshow " + fund, dir =>
+            {
+                Replies("growthfund")(dir);                                                      // signed 3 days of 5; the fund bought
+                string sign120 = Path.Combine(dir, "0120.json"), fund1301 = Path.Combine(dir, "1301.json");
+                File.WriteAllText(sign120, File.ReadAllText(sign120).Replace("\"days\": 5", "\"days\": 3").Replace("\"totalDays\": 5", "\"totalDays\": 3"));
+                File.WriteAllText(fund1301, File.ReadAllText(fund1301).Replace("\"buyState\": 0", "\"buyState\": 1"));
+            });
+
+        string total = Block(run, sign);
+        Assert.Contains("CondLable  text=\"3/5\"", total);                                // total_award's first step: 5 days
+        Assert.Contains("GetReward  sprite=button_hui", total);
+        Assert.Contains("refused (its collider is disabled): " + sign + "/GetReward", run.Player);
+        Assert.DoesNotContain("<- 122 ", run.Server);
+        Assert.Contains("Bg  sprite=GrowFund_HasBuy", Block(run, fund + "MyBuyPanel"));    // the welfare tab's buy button, bought
+        string after = Block(run, fund);
+        Assert.Contains("refused (its collider is disabled): " + fund + "MyBuyPanel/MyBuyButton", run.Player);
+        Assert.Contains("WelfatePackage", after);                                            // still the welfare tab
+        Assert.DoesNotContain("FundPackage", after);
+    }
+
+    [Fact]
     public void FlashSaleSendsTooFewDiamondsToThePromptAndBuysWithEnough()
     {
         string page = Page + "UI_ActiveLimitTimePromotion/PanelPage/SubPanelPage/PromotionPackage/";
@@ -359,24 +386,32 @@ public class ActivityTests
     }
 
     [Fact]
-    public void SevenDayTargetsShowTheDaysAndClaimAReachedTarget()
+    public void SevenDayTargetsShowTheDaysClaimATargetOfEachOpenDayAndRefuseALockedDay()
     {
         string window = "UI Root/UI_SERVENTARGET/UI_ActivityServenTarget/ActivityWindow/";
         string page = window + "ActivityPage/UI_ActiveTargetPage/PanelPage/";
+        string day = "click " + window + "ActivityList/Panel/UI_ActivityListButton(Clone)#";
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop + "show " + window + "ActivityList\nshow " + page + "PageTab\n" +
-            "show " + page + "SubPanelPage/Package\nclick " + page + "SubPanelPage/Package/0/GetReward\nwait 1\nshow " + Gained,
-            Replies("sevenday"));                                                          // the bar's only button
+            "show " + page + "SubPanelPage/Package\nclick " + page + "SubPanelPage/Package/0/GetReward\nwait 1\nshow " + Gained + "\n" +
+            "click UI Root/UI_GainRewards/UI_GainRewards/Window/Small/OK\nwait 1\n" +
+            day + "3\nwait 1\nclick " + page + "SubPanelPage/Package/0/GetReward\nwait 1\n" +
+            day + "2\nwait 1\nshow " + page + "SubPanelPage/Package", Replies("sevenday"));   // the bar's only button
 
         Assert.Contains("C1453_MenuFuncReqMessage {\"menuId\":112}", run.Server);
         string days = Block(run, window + "ActivityList");
         Assert.Contains("Name  text=\"Day 1\"", days);                                   // the 1328 reply's days
-        Assert.Contains("LockBG", days);                                                  // day 2 not open yet
+        Assert.Contains("Name  text=\"Day 2\"\n      Date  text=\"\"\n      LockBG", days);   // day 2 not open yet
         Assert.Contains("Tab  text=\"Battles\"", Block(run, page + "PageTab"));
         string targets = Block(run, page + "SubPanelPage/Package");
         Assert.Contains("CondLable  text=\"Lord level 10(10/10)\"", targets);
         Assert.Contains("CondLable  text=\"Lord level 15([ff0000]10[-]/15)\"", targets);
         Assert.Contains("C1329_TargetRewardReqMessage {\"activeId\":112,\"targetId\":1,\"condIndex\":1}", run.Server);
         Assert.Contains("Count  text=\"1k\"", Block(run, Gained));
+        string third = Block(run, page + "SubPanelPage/Package", true);                     // day 3 chosen; day 2's click refused
+        Assert.Contains("CondLable  text=\"Win 3 battles(3/3)\"", third);
+        Assert.DoesNotContain("Lord level", third);
+        Assert.Contains("C1329_TargetRewardReqMessage {\"activeId\":112,\"targetId\":3,\"condIndex\":1}", run.Server);
+        Assert.Contains("refused (its collider is disabled): " + window + "ActivityList/Panel/UI_ActivityListButton(Clone)#2", run.Player);
     }
 
     [Fact]
@@ -406,27 +441,31 @@ public class ActivityTests
     }
 
     [Fact]
-    public void GoldenMinerIsReachedFromAGoodsSourcePlaysARoundAndReportsIt()
+    public void GoldenMinerIsReachedFromAGoodsSourceCatchesGoldAndReportsTheRound()
     {
         string miner = "UI Root/UI_GoldenMinerGame/GoldenMinerGame/";
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(5) +
             "click " + Page + "UI_ActiveCollectPropExchange/PanelPage/Goods/GoodsBg0\nwait 1\nshow UI Root/UI_Source\n" +   // where gold nuggets come from
             "click UI Root/UI_Source/UI_Source/Content/ScrollView/Grid/0\nwait 1\nshow " + miner + "StartObj\n" +
-            "click " + miner + "StartObj/StartButton\nwait 5\nshow " + miner + "Game/Time\n" +
-            "wait 55.5\nshow " + miner + "Game\nwait 3\nshow " + miner + "StartObj", Replies("goldminer"));
+            "click " + miner + "StartObj/StartButton\nwait 1.27\ntap 100 100\nwait 1\nshow " + miner + "Game/Rope\n" +   // 1.27 s in, the swinging rope hangs straight down
+            "tap 100 100\nwait 12\nshow " + miner + "Game\nwait 46.5\nshow " + miner + "Game\nwait 3\nshow " + Gained, Replies("goldminer"));
 
         string source = Block(run, "UI Root/UI_Source");
         Assert.Contains("Name  text=\"Gold Nugget\"", source);                         // goods_material's source text
         Assert.Contains("BulidingName  text=\"Gold Mine\"", source);
         Assert.Contains("http <- 931 ", run.Server);                                      // the mine's panel opens the game
         Assert.Contains("StartButton", Block(run, miner + "StartObj"));
-        Assert.Contains("Time  text=\"54s\"", Block(run, miner + "Game/Time"));          // a round's 60 s running down
-        string over = Block(run, miner + "Game");
+        Assert.Contains("Hook  sprite=hook_close\n      BigHj", Block(run, miner + "Game/Rope"));   // the tap dropped the hook onto the gold
+        string caught = Block(run, miner + "Game");
+        Assert.Contains("ShowGold  text=\"500\"", caught);                              // big gold: prop_config's 500
+        Assert.Contains("Time  text=\"45s\"", caught);                                  // a round's 60 s running down
+        Assert.DoesNotContain("BigHj", caught);
+        string over = Block(run, miner + "Game", true);
         Assert.Contains("TimeEndDesc  text=\"Time is up\"", over);
         Assert.Contains("Time  text=\"0s\"", over);
-        Assert.Contains("C0932_GoldenMinerOverReqMessage {\"propList\":[]}", run.Server);   // nothing caught: no hook drop here
-        Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(run.Server, "http <- 931 ").Count);   // 932 answered: panel again
-        Assert.Contains("StartButton", Block(run, miner + "StartObj", true));             // ready for the next round
+        Assert.Contains("C0932_GoldenMinerOverReqMessage {\"propList\":[{\"id\":1,\"num\":1,\"limit\":0}]}", run.Server);   // one caught
+        Assert.Contains("Count  text=\"500\"", Block(run, Gained));                    // 932 answered: the round's gold
+        Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(run.Server, "http <- 931 ").Count);   // and the panel again
     }
 
     [Fact]
@@ -470,5 +509,60 @@ public class ActivityTests
         Assert.Contains("Num  text=\"数量：10\"", prompt);
         Assert.Contains("BulidingName  text=\"Gold Mine\"", prompt);
         Assert.DoesNotContain("<- 203 ", run.Server);
+    }
+
+    [Fact]
+    public void DiamondsRollInOpensFromTheBarRollsOnceAfterReopeningAndShowsTheWin()
+    {
+        string zsggl = "UI Root/UI_ZSGGL/UI_ZSGGL/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop + "show UI Root/UI_ZSGGL\n" +    // the bar's only button
+            "click " + zsggl + "CloseButton\nwait 1\n" + MenuShop + "click " + zsggl + "PlayButton\nwait 4\nshow " + zsggl + "SlotMachine\nshow " + Gained, Replies("zsggl"));
+
+        Assert.Contains("C1453_MenuFuncReqMessage {\"menuId\":114}", run.Server);
+        string panel = Block(run, "UI Root/UI_ZSGGL");
+        Assert.Contains("Num  text=\"100\"", panel);                                    // diamonds held, and the 1340 reply's price
+        Assert.Contains("Num  text=\"[FFFFFF]50\"", panel);
+        Assert.Contains("Value  text=\"99999\"", panel);
+        Assert.Contains("1  text=\"Bob\"\n          Num  text=\"1200\"", panel);       // the latest winners
+        Assert.Contains("Label  text=\"钻石滚滚来\"", panel);
+        Assert.Contains("C1341_GoodLuckJoinReqMessage {\"activeId\":114}", run.Server);
+        Assert.Equal(4, System.Text.RegularExpressions.Regex.Matches(run.Server, "<- 1453 ").Count);   // two opens, one roll's two
+        string reels = Block(run, zsggl + "SlotMachine");
+        Assert.Contains("Column0\n    0  sprite=1", reels);                                // the reels stop on 12345 (1341)
+        Assert.Contains("Column4\n    0  sprite=5", reels);
+        Assert.Contains("Count  text=\"12.3k\"", Block(run, Gained));
+    }
+
+    [Fact]
+    public void RushBuyOpensFromTheBarBetsOnASlotRefusesPastItsLimitAndExchangesPoints()
+    {
+        string rush = "UI Root/UI_QuanMinQiangGou/UI_QuanMinQiangGou/";
+        string shop = rush + "ShopPanel/Scroll View/Grid/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop + "show " + rush + "\n" +    // the bar's only button
+            "click " + rush + "Goods/Button\nwait 1\nclick " + rush + "TouZhuPanel/ButtonMax\nwait 0.5\nshow " + rush + "TouZhuPanel\n" +
+            "click " + rush + "TouZhuPanel/Button\nwait 1\nshow " + rush + "Goods\n" +
+            "click " + rush + "Goods/Button\nwait 1\nshow UIRoot4\n" +                             // 5 of 5 bets placed
+            "click " + rush + "Scroll View2/Table/Item(Clone)/Sprite\nwait 1\nshow " + rush + "Goods\n" +
+            "click " + rush + "ButtonShop\nwait 1\nclick " + shop + "0(Clone)/Button\nwait 1\n" +   // exchanged to its limit
+            "click " + shop + "0/Button\nwait 1\nshow " + shop + "0\nshow " + rush + "JiFen", Replies("rushbuy"));
+
+        Assert.Contains("C1453_MenuFuncReqMessage {\"menuId\":115}", run.Server);
+        Assert.Contains("C1432_RushDetailReqMessage {\"activeId\":115,\"batchId\":2}", run.Server);   // the 1431 reply's batch
+        string panel = Block(run, rush);
+        Assert.Contains("1\n        Select\n        Name  text=\"Tuesday\"", panel);
+        Assert.Contains("Type  text=\"[00FF00]正在进行\"", panel);                         // the 1432 reply's slots: on now, to come
+        Assert.Contains("Type  text=\"[FF0000]即将开始...\"", panel);
+        Assert.Contains("Count  text=\"2/[40E0D0]5\"", panel);
+        Assert.Contains("Icon  sprite=2001", panel);
+        Assert.Contains("Input  input=\"3\"", Block(run, rush + "TouZhuPanel"));             // the most left to bet
+        Assert.Contains("C1433_RushBetReqMessage {\"activeId\":115,\"batchId\":2,\"groupId\":1,\"bet\":3}", run.Server);
+        Assert.Contains("Count  text=\"5/[40E0D0]5\"", Block(run, rush + "Goods"));
+        Assert.Contains("text=\"投注已达上限\"", Block(run, "UIRoot4"));                   // the code's own refusal
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(run.Server, "<- 1433 "));
+        Assert.Contains("Icon  sprite=3001", Block(run, rush + "Goods", true));               // the second slot's goods
+        Assert.DoesNotContain("\"exchangeId\":2", run.Server);
+        Assert.Contains("C1435_RushExchangeReqMessage {\"activeId\":115,\"exchangeId\":1}", run.Server);
+        Assert.Contains("Count  text=\"兑换次数:1/2\"", Block(run, shop + "0"));
+        Assert.Contains("JiFen  text=\"30\"", Block(run, rush + "JiFen"));
     }
 }
