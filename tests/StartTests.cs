@@ -397,4 +397,60 @@ public class StartTests
         Assert.Contains("C1150_GiftCodeVerificationReqMessage {\"codeNumber\":\"WELCOME2026\"}", run.Server);
         Assert.Contains("Contents  text=\"Gift received: 100 diamonds\"", ShowAnswer(run, 2));   // the answer's text
     }
+
+    // Guides of issue 19 (Guide_config): a role whose login reply marks the guide not done (step 0) at the given level
+    const string GuideTap = "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\n";
+
+    static void GuideRole(string dir, int guide, int level)
+    {
+        string login = Path.Combine(dir, "0101.json");
+        File.WriteAllText(login, File.ReadAllText(login).Replace(";" + guide + "|-1;", ";" + guide + "|0;")
+            .Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": " + level + "}"));
+    }
+
+    [Fact]
+    public void ALevel22RolesDiscoveryGuideLeadsToItsButton()
+    {
+        // the one-step guides CityUI starts by level (26 here): the button of the new thing, then the guide is done
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_GRUID\n" + GuideTap + "wait 1\nshow UI Root/UI_GRUID",
+            dir => GuideRole(dir, 26, 22));
+
+        Assert.Equal("text=\"New lands wait to be discovered: tap Discovery\"", GameRun.Shown(run, "TalkSpecial"));
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":26,\"step\":-1}", run.Server);   // the guide is done
+        Assert.Equal("", ShowAnswer(run, 1).Trim());                                          // and closed
+        Assert.DoesNotContain("KeyNotFoundException", run.Player);
+    }
+
+    [Fact]
+    public void ALevel20RolesCanteenGuideGoesThroughItsMenuAndFoodScreenToItsSign()
+    {
+        // guide 20: four pictures, the canteen tapped (its menu), Supply (step 4: the food screen), two pictures, the food
+        // screen closed, the canteen's sign (step 8: the food screen again); a tap beside the target at step 4 is refused
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + string.Concat(Enumerable.Repeat(GuideTap, 4)) +
+            "tap City/shitang\nwait 1\nclick UI Root/UI_GRUID/UI_Guide/Mark\nwait 1\nshow UI Root/UI_GRUID\n" + GuideTap +
+            "show UI Root/UI_CITY/UI_BUILDING_FOOD_PANEL\n" + string.Concat(Enumerable.Repeat(GuideTap, 3)) + "show UI Root/UI_CITY/UI_BUILDING_FOOD_PANEL\n" +
+            GuideTap + "show UI Root/UI_GRUID\nshow UI Root/UI_CITY/UI_BUILDING_FOOD_PANEL", dir => GuideRole(dir, 20, 20));
+
+        Assert.Contains("TalkSpecial  text=\"Tap Supply\"", ShowAnswer(run, 0));                  // the mistake: still at step 4
+        Assert.Contains("UI_BuildFood", ShowAnswer(run, 1));                                    // Supply opened the food screen
+        Assert.Equal("", ShowAnswer(run, 2).Trim());                                             // closed at step 7
+        Assert.Equal("", ShowAnswer(run, 3).Trim());                                             // the guide is over
+        Assert.Contains("UI_BuildFood", ShowAnswer(run, 4));                                    // the sign opened it again
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":20,\"step\":-1}", run.Server);
+    }
+
+    [Fact]
+    public void ALevel26RolesAcademyGuideOpensTheTechScreenFromItsSign()
+    {
+        // guide 19: two pictures, the academy's sign (step 2), four pictures, the tech screen closed (step 7)
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + string.Concat(Enumerable.Repeat(GuideTap, 7)) +
+            "show UI Root/UI_GRUID\nshow UI Root/UI_CITY/UI_BuildTech_Panel\n" + GuideTap + "show UI Root/UI_GRUID\nshow UI Root/UI_CITY/UI_BuildTech_Panel",
+            dir => GuideRole(dir, 19, 26));
+
+        Assert.Contains("TalkSpecial  text=\"Close the academy\"", ShowAnswer(run, 0));
+        Assert.Contains("UI_BuildTech", ShowAnswer(run, 1));                                    // the sign opened the tech screen
+        Assert.Equal("", ShowAnswer(run, 2).Trim());                                             // the guide is over
+        Assert.Equal("", ShowAnswer(run, 3).Trim());                                             // and the screen closed
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":19,\"step\":-1}", run.Server);
+    }
 }
