@@ -409,13 +409,13 @@ public class StartTests
     }
 
     [Fact]
-    public void ALevel22RolesDiscoveryGuideLeadsToItsButton()
+    public void ALevel22RolesCampaignGuideLeadsToItsButton()
     {
         // the one-step guides CityUI starts by level (26 here): the button of the new thing, then the guide is done
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_GRUID\n" + GuideTap + "wait 1\nshow UI Root/UI_GRUID",
             dir => GuideRole(dir, 26, 22));
 
-        Assert.Equal("text=\"New lands wait to be discovered: tap Discovery\"", GameRun.Shown(run, "TalkSpecial"));
+        Assert.Equal("text=\"New campaign levels wait: tap Battle\"", GameRun.Shown(run, "TalkSpecial"));
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":26,\"step\":-1}", run.Server);   // the guide is done
         Assert.Equal("", ShowAnswer(run, 1).Trim());                                          // and closed
         Assert.DoesNotContain("KeyNotFoundException", run.Player);
@@ -452,5 +452,19 @@ public class StartTests
         Assert.Equal("", ShowAnswer(run, 2).Trim());                                             // the guide is over
         Assert.Equal("", ShowAnswer(run, 3).Trim());                                             // and the screen closed
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":19,\"step\":-1}", run.Server);
+    }
+
+    [Fact]
+    public void ALevel30RolesCampaignGuideIsPassedOnByTheOpeningCampaign()
+    {
+        // guide 23: a picture, the Battle button (step 1), a step the opening level map passes (LevelUI, step 2), pictures
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + GuideTap + "show UI Root/UI_GRUID\n" + GuideTap + "wait 2\n" +
+            string.Concat(Enumerable.Repeat(GuideTap, 4)) + "show UI Root/UI_GRUID\nshow UI Root/UI_LEVEL", dir => GuideRole(dir, 23, 30));
+
+        Assert.Contains("TalkSpecial  text=\"Tap Battle\"", ShowAnswer(run, 0));
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":23,\"step\":2}", run.Server);   // passed by LevelUI
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":23,\"step\":-1}", run.Server);
+        Assert.Equal("", ShowAnswer(run, 1).Trim());                                             // the guide is over
+        Assert.Contains("UI_CampaignUI(Clone)", ShowAnswer(run, 2));                            // over the campaign
     }
 }
