@@ -454,17 +454,20 @@ public class StartTests
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":19,\"step\":-1}", run.Server);
     }
 
-    [Fact]
-    public void ALevel30RolesCampaignGuideIsPassedOnByTheOpeningCampaign()
+    [Theory]
+    [InlineData(23, 30, "Battle", "UI_CampaignUI(Clone)")]
+    [InlineData(28, 14, "Discovery", "MapTipContainer")]
+    public void ALevelGuideIsPassedOnByTheOpeningMap(int guide, int level, string button, string map)
     {
-        // guide 23: a picture, the Battle button (step 1), a step the opening level map passes (LevelUI, step 2), pictures
+        // guides 23 (the campaign) and 28 (the air ship, the world map): a picture, the button (step 1), a step the
+        // opening level map passes (LevelUI, step 2), pictures
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + GuideTap + "show UI Root/UI_GRUID\n" + GuideTap + "wait 2\n" +
-            string.Concat(Enumerable.Repeat(GuideTap, 4)) + "show UI Root/UI_GRUID\nshow UI Root/UI_LEVEL", dir => GuideRole(dir, 23, 30));
+            string.Concat(Enumerable.Repeat(GuideTap, 4)) + "show UI Root/UI_GRUID\nshow UI Root/UI_LEVEL", dir => GuideRole(dir, guide, level));
 
-        Assert.Contains("TalkSpecial  text=\"Tap Battle\"", ShowAnswer(run, 0));
-        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":23,\"step\":2}", run.Server);   // passed by LevelUI
-        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":23,\"step\":-1}", run.Server);
+        Assert.Contains("TalkSpecial  text=\"Tap " + button + "\"", ShowAnswer(run, 0));
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":" + guide + ",\"step\":2}", run.Server);   // passed by LevelUI
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":" + guide + ",\"step\":-1}", run.Server);
         Assert.Equal("", ShowAnswer(run, 1).Trim());                                             // the guide is over
-        Assert.Contains("UI_CampaignUI(Clone)", ShowAnswer(run, 2));                            // over the campaign
+        Assert.Contains(map, ShowAnswer(run, 2));                                                // over the map
     }
 }
