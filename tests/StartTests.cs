@@ -470,4 +470,29 @@ public class StartTests
         Assert.Equal("", ShowAnswer(run, 1).Trim());                                             // the guide is over
         Assert.Contains(map, ShowAnswer(run, 2));                                                // over the map
     }
+
+    [Fact]
+    public void ANewGuildsGuideLeadsBackToItsHallsSign()
+    {
+        // guide 22, started by a guild made (SociatyUIData): three pictures, then the guild hall's sign (step 3: its
+        // BuildFunciton) opens the guild screen again
+        const string Create = "UI Root/UI_SOCIATY/UI_SociatyUI/NotHaveSociaty/CreateSociaty/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_CITY/UI_BUILD_PANEL/UI_BuildFunctionPanel/UI_BuildScreenUI(Clone)/Function/10/Icon\nwait 2\n" +
+            "click UI Root/UI_SOCIATY/UI_SociatyUI/NotHaveSociaty/FindSociaty/ButtonCreate/ButtonBG\nwait 1\ntype " + Create +
+            "NameInput Lions\nclick " + Create + "ButtonCreate/ButtonBG\nwait 2\n" + string.Concat(Enumerable.Repeat(GuideTap, 3)) +
+            "show UI Root/UI_GRUID\n" + GuideTap + "show UI Root/UI_GRUID\nshow UI Root/UI_SOCIATY", dir =>
+        {
+            GuideRole(dir, 22, 10);
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace("\"buildInfoList\": [", "\"buildInfoList\": [{\"buildId\": 9, " +
+                "\"buildTId\": 1013, \"buildLevel\": 1, \"posX\": 10, \"posZ\": 40, \"curOutput\": 0}, "));
+        });
+
+        Assert.Contains("C0904_GuildCreateReqMessage", run.Server);
+        Assert.Contains("TalkSpecial  text=\"Tap the guild hall's sign\"", ShowAnswer(run, 0));
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":22,\"step\":-1}", run.Server);
+        Assert.Equal("", ShowAnswer(run, 1).Trim());                                             // the guide is over
+        Assert.Contains("UI_SociatyUI", ShowAnswer(run, 2));                                    // the sign opened the guild
+    }
 }
