@@ -161,6 +161,7 @@ public class LoadingUIData : Flagable
 			break;
 		case LOADING_TYPE.GUIDE_FIGHT:
 			UIManager.Instance().ShowUI(GAMEUI.UI_LOADING);
+			UIManager.Instance().LoadFirstPic();
 			SetFlag(8);
 			m_MaxLoadingSteps = 7;
 			m_LoadingStep = 0;
