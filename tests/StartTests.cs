@@ -264,9 +264,10 @@ public class StartTests
     public void ANewRolesFirstGuideFliesAroundTheCityFromItsThirdStep()
     {
         // a level-2 role without the altar (1003) and no level won: guide 29 from step 0; step 2 plays the main camera's
-        // fly-around (MainUI hides the head bar behind its cover while the camera's Animator plays)
+        // fly-around (MainUI hides the head bar behind its cover while the camera's Animator plays, then shows it again)
         const string Tap = "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\n";
-        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + string.Concat(Enumerable.Repeat(Tap, 5)) + "show UI Root/UI_MAIN/UI_MainUI", dir =>
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + string.Concat(Enumerable.Repeat(Tap, 5)) + "show UI Root/UI_MAIN/UI_MainUI\n" +
+            "wait 5\nshow UI Root/UI_MAIN/UI_MainUI", dir =>
         {
             string login = Path.Combine(dir, "0101.json");
             File.WriteAllText(login, File.ReadAllText(login).Replace(";29|-1;", ";29|0;")
@@ -281,6 +282,9 @@ public class StartTests
         string main = ShowAnswer(run, 0);
         Assert.Contains("\n  Cover\n", main);                                                 // the fly-around's cover
         Assert.DoesNotContain("TopOffset", main);                                            // the head bar hidden meanwhile
+        main = ShowAnswer(run, 1);                                                           // the camera's state played to its end
+        Assert.DoesNotContain("\n  Cover\n", main);
+        Assert.Contains("MainUI_Level  text=\"2\"", main);                                    // the head bar back
     }
 
     [Fact]

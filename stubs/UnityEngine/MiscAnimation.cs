@@ -1,5 +1,5 @@
-// Stand-in for Unity's legacy Animation, Animator and their states: they keep what is set on them and animate nothing.
-// No clip has any length, so a played animation is over at once.
+// Stand-in for Unity's legacy Animation, Animator and their states: they keep what is set on them; the legacy Animation animates nothing.
+// No clip has any length, so a played animation is over at once; an Animator's played state lasts a few seconds.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -59,10 +59,20 @@ namespace UnityEngine
         public float normalizedTime;
     }
 
+    // A played state runs on with the game's time: its normalizedTime goes from 0 to 1 over StateLength seconds (no
+    // clip is shipped to give its length) and stays at 1; before any Play it is 0.
     public class Animator : Behaviour
     {
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
-        public void Play(int stateNameHash) { }
-        public void Update(float deltaTime) { }
+        const float StateLength = 3f;
+        float m_PlayedAt = -1f;
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            AnimatorStateInfo info = new AnimatorStateInfo();
+            if (m_PlayedAt >= 0f) info.normalizedTime = Mathf.Clamp01((Time.time - m_PlayedAt) / StateLength);
+            return info;
+        }
+        public void Play(int stateNameHash) { m_PlayedAt = Time.time; }
+        public void Update(float deltaTime) { if (m_PlayedAt >= 0f) m_PlayedAt -= deltaTime; }
     }
 }
