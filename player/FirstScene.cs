@@ -64,7 +64,9 @@ static class FirstScene
         root.layer = layer;
         root.AddComponent<UIRoot>();
         GameObject camera = Child(root, "Camera");
-        camera.AddComponent<Camera>().orthographic = true;
+        Camera view = camera.AddComponent<Camera>();
+        view.orthographic = true;
+        view.orthographicSize = 1f;
         camera.AddComponent<UICamera>();
         return root;
     }

@@ -6,6 +6,7 @@
 //                          (pixels, origin bottom-left), is touched: a one-finger touch and mouse button 0 at its
 //                          screen point through Camera.main, down in one frame and up in the next
 //   drag FROM -> TO        FROM and TO each a PATH or X Y: touch down at FROM, moved over a few frames, up at TO
+//                          (a widget at FROM, under a UI root, is the one pressed, as a tap on it would press it)
 // A click or tap on an object whose colliders are all disabled is refused (the game refuses clicks so).
 //   dotnet run --project player
 // The gateway's address comes from Resources/Settings/platform.txt (127.0.0.1:8080), or GAME_GATEWAY_URL;
@@ -53,7 +54,12 @@ static class Program
                     string[] ends = arg.Split(new[] { "->" }, StringSplitOptions.None);
                     Vector2 from, to;
                     if (ends.Length != 2) Console.WriteLine("drag FROM -> TO");
-                    else if (ScreenPoint(ends[0].Trim(), out from) && ScreenPoint(ends[1].Trim(), out to)) Touch(from, to, 5);
+                    else if (ScreenPoint(ends[0].Trim(), out from) && ScreenPoint(ends[1].Trim(), out to))
+                    {
+                        GameObject start = IsPoint(ends[0].Trim()) ? null : Host.Find(ends[0].Trim());
+                        if (start != null && NGUITools.FindInParents<UIRoot>(start) != null) UICamera.hostPressTarget = start;
+                        Touch(from, to, 5);
+                    }
                     Run(Frame);
                     break;
                 case "type":

@@ -72,8 +72,14 @@ public class UICamera : MonoBehaviour
     static float sFrameTime = -1f;
     static GameObject sPressed;
     static Vector2 sPressPosition;
+    static bool sDraggedOut;
 
-    // The fed touch, once a frame: Began presses the widget under it, Moved drags it, Ended releases it and clicks it
+    // A drag that the host starts on a widget it names (a small widget has no place on the screen here): the touch that
+    // begins next presses that widget, as a finger put down on it would.
+    public static GameObject hostPressTarget;
+
+    // The fed touch, once a frame: Began presses the widget under it, Moved drags it (and, the first time the finger
+    // is outside the pressed widget's collider, tells it the drag went out: OnDragOut), Ended releases it and clicks it
     // when the finger has not moved far.
     void Update()
     {
@@ -86,12 +92,22 @@ public class UICamera : MonoBehaviour
         if (touch.phase == TouchPhase.Began)
         {
             sPressPosition = touch.position;
-            sPressed = Raycast(touch.position) ? hoveredObject : null;
+            sDraggedOut = false;
+            if (hostPressTarget != null) hoveredObject = hostPressTarget;
+            sPressed = hostPressTarget != null || Raycast(touch.position) ? hoveredObject : null;
+            hostPressTarget = null;
             if (sPressed != null) sPressed.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
         }
         else if (sPressed == null) return;
         else if (touch.phase == TouchPhase.Moved)
-            sPressed.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
+        {
+            if (!sDraggedOut && Outside(sPressed, touch.position))
+            {
+                sDraggedOut = true;
+                sPressed.SendMessage("OnDragOut", sPressed, SendMessageOptions.DontRequireReceiver);
+            }
+            if (sPressed != null) sPressed.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
+        }
         else
         {
             GameObject go = sPressed;
@@ -100,6 +116,19 @@ public class UICamera : MonoBehaviour
             if (touch.phase == TouchPhase.Ended && (touch.position - sPressPosition).magnitude < 40f && go != null && go.activeInHierarchy)
                 go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
         }
+    }
+
+    // Whether a screen point lies outside the box of the object's collider (in the object's own space); an object
+    // without a box collider has no extent.
+    static bool Outside(GameObject go, Vector2 point)
+    {
+        BoxCollider2D box2 = go.GetComponent<BoxCollider2D>();
+        BoxCollider box = go.GetComponent<BoxCollider>();
+        if (currentCamera == null || (box2 == null && box == null)) return true;
+        Vector3 p = go.transform.InverseTransformPoint(currentCamera.ScreenToWorldPoint(new Vector3(point.x, point.y, 0f)));
+        Vector3 c = box2 != null ? (Vector3)box2.center : box.center;
+        Vector3 size = box2 != null ? (Vector3)box2.size : box.size;
+        return Mathf.Abs(p.x - c.x) > size.x / 2f || Mathf.Abs(p.y - c.y) > size.y / 2f;
     }
 
     // What a finger tap on `go` does: the touch is placed on it, then it gets OnPress(true), OnPress(false)

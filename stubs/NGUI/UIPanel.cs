@@ -61,11 +61,18 @@ public class UIDrawCall : MonoBehaviour
     }
 }
 
-// Stand-in for NGUI's UIRoot: the top of the UI; keeps the virtual screen size it scales to.
+// Stand-in for NGUI's UIRoot: the top of the UI; keeps the virtual screen size it scales to, and scales its object so
+// that one unit under it is one pixel of that screen as its camera (orthographic, of size 1) shows it.
 public class UIRoot : MonoBehaviour
 {
     public int manualWidth = 1280;
     public int manualHeight = 720;
+
+    void Awake()
+    {
+        float s = 2f / activeHeight;
+        transform.localScale = new Vector3(s, s, s);
+    }
 
     public int activeHeight
     {
