@@ -401,4 +401,32 @@ public class StartTests
         Assert.Contains("C1150_GiftCodeVerificationReqMessage {\"codeNumber\":\"WELCOME2026\"}", run.Server);
         Assert.Contains("Contents  text=\"Gift received: 100 diamonds\"", ShowAnswer(run, 2));   // the answer's text
     }
+
+    [Fact]
+    public void ANewLevel1RoleSeesTheFirstPicturesFightsTheFirstBattleAndReachesTheCityWithItsGuideGoingOn()
+    {
+        // a level-1 role on a new device, its first guide (29) not begun: the first login's loading (GUIDE_FIGHT) ends in
+        // the pictures, then battle 9999 (BattleManager's six heroes and six enemies), whose second move, the Mage's, is
+        // the player's: its skill dragged up under the drag guide (40); won, its city button leads to the city and guide 29
+        const string Guide = "UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UIRoot3\nwait 20\n" +
+            "show UI Root/UI_BATTLE/UI_BattleUI/Context/TopLeft/FightQueue2/Now\ndrag " + Guide + " -> 640 600\nwait 45\n" +
+            "show UI Root/UI_BATTLE/UI_BattleUI\nclick UI Root/UI_BATTLE/UI_BattleUI/GetCity\nwait 10\n" +
+            "click " + Guide + "\nwait 1\nshow UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace(";29|-1;", ";29|0;")
+                .Replace("{\"buildId\": 6, \"buildTId\": 1003, \"buildLevel\": 1, \"posX\": 30, \"posZ\": 10, \"curOutput\": 0}, ", "")
+                .Replace("{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}", "{\"battleId\": 10001, \"star\": 0, \"curChallengeNum\": 0}")
+                .Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 1}"));
+        });
+
+        Assert.DoesNotContain("Exception", run.Player);
+        Assert.Contains("UI_Pic(Clone)\n    Panel\n", ShowAnswer(run, 0));                       // the first pictures
+        Assert.Contains("Icon  sprite=40", ShowAnswer(run, 1));                                 // the Mage's move
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":40,\"step\":-1}", run.Server);  // its skill dragged
+        Assert.Contains("\n  GetCity\n", ShowAnswer(run, 2));                                   // the battle won
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":0}", run.Server);   // the city's guide
+        Assert.Contains("MainUI_Level  text=\"1\"", ShowAnswer(run, 3));
+    }
 }
