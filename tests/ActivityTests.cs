@@ -565,4 +565,71 @@ public class ActivityTests
         Assert.Contains("Count  text=\"兑换次数:1/2\"", Block(run, shop + "0"));
         Assert.Contains("JiFen  text=\"30\"", Block(run, rush + "JiFen"));
     }
+
+    // Issue 22b: a target's "go" button (state 2) goes where its forwardItem says (GoToDataManager.SwitchUI); the map gotos
+    // open the world map with MapSystem's function of that screen (FunctionType). The activity page's target 102, cond 2.
+    static System.Action<string> GoTo(int forwardType)
+    {
+        return dir => File.WriteAllText(Path.Combine(dir, "1301.json"), File.ReadAllText(Path.Combine(dir, "1301.json"))
+            .Replace("\"state\": 2,", "\"state\": 2, \"forwardItem\": {\"forwardType\": " + forwardType + ", \"forwardId\": 0},"));
+    }
+
+    const string TargetGo = "click " + Page + "UI_ActiveTargetReward/PanelPage/SubPanelPage/Package/1/GetReward\nwait 3\nshow UI Root\n";
+
+    [Fact]
+    public void TargetGoToTheArenaOpensTheArenaPanelOnTheMap()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(1) + TargetGo, GoTo(7));   // gototype_pk_arena_fight
+
+        Assert.Contains("http <- 550 ", run.Server);                   // the arena panel's request
+        Assert.DoesNotContain("http <- 1051 ", run.Server);            // not the map boss
+        string shown = Block(run, "UI Root");
+        Assert.Contains("Name  text=\"rival1\"", shown);
+        Assert.DoesNotContain("UI_ActivityUI", shown);                  // the activity page closed
+    }
+
+    [Fact]
+    public void TargetGoToTheDarkIntrusionOpensTheNethersInvasionWaves()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(1) + TargetGo, GoTo(11));  // gototype_night_warfare
+
+        Assert.Contains("Tittle  text=\"第 1 波入侵\"", Block(run, "UI Root"));   // the 1200 reply's wave
+        Assert.DoesNotContain("Exception", run.Player);
+    }
+
+    [Fact]
+    public void TargetGoToTheTimeCrackOpensTheMapAndNoOtherScreen()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(1) + TargetGo, GoTo(15));  // gototype_time_crack_fight
+
+        string level = Block(run, "UI Root");
+        Assert.Contains("UI_LevelUI", level);
+        Assert.DoesNotContain("(Clone)", level);                        // no function screen over the map
+        Assert.Matches("http <- 1301 [^\n]*\\n[^<]*$", run.Server.Replace("\r", ""));   // and no request after the page's
+    }
+
+    [Fact]
+    public void SevenDayGoToTheHeroTrialOpensItsPanelWhereASpentTrialRefusesToFight()
+    {
+        string window = "UI Root/UI_SERVENTARGET/UI_ActivityServenTarget/ActivityWindow/";
+        string trial = "UI Root/UI_LEVEL/UI_HeroTrialUI(Clone)/Panel/CenterOffset/MainContents/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop +
+            "click " + window + "ActivityPage/UI_ActiveTargetPage/PanelPage/SubPanelPage/Package/1/GetReward\nwait 3\n" +
+            "show " + trial + "BattleSelect/Battles/0\nclick " + trial + "BattleSelect/Battles/0\nwait 2\n" +
+            "click " + trial + "Battle/Attack\nwait 0.5\nshow UIRoot3\nshow UI Root", dir =>
+            {
+                Replies("sevenday")(dir);
+                File.WriteAllText(Path.Combine(dir, "1453.json"), File.ReadAllText(Path.Combine(dir, "1453.json"))   // Lord level 15: go
+                    .Replace("\"curValue\": 10, \"state\": 2,", "\"curValue\": 10, \"state\": 2, \"forwardItem\": {\"forwardType\": 12},"));
+                File.WriteAllText(Path.Combine(dir, "1551.json"), File.ReadAllText(Path.Combine(dir, "1551.json"))
+                    .Replace("\"surplusNum\": 2", "\"surplusNum\": 0"));   // the first trial's tries spent
+            });
+
+        Assert.Contains("http <- 1551 ", run.Server);
+        Assert.Contains("Name  text=\"[FFAE1C]Trial of Men\"", Block(run, trial + "BattleSelect/Battles/0"));
+        string shown = Block(run, "UI Root");
+        Assert.DoesNotContain("UI_ActivityServenTarget", shown);
+        Assert.Contains("content  text=\"挑战次数不足!\"", Block(run, "UIRoot3"));   // no tries left: refused
+        Assert.DoesNotContain("<- 1552 ", run.Server);
+    }
 }
