@@ -566,12 +566,12 @@ public class ActivityTests
         Assert.Contains("JiFen  text=\"30\"", Block(run, rush + "JiFen"));
     }
 
-    // Issue 22b: a target's "go" button (state 2) goes where its forwardItem says (GoToDataManager.SwitchUI); the map gotos
+    // Issue 22b: a target's "go" button (state 2) goes where its forwardItem says (shipped: the campaign) (GoToDataManager.SwitchUI); the map gotos
     // open the world map with MapSystem's function of that screen (FunctionType). The activity page's target 102, cond 2.
     static System.Action<string> GoTo(int forwardType)
     {
         return dir => File.WriteAllText(Path.Combine(dir, "1301.json"), File.ReadAllText(Path.Combine(dir, "1301.json"))
-            .Replace("\"state\": 2,", "\"state\": 2, \"forwardItem\": {\"forwardType\": " + forwardType + ", \"forwardId\": 0},"));
+            .Replace("\"forwardType\": 1,", "\"forwardType\": " + forwardType + ","));
     }
 
     const string TargetGo = "click " + Page + "UI_ActiveTargetReward/PanelPage/SubPanelPage/Package/1/GetReward\nwait 3\nshow UI Root\n";
