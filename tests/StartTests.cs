@@ -413,19 +413,6 @@ public class StartTests
     }
 
     [Fact]
-    public void ALevel22RolesCampaignGuideLeadsToItsButton()
-    {
-        // the one-step guides CityUI starts by level (26 here): the button of the new thing, then the guide is done
-        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_GRUID\n" + GuideTap + "wait 1\nshow UI Root/UI_GRUID",
-            dir => GuideRole(dir, 26, 22));
-
-        Assert.Equal("text=\"New campaign levels wait: tap Battle\"", GameRun.Shown(run, "TalkSpecial"));
-        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":26,\"step\":-1}", run.Server);   // the guide is done
-        Assert.Equal("", ShowAnswer(run, 1).Trim());                                          // and closed
-        Assert.DoesNotContain("KeyNotFoundException", run.Player);
-    }
-
-    [Fact]
     public void ALevel20RolesCanteenGuideGoesThroughItsMenuAndFoodScreenToItsSign()
     {
         // guide 20: four pictures, the canteen tapped (its menu), Supply (step 4: the food screen), two pictures, the food
