@@ -24,7 +24,7 @@ public partial class LevelUIData
         LevelUIData_LineUpPanelMove3 = 0x00080000,                // levelSelectContentBgAlpha
         LevelUIData_LineUpPanelMove4 = 0x00100000,                // levelSelectContentBg
         LevelUIData_ChangeHeroFormationStatus = 0x00200000,       // FreshHeroPositionGeZi
-        LevelUIData_EnterFormation_Anim = 0x00400000,             // LineUpPanelDisplay
+        LevelUIData_EnterFormation_Anim = 0x00080000,             // levelSelectContentBgAlpha: the fade LineUpPanelMove3 runs
         LevelUIData_EnterFromCampaign = 0x20000000,               // InitALL
         LevelUIData_EnterResetFightTime = 0x40000000,             // FightAgain
 
