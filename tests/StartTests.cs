@@ -219,12 +219,7 @@ public class StartTests
     {
         // a level-15 role whose login reply marks guide 38 as not done (step 0)
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_GRUID\n" +
-            "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\nshow UI Root/UI_GRUID\nshow UI Root/UI_CITY/UI_HEADUI", dir =>
-        {
-            string login = Path.Combine(dir, "0101.json");
-            File.WriteAllText(login, File.ReadAllText(login).Replace(";38|-1;", ";38|0;")
-                .Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 15}"));
-        });
+            GuideTap + "show UI Root/UI_GRUID\nshow UI Root/UI_CITY/UI_HEADUI", dir => GuideRole(dir, 38, 15));
 
         Assert.Equal("text=\"Tap your portrait to name your lord\"", GameRun.Shown(run, "TalkSpecial"));
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":38,\"step\":-1}", run.Server);   // the guide is done
@@ -236,10 +231,9 @@ public class StartTests
     public void ANewRoleInItsFirstGuideIsShownTheNewFunctionPanel()
     {
         // a new role in its first guide (29): three heroes and battle 10004 not won yet, so it resumes at step 76
-        const string Tap = "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\n";
-        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + string.Concat(Enumerable.Repeat(Tap, 10)) +
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + string.Concat(Enumerable.Repeat(GuideTap, 10)) +
             "show UI Root/UI_NewFunctionPanel\nclick UI Root/UI_NewFunctionPanel/UI_NewFuncitonOpen/Mark\nwait 1\n" +
-            "show UI Root/UI_NewFunctionPanel\n" + Tap, dir =>
+            "show UI Root/UI_NewFunctionPanel\n" + GuideTap, dir =>
         {
             string login = Path.Combine(dir, "0101.json");
             JsonArray replies = JsonNode.Parse(File.ReadAllText(login).Replace(";29|-1;", ";29|0;")).AsArray();
@@ -265,16 +259,8 @@ public class StartTests
     {
         // a level-2 role without the altar (1003) and no level won: guide 29 from step 0; step 2 plays the main camera's
         // fly-around (MainUI hides the head bar behind its cover while the camera's Animator plays, then shows it again)
-        const string Tap = "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\n";
-        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + string.Concat(Enumerable.Repeat(Tap, 5)) + "show UI Root/UI_MAIN/UI_MainUI\n" +
-            "wait 5\nshow UI Root/UI_MAIN/UI_MainUI", dir =>
-        {
-            string login = Path.Combine(dir, "0101.json");
-            File.WriteAllText(login, File.ReadAllText(login).Replace(";29|-1;", ";29|0;")
-                .Replace("{\"buildId\": 6, \"buildTId\": 1003, \"buildLevel\": 1, \"posX\": 30, \"posZ\": 10, \"curOutput\": 0}, ", "")
-                .Replace("{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}", "{\"battleId\": 10001, \"star\": 0, \"curChallengeNum\": 0}")
-                .Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 2}"));
-        });
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + string.Concat(Enumerable.Repeat(GuideTap, 5)) + "show UI Root/UI_MAIN/UI_MainUI\n" +
+            "wait 5\nshow UI Root/UI_MAIN/UI_MainUI", dir => FirstGuideRole(dir, 2));
 
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":0}", run.Server);
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":4}", run.Server);   // on past the fly-around's start
@@ -292,12 +278,7 @@ public class StartTests
     {
         // guide 39 not seen yet and no building 1001: CityUI starts it from level 16
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_GRUID\n" +
-            "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\nshow UI Root/UI_GRUID\nshow UI Root/UI_CITY/UI_BUILDING", dir =>
-        {
-            string login = Path.Combine(dir, "0101.json");
-            File.WriteAllText(login, File.ReadAllText(login).Replace(";39|-1;", ";39|0;")
-                .Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 19}"));
-        });
+            GuideTap + "show UI Root/UI_GRUID\nshow UI Root/UI_CITY/UI_BUILDING", dir => GuideRole(dir, 39, 19));
 
         Assert.Equal("text=\"A guild task has come: build its hall\"", GameRun.Shown(run, "TalkSpecial"));
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":39,\"step\":-1}", run.Server);   // the guide is done
@@ -412,6 +393,16 @@ public class StartTests
             .Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": " + level + "}"));
     }
 
+    // a role at the given level in its first guide (29) from step 0: without the altar (1003) and no level won
+    static void FirstGuideRole(string dir, int level)
+    {
+        GuideRole(dir, 29, level);
+        string login = Path.Combine(dir, "0101.json");
+        File.WriteAllText(login, File.ReadAllText(login)
+            .Replace("{\"buildId\": 6, \"buildTId\": 1003, \"buildLevel\": 1, \"posX\": 30, \"posZ\": 10, \"curOutput\": 0}, ", "")
+            .Replace("{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}", "{\"battleId\": 10001, \"star\": 0, \"curChallengeNum\": 0}"));
+    }
+
     [Fact]
     public void ALevel20RolesCanteenGuideGoesThroughItsMenuAndFoodScreenToItsSign()
     {
@@ -504,14 +495,7 @@ public class StartTests
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UIRoot3\nwait 20\n" +
             "show UI Root/UI_BATTLE/UI_BattleUI/Context/TopLeft/FightQueue2/Now\ndrag " + Guide + " -> 640 600\nwait 45\n" +
             "show UI Root/UI_BATTLE/UI_BattleUI\nclick UI Root/UI_BATTLE/UI_BattleUI/GetCity\nwait 10\n" +
-            "click " + Guide + "\nwait 1\nshow UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset", dir =>
-        {
-            string login = Path.Combine(dir, "0101.json");
-            File.WriteAllText(login, File.ReadAllText(login).Replace(";29|-1;", ";29|0;")
-                .Replace("{\"buildId\": 6, \"buildTId\": 1003, \"buildLevel\": 1, \"posX\": 30, \"posZ\": 10, \"curOutput\": 0}, ", "")
-                .Replace("{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}", "{\"battleId\": 10001, \"star\": 0, \"curChallengeNum\": 0}")
-                .Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 1}"));
-        });
+            "click " + Guide + "\nwait 1\nshow UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset", dir => FirstGuideRole(dir, 1));
 
         Assert.DoesNotContain("Exception", run.Player);
         Assert.Contains("UI_Pic(Clone)\n    Panel\n", ShowAnswer(run, 0));                       // the first pictures
