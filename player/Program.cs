@@ -46,7 +46,7 @@ static class Program
                     break;
                 case "tap":
                     Vector2 point;
-                    if (!IsPoint(arg) && Host.Find(arg) != null && NGUITools.FindInParents<UIRoot>(Host.Find(arg)) != null) Click(arg);
+                    if (Widget(arg) != null) Click(arg);
                     else if (ScreenPoint(arg, out point)) Touch(point, point, 0);
                     Run(Frame);
                     break;
@@ -56,8 +56,8 @@ static class Program
                     if (ends.Length != 2) Console.WriteLine("drag FROM -> TO");
                     else if (ScreenPoint(ends[0].Trim(), out from) && ScreenPoint(ends[1].Trim(), out to))
                     {
-                        GameObject start = IsPoint(ends[0].Trim()) ? null : Host.Find(ends[0].Trim());
-                        if (start != null && NGUITools.FindInParents<UIRoot>(start) != null) UICamera.hostPressTarget = start;
+                        GameObject start = Widget(ends[0].Trim());
+                        if (start != null) UICamera.hostPressTarget = start;
                         Touch(from, to, 5);
                     }
                     Run(Frame);
@@ -95,25 +95,30 @@ static class Program
         else if (!UICamera.HostClick(go)) Console.WriteLine("refused (its collider is disabled): " + path);
     }
 
-    static bool IsPoint(string arg)
+    // "X Y": a screen point.
+    static bool IsPoint(string arg, out Vector2 point)
     {
         string[] xy = arg.Split(' ');
-        float v;
-        return xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out v) &&
-            float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out v);
+        float x = 0f, y = 0f;
+        bool isPoint = xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x) &&
+            float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y);
+        point = new Vector2(x, y);
+        return isPoint;
+    }
+
+    // The object at a path when it is a widget (under a UI root), else null.
+    static GameObject Widget(string arg)
+    {
+        Vector2 point;
+        GameObject go = IsPoint(arg, out point) ? null : Host.Find(arg);
+        return go != null && NGUITools.FindInParents<UIRoot>(go) != null ? go : null;
     }
 
     // "X Y", or the screen point of the object at a path: its collider's centre (else its position) seen by its
     // UI root's camera when it lies under one, else by Camera.main.
     static bool ScreenPoint(string arg, out Vector2 point)
     {
-        point = Vector2.zero;
-        if (IsPoint(arg))
-        {
-            string[] xy = arg.Split(' ');
-            point = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
-            return true;
-        }
+        if (IsPoint(arg, out point)) return true;
         GameObject go = Host.Find(arg);
         if (go == null || !go.activeInHierarchy) { Console.WriteLine("no active object " + arg); return false; }
         UIRoot root = NGUITools.FindInParents<UIRoot>(go);
