@@ -505,4 +505,42 @@ public class StartTests
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":0}", run.Server);   // the city's guide
         Assert.Contains("MainUI_Level  text=\"1\"", ShowAnswer(run, 3));
     }
+
+    [Fact]
+    public void AWinOfTheSecondChaptersFirstLevelStartsGuide12WhichSummonsAHeroAndOpensTheHeroScreen()
+    {
+        // a level-30 role with chapter 1 cleared and guide 12 not done wins 20001 (chapter 2's first level): the guide starts
+        // on the win panel (City, step 0), leads through the function panel to the library (a tap beside the target at step 2
+        // is refused) and a hero's full soul stones (Jaina's), whose show passes step 4; its Close, a picture (the summon
+        // screen closes), Heroes; the hero screen passes step 8, the last
+        const string Campaign = "UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel";
+        const string LineUp = "UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_battle\nwait 3\n" +
+            "click " + Campaign + "/Center/Map/1\nwait 1\nclick " + Campaign + "/Detail/Child/Attack\nwait 3\n" +
+            "click " + LineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\nclick " + LineUp + "/BottomInfo/FightButton\nwait 5\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 40\nshow UI Root/UI_GRUID\n" + GuideTap + "wait 10\n" +
+            GuideTap + "click UI Root/UI_GRUID/UI_Guide/Mark\nwait 1\nshow UI Root/UI_GRUID\n" + GuideTap + "wait 2\n" + GuideTap +
+            "wait 3\nshow UI Root/UI_MAIN/UI_MainUI/ShowHero\n" + string.Concat(Enumerable.Repeat(GuideTap, 3)) + "wait 3\n" +
+            "show UI Root/UI_Summon\nshow UI Root/UI_GRUID\nshow UI Root/UI_HERO/UI_HeroUI/UpLeft", dir =>
+        {
+            GuideRole(dir, 12, 30);
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace("{\"goodsId\": 1101, \"num\": 10}",
+                "{\"goodsId\": 1101, \"num\": 10}, {\"goodsId\": 1102, \"num\": 10}").Replace("{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}",
+                "{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}, {\"battleId\": 10002, \"star\": 3, \"curChallengeNum\": 0}, " +
+                "{\"battleId\": 10003, \"star\": 3, \"curChallengeNum\": 0}, {\"battleId\": 10004, \"star\": 3, \"curChallengeNum\": 0}"));
+        });
+
+        Assert.Contains("C0351_BattleEndReqMessage {\"battleId\":20001,\"result\":2", run.Server);
+        Assert.Contains("TalkSpecial  text=\"Back to the city: a new hero can join you\"", ShowAnswer(run, 0));   // started by the win
+        Assert.Contains("TalkSpecial  text=\"Tap the library\"", ShowAnswer(run, 1));                        // the mistake: still at step 2
+        Assert.Contains("C0253_HeroSummonReqMessage {\"heroTId\":102}", run.Server);
+        Assert.Contains("HeroInfo", ShowAnswer(run, 2));                                                     // the new hero's show
+        string steps = string.Join(",", Regex.Matches(run.Server, "\"guildId\":12,\"step\":(-?\\d+)").Select(m => m.Groups[1].Value));
+        Assert.Equal("0,1,2,3,4,5,6,7,-1", steps);                                                          // each step once, then over
+        Assert.Equal("", ShowAnswer(run, 3).Trim());                                                         // the summon screen closed
+        Assert.Equal("", ShowAnswer(run, 4).Trim());                                                         // the guide is over
+        Assert.Contains("HeroName  text=\"Arthas\"", ShowAnswer(run, 5));                                    // on the hero screen
+    }
 }
