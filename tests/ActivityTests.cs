@@ -441,14 +441,16 @@ public class ActivityTests
     }
 
     [Fact]
-    public void GoldenMinerIsReachedFromAGoodsSourceCatchesGoldAndReportsTheRound()
+    public void GoldenMinerIsReachedFromAGoodsSourceCatchesGoldReportsTheRoundAndLaysTheGoldOutAgain()
     {
         string miner = "UI Root/UI_GoldenMinerGame/GoldenMinerGame/";
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(5) +
             "click " + Page + "UI_ActiveCollectPropExchange/PanelPage/Goods/GoodsBg0\nwait 1\nshow UI Root/UI_Source\n" +   // where gold nuggets come from
             "click UI Root/UI_Source/UI_Source/Content/ScrollView/Grid/0\nwait 1\nshow " + miner + "StartObj\n" +
             "click " + miner + "StartObj/StartButton\nwait 1.27\ntap 100 100\nwait 1\nshow " + miner + "Game/Rope\n" +   // 1.27 s in, the swinging rope hangs straight down
-            "tap 100 100\nwait 12\nshow " + miner + "Game\nwait 46.5\nshow " + miner + "Game\nwait 3\nshow " + Gained, Replies("goldminer"));
+            "tap 100 100\nwait 12\nshow " + miner + "Game\nwait 46.5\nshow " + miner + "Game\nwait 3\nshow " + Gained + "\n" +
+            "click UI Root/UI_GainRewards/UI_GainRewards/Window/Small/OK\nwait 1\n" +                                      // the start button again
+            "click " + miner + "StartObj/StartButton\nwait 1.27\ntap 100 100\nwait 1\nshow " + miner + "Game/Rope", Replies("goldminer"));
 
         string source = Block(run, "UI Root/UI_Source");
         Assert.Contains("Name  text=\"Gold Nugget\"", source);                         // goods_material's source text
@@ -466,6 +468,7 @@ public class ActivityTests
         Assert.Contains("C0932_GoldenMinerOverReqMessage {\"propList\":[{\"id\":1,\"num\":1,\"limit\":0}]}", run.Server);   // one caught
         Assert.Contains("Count  text=\"500\"", Block(run, Gained));                    // 932 answered: the round's gold
         Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(run.Server, "http <- 931 ").Count);   // and the panel again
+        Assert.Contains("Hook  sprite=hook_close\n      BigHj", Block(run, miner + "Game/Rope", true));   // the next round lays the gold out again
     }
 
     [Fact]

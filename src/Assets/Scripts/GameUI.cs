@@ -46,6 +46,11 @@ public class GameUI : MonoBehaviour
         s_StartTime = Time.realtimeSinceStartup;
         s_CurrentTime = s_StartTime;
         s_TotalTime = GAME_TIME;
+        //每局重新摆出矿里的东西(上局抓到的已被钩子隐藏)
+        foreach (Transform thing in transform.FindChild("Game/Mine"))
+        {
+            thing.gameObject.SetActive(true);
+        }
         mHook.enabled = true;
         mHook.Init();
     }
