@@ -329,7 +329,7 @@ public class CityTests
     }
 
     // The treasure hunt (1280 reply: spot (3,2) dug, 10 s a dig) turns the map to its hunt. A tap on the map picks the spot
-    // under it (the fog cover's middle: (3,4)), its OK digs it 10 s later (1281 reply: +150 gold); a tap on a dug spot
+    // under it (the fog cover's middle: (7,7)), its OK digs it 10 s later (1281 reply: +150 gold); a tap on a dug spot
     // offers nothing. Its record (1282) lists the digs with their findbox_config text.
     [Fact]
     public void TheTreasureHuntDigsTheTappedSpotAndListsItsDigs()
@@ -347,9 +347,9 @@ public class CityTests
         Assert.Contains("<- 1280 ", run.Server);
         Assert.StartsWith(Hunt, Section(run, Hunt));                                          // the hunt's pads are on
         Assert.Contains("FindBaoRecordBtn", Section(run, "UI Root/UI_LEVEL/UI_LevelUI/MapSelectPanel"));
-        Assert.Contains("Text  text=\"当前所选勘察的区域坐标为: ( 3 , 4 )\"", Section(run, Hunt + "/Window", 1));   // the tapped spot
+        Assert.Contains("Text  text=\"当前所选勘察的区域坐标为: ( 7 , 7 )\"", Section(run, Hunt + "/Window", 1));   // the tapped spot
         Assert.Contains("Label  text=\"勘察中(9秒)\"", Section(run, Hunt + "/Window", 2));                     // digging
-        Assert.Contains("C1281_FindBoxOpenReqMessage {\"x\":3,\"y\":4,", run.Server);
+        Assert.Contains("C1281_FindBoxOpenReqMessage {\"x\":7,\"y\":7,", run.Server);
         Assert.Contains("Label  text=\"10150\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
         Assert.Equal("", Section(run, Hunt + "/Window", 3).Trim());                                         // dug: no pick
         Assert.Contains("<- 1282 ", run.Server);
@@ -358,9 +358,9 @@ public class CityTests
 
     const string Cells = "LevelScreen/scene/Ditu/SM_zhanyi01_ditu/";
 
-    // A map cell next to the open ones shows its fog plane; a tap on it offers its fog to open (map_world fog 8: 100 gold).
+    // A map cell next to the open ones shows its fog plane; a tap on it offers its fog to open (map_world fog 16: 100 gold).
     // OK sends 651; the air ship flies there (651 reply: 2 s left) and on its arrival the "fog opened" pad asks to end it
-    // (652 reply: fog 8 open). The cell, with no map building, is gone and the cell behind it (0,2) can open next.
+    // (652 reply: fog 16 open). The cell, with no map building, is gone and the cell behind it (0,2) can open next.
     [Fact]
     public void AFogCellTappedOnTheMapIsOpenedToItsEnd()
     {
@@ -374,15 +374,15 @@ public class CityTests
             "show " + Cells + "102\nshow " + Cells + "2\nshow " + Level + "OpenFogResultPad", dir =>
             {
                 File.WriteAllText(Path.Combine(dir, "0651.json"), "[{\"cmd\": -651, \"type\": \"fog.C0651_MapOpenFogStartRespMessage\", " +
-                    "\"fields\": {\"result\": 1, \"openFogId\": 8, \"openLastTime\": 2}}]");
+                    "\"fields\": {\"result\": 1, \"openFogId\": 16, \"openLastTime\": 2}}]");
                 File.WriteAllText(Path.Combine(dir, "0652.json"), "[{\"cmd\": -652, \"type\": \"fog.C0652_MapOpenFogEndRespMessage\", " +
-                    "\"fields\": {\"result\": 1, \"openRemainTime\": 0, \"openingFogId\": 8}}]");
+                    "\"fields\": {\"result\": 1, \"openRemainTime\": 0, \"openingFogId\": 16}}]");
             });
 
         Assert.Contains("no object " + Cells + "2", run.Player);                                 // not yet next to an open cell
         string pad = Section(run, Level + "OpenFogPad");
         Assert.Contains("Value  text=\"100\"", pad);                                          // its cost
-        Assert.Contains("C0651_MapOpenFogStartReqMessage {\"fogId\":8}", run.Server);
+        Assert.Contains("C0651_MapOpenFogStartReqMessage {\"fogId\":16}", run.Server);
         Assert.Equal("", Section(run, Level + "OpenFogResultPad", 1).Trim());                  // the ship is on its way...
         Assert.Contains("OK", Section(run, Level + "OpenFogResultPad", 2));                     // ...and has arrived
         Assert.Contains("<- 652 ", run.Server);

@@ -255,6 +255,34 @@ public class StartTests
     }
 
     [Fact]
+    public void ANewRolesFirstGuideResumedAtItsSecondAirShipGoesOverTheWorldMapToItsEnd()
+    {
+        // guide 29 resumed at step 106 (RecodeGuide: building 1075 built; the air ship sent to map cell [12][12]): a tap
+        // beside Discovery is refused; Discovery opens the world map, which passes 107 (LevelUI); 108 passes itself after a
+        // second and plays the battle effect over the home cell [2][2]; 109 opens the fake record; two pictures end the
+        // guide (its step 110 stops the effect)
+        const string Home = "show LevelScreen/scene/Ditu/SM_zhanyi01_ditu/202\n";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "click UI Root/UI_GRUID/UI_Guide/Mark\nwait 1\nshow UI Root/UI_GRUID\n" +
+            GuideTap + "wait 2\n" + Home + "show UI Root/UI_LEVEL/UI_LevelUI/FakeRecordsContents\n" +
+            string.Concat(Enumerable.Repeat(GuideTap, 3)) + "show UI Root/UI_GRUID\n" + Home, dir =>
+        {
+            GuideRole(dir, 29, 10);
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace("\"buildInfoList\": [", "\"buildInfoList\": [{\"buildId\": 9, " +
+                "\"buildTId\": 1075, \"buildLevel\": 1, \"posX\": 10, \"posZ\": 40, \"curOutput\": 0}, "));
+        });
+
+        Assert.DoesNotContain("Exception", run.Player);
+        Assert.Contains("TalkSpecial  text=\"Tap Discovery: your air ship is back\"", ShowAnswer(run, 0));   // the mistake: still 106
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":107}", run.Server);   // the map passed 107
+        Assert.Contains("zhandouguochang", ShowAnswer(run, 1));                                  // 108's battle effect
+        Assert.Contains("Play", ShowAnswer(run, 2));                                             // 109: the fake record
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":-1}", run.Server);
+        Assert.Equal("", ShowAnswer(run, 3).Trim());                                             // the guide is over
+        Assert.DoesNotContain("zhandouguochang", ShowAnswer(run, 4));                            // and the effect stopped
+    }
+
+    [Fact]
     public void ANewRolesFirstGuideFliesAroundTheCityFromItsThirdStep()
     {
         // a level-2 role without the altar (1003) and no level won: guide 29 from step 0; step 2 plays the main camera's
@@ -440,7 +468,7 @@ public class StartTests
     [InlineData(23, 30, "Battle", "UI_CampaignUI(Clone)", "click UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel/Center/Map/2\nwait 1\n" +
         "click UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel/Detail/Child/Attack\nwait 4\n", "\"guildId\":23,\"step\":7}")]
     [InlineData(28, 14, "Discovery", "MapTipContainer", "tap LevelScreen/scene/Ditu/SM_zhanyi01_ditu/102\nwait 1\n" + GuideTap +
-        "click UI Root/UI_LEVEL/UI_LevelUI/OpenFogPad/OK\nwait 1\n", "fogId\":8}\n[GameServer] http -> -651 fog.C0651_MapOpenFogStartRespMessage\n" +
+        "click UI Root/UI_LEVEL/UI_LevelUI/OpenFogPad/OK\nwait 1\n", "fogId\":16}\n[GameServer] http -> -651 fog.C0651_MapOpenFogStartRespMessage\n" +
         "[GameServer] http <- 103 user_login.C0103_RoleGuideReqMessage {\"guildId\":28,\"step\":8}")]
     public void ALevelGuideIsPassedOnByTheOpeningMap(int guide, int level, string button, string map, string act, string passed)
     {

@@ -10,10 +10,10 @@ namespace fog
     {
         public C0650_MapInfoRespMessage() {}
 
-        private readonly List<int> _openFogIdList = new List<int>();
+        private readonly List<long> _openFogIdList = new List<long>();
 
         [global::ProtoBuf.ProtoMember(1, Name=@"openFogIdList", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public List<int> openFogIdList
+        public List<long> openFogIdList
         {
             get { return _openFogIdList; }
         }
