@@ -467,25 +467,36 @@ public class StartTests
     [Theory]
     [InlineData(23, 30, "Battle", "UI_CampaignUI(Clone)", "click UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel/Center/Map/2\nwait 1\n" +
         "click UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel/Detail/Child/Attack\nwait 4\n", "\"guildId\":23,\"step\":7}")]
-    [InlineData(28, 14, "Discovery", "MapTipContainer", "tap LevelScreen/scene/Ditu/SM_zhanyi01_ditu/102\nwait 1\n" + GuideTap +
-        "click UI Root/UI_LEVEL/UI_LevelUI/OpenFogPad/OK\nwait 1\n", "fogId\":16}\n[GameServer] http -> -651 fog.C0651_MapOpenFogStartRespMessage\n" +
+    [InlineData(28, 14, "Discovery", "LineUpPanel", "tap LevelScreen/scene/Ditu/SM_zhanyi01_ditu/502\nwait 1\n" + GuideTap +
+        "click UI Root/UI_LEVEL/UI_LevelUI/OpenFogPad/OK\nwait 3\nclick UI Root/UI_LEVEL/UI_LevelUI/OpenFogResultPad/OK\nwait 3\n" +
+        GuideTap + GuideTap + "wait 1\n", "fogId\":68}\n[GameServer] http -> -651 fog.C0651_MapOpenFogStartRespMessage\n" +
         "[GameServer] http <- 103 user_login.C0103_RoleGuideReqMessage {\"guildId\":28,\"step\":8}")]
     public void ALevelGuideIsPassedOnByTheOpeningMap(int guide, int level, string button, string map, string act, string passed)
     {
         // guides 23 (the campaign) and 28 (the air ship, the world map): a picture, the button (step 1), a step the
         // opening level map passes (LevelUI, step 2), pictures; then 23's Attack, whose line-up's hero panel moving in
-        // passes step 7, and 28's fogged cell, whose fog pad scaling in passes step 7 (a tap on the guide box at step 8 is
-        // refused), its OK the 651 whose reply passes step 8; a last picture
+        // passes step 7, a last picture; and 28's fogged cell [5][2], whose fog pad scaling in passes step 7 (a tap on the
+        // guide box at step 8 is refused), its OK the 651 whose reply passes step 8; the air ship arrives (2 s) and the
+        // cell opens with its outpost (map building 502, NPC-held); a picture, the outpost's tip (step 10) opens its NPC
+        // pad, whose opening passes step 11, and the pad's Attack (step 12) opens the line-up
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + GuideTap + "show UI Root/UI_GRUID\n" + GuideTap + "wait 2\n" +
-            string.Concat(Enumerable.Repeat(GuideTap, 4)) + act + GuideTap + "show UI Root/UI_GRUID\nshow UI Root/UI_LEVEL",
-            dir => GuideRole(dir, guide, level));
+            string.Concat(Enumerable.Repeat(GuideTap, 4)) + act + GuideTap + "show UI Root/UI_GRUID\nshow UI Root/UI_LEVEL", dir =>
+        {
+            GuideRole(dir, guide, level);
+            File.WriteAllText(Path.Combine(dir, "0650.json"), File.ReadAllText(Path.Combine(dir, "0650.json"))
+                .Replace("\"eventItemList\": [", "\"eventItemList\": [{\"eventId\": 502, \"state\": 0}, "));
+            File.WriteAllText(Path.Combine(dir, "0651.json"), "[{\"cmd\": -651, \"type\": \"fog.C0651_MapOpenFogStartRespMessage\", " +
+                "\"fields\": {\"result\": 1, \"openFogId\": 68, \"openLastTime\": 2}}]");
+            File.WriteAllText(Path.Combine(dir, "0652.json"), "[{\"cmd\": -652, \"type\": \"fog.C0652_MapOpenFogEndRespMessage\", " +
+                "\"fields\": {\"result\": 1, \"openRemainTime\": 0, \"openingFogId\": 68}}]");
+        });
 
         Assert.Contains("TalkSpecial  text=\"Tap " + button + "\"", ShowAnswer(run, 0));
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":" + guide + ",\"step\":2}", run.Server);   // passed by LevelUI
         Assert.Contains(passed, run.Server);                                                     // step 7 (and 28's 8) passed
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":" + guide + ",\"step\":-1}", run.Server);
         Assert.Equal("", ShowAnswer(run, 1).Trim());                                             // the guide is over
-        Assert.Contains(map, ShowAnswer(run, 2));                                                // over the map
+        Assert.Contains(map, ShowAnswer(run, 2));                                                // over the map (28: its line-up)
     }
 
     [Fact]
