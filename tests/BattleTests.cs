@@ -79,7 +79,7 @@ public class BattleTests
         string login = Path.Combine(dir, "0101.json");
         string s = File.ReadAllText(login);
         int from = s.IndexOf("{\"heroId\": 1,"), to = s.IndexOf("\"combat\": 100}", from) + 14;
-        string jaina = s.Substring(from, to - from).Replace("\"heroId\": 1,", "\"heroId\": 2,").Replace("\"heroTid\": 101", "\"heroTid\": 102")
+        string jaina = s.Substring(from, to - from).Replace("\"heroId\": 1,", "\"heroId\": 2,").Replace("\"heroTid\": 2101", "\"heroTid\": 2102")
             .Replace("\"lineupPos\": 1", "\"lineupPos\": 0");
         File.WriteAllText(login, s.Insert(to, ", " + jaina));
     }

@@ -79,7 +79,7 @@ public class CityTests
             // collect the gold mine's output from its sign
             "click " + Signs + "9/Icon\nwait 1\n" +
             "show UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset\n" +
-            // feed hero 101 one roast meat in the canteen (its sign)
+            // feed hero 2101 one roast meat in the canteen (its sign)
             "click " + Signs + "93/Icon\nwait 2\n" +
             "show " + Food + "FoodPercent\n" +
             "click " + Food + "Foods/0/Icon\nwait 3\n" +
@@ -109,7 +109,7 @@ public class CityTests
 
         Assert.Contains("C0304_BuildReapReqMessage {\"buildId\":2}", run.Server);
         Assert.Contains("Label  text=\"10500\"", Section(run, "UI Root/UI_MAIN/UI_MainUI/TopRight/LeftOffset/MainUI_gold_Offset"));
-        Assert.Contains("text=\"0/100\"", Section(run, Food + "FoodPercent", 1));          // hero 101's loyalty exp
+        Assert.Contains("text=\"0/100\"", Section(run, Food + "FoodPercent", 1));          // hero 2101's loyalty exp
         Assert.Contains("C0261_HeroLoyaltyExpUpReqMessage {\"heroId\":1,\"foodId\":4001}", run.Server);
         Assert.Contains("text=\"50/100\"", Section(run, Food + "FoodPercent", 2));         // the feed reply's exp...
         Assert.Contains("text=\"2\"", Section(run, Food + "Foods/0/Count"));                // ...and food count

@@ -26,7 +26,7 @@ public class HeroTests
             "show " + Hero + "/Props/RebornDetail/Tip\nclick " + Hero + "/Props/RebornDetail/Send\nwait 2\n" +
             "show " + Hero + "/Props/Equips/0/Level");
 
-        // Arthas (hero 101 of cards_config, from the 250 reply): level 1, 0 of the 100 exp of level 1
+        // Arthas (hero 2101 of cards_config, from the 250 reply): level 1, 0 of the 100 exp of level 1
         Assert.Equal("text=\"Arthas\"", GameRun.Shown(run, "HeroName"));
         Assert.Contains("HeroEXP  text=\"0/100\"", run.Player);
         // one Small Exp Book (goods 1): the 255 request, the reply's level 2 with 20 of the 200 exp of level 2
@@ -68,7 +68,7 @@ public class HeroTests
         Assert.Equal("text=\"所需材料不足！\"", GameRun.Shown(run, "UI_PopMsgUI(Clone)"));   // TextManager string 502
     }
 
-    // A skill of Arthas (hero 101 at level 5 with Cleave, skill 1002 of cards_config) raised a level; the 256 request goes
+    // A skill of Arthas (hero 2101 at level 5 with Cleave, skill 1002 of cards_config) raised a level; the 256 request goes
     // when the skill page is left, and the reply's level and skill points are shown when it is opened again.
     [Fact]
     public void HeroSkillIsLevelledWithASkillPointAndGold()
@@ -95,7 +95,7 @@ public class HeroTests
         Assert.Contains("Money  text=\"200\"", after);
     }
 
-    // A second hero (Jaina, hero 102 of cards_config, at quality 5 and star 2: first of the hero heads, before Arthas) picked
+    // A second hero (Jaina, hero 2102 of cards_config, at quality 5 and star 2: first of the hero heads, before Arthas) picked
     // again after Arthas: levelled with an exp book (255), her skill page lists Mend, and her weapon (the Staff of
     // cards_equip's show rows) is awakened (206).
     [Fact]
@@ -112,9 +112,9 @@ public class HeroTests
         {
             string login = Path.Combine(dir, "0101.json");
             string text = File.ReadAllText(login);
-            int from = text.IndexOf("{\"heroId\": 1, \"heroTid\": 101"), to = text.IndexOf("\"combat\": 100}", from) + 14;
-            string jaina = text.Substring(from, to - from).Replace("\"heroId\": 1, \"heroTid\": 101, \"star\": 1, \"quality\": 1",
-                "\"heroId\": 2, \"heroTid\": 102, \"star\": 2, \"quality\": 5").Replace("\"lineupPos\": 1", "\"lineupPos\": 0");
+            int from = text.IndexOf("{\"heroId\": 1, \"heroTid\": 2101"), to = text.IndexOf("\"combat\": 100}", from) + 14;
+            string jaina = text.Substring(from, to - from).Replace("\"heroId\": 1, \"heroTid\": 2101, \"star\": 1, \"quality\": 1",
+                "\"heroId\": 2, \"heroTid\": 2102, \"star\": 2, \"quality\": 5").Replace("\"lineupPos\": 1", "\"lineupPos\": 0");
             File.WriteAllText(login, text.Insert(to, ", " + jaina));
         });
 
@@ -175,7 +175,7 @@ public class HeroTests
         Assert.DoesNotContain("C0702_MailGetAttachmentReqMessage", full.Server);
     }
 
-    // The summon screen from the main screen's MainUI_library: Jaina (hero 102 of cards_config) has her 10 soul stones, so a
+    // The summon screen from the main screen's MainUI_library: Jaina (hero 2102 of cards_config) has her 10 soul stones, so a
     // click on her summons her (253); the 254 reply's new hero is shown by the main screen.
     [Fact]
     public void HeroIsSummonedFromItsSoulStones()
@@ -193,7 +193,7 @@ public class HeroTests
         Assert.Contains("Label  text=\"Arthas\"", run.Player);                        // owned, with his level
         Assert.Contains("Label  text=\"Jaina\"", run.Player);                         // not owned, can be summoned
         Assert.Contains("CanSummon", run.Player);
-        Assert.Contains("C0253_HeroSummonReqMessage {\"heroTId\":102}", run.Server);
+        Assert.Contains("C0253_HeroSummonReqMessage {\"heroTId\":2102}", run.Server);
         Assert.Equal("text=\"Jaina\"", GameRun.Shown(run, "Name"));
         Assert.Equal("text=\"A mage hero\"", GameRun.Shown(run, "Info"));
         Assert.Contains("Label  text=\"Mend\"", run.Player);                           // her skill (cards_config) on the new-hero screen

@@ -269,7 +269,7 @@ public class PvpTests
             "click UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/54\nwait 2\nshow " + Loot + "\n" +
             "click " + Loot + "Mine/Change\nwait 3\nshow UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel/FightScore");
 
-        Assert.Contains("Head1  sprite=101", run.Player);                 // the mine's defenders (687): hero 101
+        Assert.Contains("Head1  sprite=101", run.Player);                 // the mine's defenders (687): hero 2101, its icon 101
         string power = GameRun.Shown(run, "Score");                        // "text=\"战斗力:4953\"": their fighting power
         Assert.StartsWith("text=\"战斗力:", power);
         power = power.Substring("text=\"战斗力:".Length).TrimEnd('"');

@@ -212,11 +212,11 @@ public class SocialTests
             "type " + F + "InputText Great hero\nclick " + F + "SendButton\nwait 1\nshow " + F + "InputText\n" +
             "type " + F + "InputText Great hero\nclick " + F + "SendButton\nwait 0.5\nshow UIRoot4");
 
-        Assert.Contains("C1500_HeroForumPanelReqMessage {\"heroTid\":101,\"preCommentTime\":0}", run.Server);
+        Assert.Contains("C1500_HeroForumPanelReqMessage {\"heroTid\":2101,\"preCommentTime\":0}", run.Server);
         Assert.Equal(new[] { "Best opener in the game", "Needs more stars" }, Texts(run, "Info").Take(2).ToArray());
         Assert.Equal(new[] { "12", "3", "13", "3" }, Texts(run, "good"));              // Alice's comment liked: 13
-        Assert.Contains("C1502_HeroForumLikeReqMessage {\"heroTid\":101,\"commentId\":\"c1\"}", run.Server);
-        Assert.Contains("C1501_HeroForumCommentReqMessage {\"heroTid\":101,\"content\":\"Great hero\"}", run.Server);
+        Assert.Contains("C1502_HeroForumLikeReqMessage {\"heroTid\":2101,\"commentId\":\"c1\"}", run.Server);
+        Assert.Contains("C1501_HeroForumCommentReqMessage {\"heroTid\":2101,\"content\":\"Great hero\"}", run.Server);
         Assert.Contains(F + "InputText  input=\"\"", run.Player);                        // sent: the input is cleared
         Assert.Single(Regex.Matches(run.Server, "http <- 1501 "));                     // the second one is refused in the cooldown
         Assert.Contains("UI_PopMsgUI(Clone)  text=", run.Player);

@@ -199,11 +199,16 @@ public class StartTests
     [Fact]
     public void HintsLightTheirRedPointsOnTheMainScreen()
     {
-        // the heartbeat brings the hint list: a main task (1), sign-in (4), a friend (22), the depot (47)
+        // the heartbeat brings the hint list: a main task (1), sign-in (4), a friend (22), the depot (47); Arthas has 5 of
+        // the 10 soul stones his star-up needs, so the hero button lights no red point of its own
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset\nwait 61\n" +
             "show UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nshow UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset", dir =>
+        {
             File.WriteAllText(Path.Combine(dir, "0001.json"), "[{\"cmd\": -1}, {\"cmd\": -1000, \"type\": \"hint.C1000_HintListRespMessage\", " +
-                "\"fields\": {\"ids\": [1, 4, 22, 47]}}]"));
+                "\"fields\": {\"ids\": [1, 4, 22, 47]}}]");
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace("{\"goodsId\": 1101, \"num\": 10}", "{\"goodsId\": 1101, \"num\": 5}"));
+        });
 
         Assert.DoesNotContain("RedPoint", ShowAnswer(run, 0));                              // none before
         string top = ShowAnswer(run, 1), bottom = ShowAnswer(run, 2);
