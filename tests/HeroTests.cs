@@ -12,8 +12,8 @@ public class HeroTests
     [Fact]
     public void HeroIsLevelledRaisedEquippedAndReborn()
     {
-        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenHero +
-            "show " + Hero + "/UpLeft\n" +
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_hero\n" +
+            OpenHero + "show " + Hero + "/UpLeft\n" +
             "click " + Hero + "/UpLeft/AddEXPButton\nwait 1\nclick " + Hero + "/BottomLeft/AddLevelPanel/0/0\nwait 2\n" +
             "show " + Hero + "/UpLeft/X\n" +
             QualityUp + "wait 5\nshow " + Hero + "/ImproPanel/Quality/Contents\n" +
@@ -38,7 +38,9 @@ public class HeroTests
         int combat = Number(GameRun.Shown(run, "HeroComat")), now = Number(GameRun.Shown(run, "CurLevel")), next = Number(GameRun.Shown(run, "NextLevel"));
         Assert.True(now > combat && next > now, combat + " " + now + " " + next);   // level 2 adds to it, quality 2 (its config row) more
         Assert.Equal("text=\"+1\"", GameRun.Shown(run, Hero + "/UpLeft/HeroQuality"));
-        // star: 10 soul stones of the 10 star 1 needs, confirmed -> 252; star 2 needs 20
+        // star: 10 soul stones (goods 1101, his id less 1000) of the 10 star 1 needs light the hero button; confirmed -> 252;
+        // star 2 needs 20
+        Assert.Contains("MainUI_hero\n  HeroPoint  sprite=hongdian", run.Player);
         Assert.Contains("C0252_HeroStarUpgradeReqMessage {\"heroId\":1}", run.Server);
         Assert.Equal("text=\"0/20\"", GameRun.Shown(run, Hero + "/Props/ChipNum"));
         // equipment 0 strengthened (203) to the reply's level 2 of the 10 its quality allows
@@ -140,18 +142,18 @@ public class HeroTests
         "show " + Mail + "PostboxWindow/MailList/Grid/0823467515\nclick " + Mail + "PostboxWindow/MailList/Grid/0823467515\nwait 1\n" +
         "click " + Mail + "PostPanel/PostWindow/ReceiveButton\nwait 2\n";
 
-    static void RuneMail(string dir)
+    static void RuneMail(string dir, string attachments = "[{\"goodsId\": 7001, \"count\": 1}, {\"goodsId\": 2001, \"count\": 2}, {\"attrId\": 5, \"count\": 100}]")
     {
         string list = Path.Combine(dir, "0700.json");
         File.WriteAllText(list, File.ReadAllText(list).Replace("\n]}}]", ",\n  {\"id\": \"m5\", \"roleId\": 1, \"type\": 1, \"title\": \"Runes\", " +
             "\"from\": \"System\", \"createTime\": 1765324840000, \"content\": \"A rune\", \"readed\": 0, \"deleteAfterRead\": 0, \"attachments\": " +
-            "[{\"goodsId\": 7001, \"count\": 1}, {\"goodsId\": 2001, \"count\": 2}, {\"attrId\": 5, \"count\": 100}]}\n]}}]"));
+            attachments + "}\n]}}]"));
     }
 
     [Fact]
     public void MailWithARuneIsTakenAndAFullRuneBagAskedFirst()
     {
-        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + TakeRuneMail + "show UI Root/UI_GainRewards/UI_GainRewards/Window/Panel/Grid", RuneMail);
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + TakeRuneMail + "show UI Root/UI_GainRewards/UI_GainRewards/Window/Panel/Grid", dir => RuneMail(dir));
 
         Assert.Contains("Glyph  sprite=Glyph7001", run.Player);                                // the letter's first attachment
         Assert.Contains("C0702_MailGetAttachmentReqMessage {\"id\":\"m5\"}", run.Server);
@@ -173,6 +175,22 @@ public class HeroTests
 
         Assert.Contains("Des  text=\"雕文数量已达上限,邮件获得的雕文将会被熔炼\"", full.Player);   // TextManager: MAIL_GLYPH_FULL
         Assert.DoesNotContain("C0702_MailGetAttachmentReqMessage", full.Server);
+    }
+
+    // The same mail holding iron and then 5 of Jaina's soul stones (goods 1102; hero 2102 is the stone's id + 1000): the rewards
+    // window shows both; she is not owned, so its OK shows her on the main screen's hero panel (MainUI reads the stone's hero).
+    [Fact]
+    public void MailWithSoulStonesShowsThemAndTheirUnownedHero()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + TakeRuneMail + "show UI Root/UI_GainRewards/UI_GainRewards/Window/Panel/Grid\n" +
+            "click UI Root/UI_GainRewards/UI_GainRewards/Window/Small/OK\nwait 3\nshow UI Root/UI_MAIN/UI_MainUI/ShowHero/Show/HeroInfo",
+            dir => RuneMail(dir, "[{\"goodsId\": 2001, \"count\": 2}, {\"goodsId\": 1102, \"count\": 5}]"));
+
+        string rewards = run.Player.Substring(run.Player.LastIndexOf("> show UI Root/UI_GainRewards"));
+        Assert.Contains("Name  text=\"Iron\"\n    Count  text=\"2\"", rewards);
+        Assert.Contains("Name  text=\"Jaina Soul Stone\"\n    Count  text=\"5\"", rewards);
+        Assert.Contains("Name  text=\"Jaina\"", run.Player.Substring(run.Player.LastIndexOf("> show UI Root/UI_MAIN/UI_MainUI/ShowHero")));
+        Assert.DoesNotContain("Exception", run.Player);
     }
 
     // The summon screen from the main screen's MainUI_library: Jaina (hero 2102 of cards_config) has her 10 soul stones, so a
