@@ -579,7 +579,7 @@ public class StartTests
         Assert.Contains("C0351_BattleEndReqMessage {\"battleId\":20001,\"result\":2", run.Server);
         Assert.Contains("TalkSpecial  text=\"Back to the city: a new hero can join you\"", ShowAnswer(run, 0));   // started by the win
         Assert.Contains("TalkSpecial  text=\"Tap the library\"", ShowAnswer(run, 1));                        // the mistake: still at step 2
-        Assert.Contains("C0253_HeroSummonReqMessage {\"heroTId\":102}", run.Server);
+        Assert.Contains("C0253_HeroSummonReqMessage {\"heroTId\":2102}", run.Server);
         Assert.Contains("HeroInfo", ShowAnswer(run, 2));                                                     // the new hero's show
         string steps = string.Join(",", Regex.Matches(run.Server, "\"guildId\":12,\"step\":(-?\\d+)").Select(m => m.Groups[1].Value));
         Assert.Equal("0,1,2,3,4,5,6,7,-1", steps);                                                          // each step once, then over
