@@ -262,22 +262,23 @@ public class StartTests
     [Fact]
     public void ANewRolesFirstGuideResumedAtItsSecondAirShipGoesOverTheWorldMapToItsEnd()
     {
-        // guide 29 resumed at step 106 (RecodeGuide: building 1075 built; the air ship sent to map cell [12][12]): a tap
-        // beside Discovery is refused; Discovery opens the world map, which passes 107 (LevelUI); 108 passes itself after a
-        // second and plays the battle effect over the home cell [2][2]; 109 opens the fake record; two pictures end the
-        // guide (its step 110 stops the effect)
+        // guide 29 resumed at step 88 (RecodeGuide: level 10004 won): pictures to 106 (the air ship sent to map cell
+        // [12][12] at 97 and 106); a tap beside Discovery is refused; Discovery opens the world map, which passes 107
+        // (LevelUI); 108 passes itself after a second and plays the battle effect over the home cell [2][2]; 109 opens the
+        // fake record; two pictures end the guide (its step 110 stops the effect)
         const string Home = "show LevelScreen/scene/Ditu/SM_zhanyi01_ditu/202\n";
-        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "click UI Root/UI_GRUID/UI_Guide/Mark\nwait 1\nshow UI Root/UI_GRUID\n" +
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + string.Concat(Enumerable.Repeat(GuideTap, 18)) + "click UI Root/UI_GRUID/UI_Guide/Mark\nwait 1\nshow UI Root/UI_GRUID\n" +
             GuideTap + "wait 2\n" + Home + "show UI Root/UI_LEVEL/UI_LevelUI/FakeRecordsContents\n" +
             string.Concat(Enumerable.Repeat(GuideTap, 3)) + "show UI Root/UI_GRUID\n" + Home, dir =>
         {
             GuideRole(dir, 29, 10);
             string login = Path.Combine(dir, "0101.json");
-            File.WriteAllText(login, File.ReadAllText(login).Replace("\"buildInfoList\": [", "\"buildInfoList\": [{\"buildId\": 9, " +
-                "\"buildTId\": 1075, \"buildLevel\": 1, \"posX\": 10, \"posZ\": 40, \"curOutput\": 0}, "));
+            File.WriteAllText(login, File.ReadAllText(login).Replace("{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}",
+                "{\"battleId\": 10001, \"star\": 3, \"curChallengeNum\": 0}, {\"battleId\": 10004, \"star\": 3, \"curChallengeNum\": 0}"));
         });
 
         Assert.DoesNotContain("Exception", run.Player);
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":98}", run.Server);    // on past the first air ship (97)
         Assert.Contains("TalkSpecial  text=\"Tap Discovery: your air ship is back\"", ShowAnswer(run, 0));   // the mistake: still 106
         Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":29,\"step\":107}", run.Server);   // the map passed 107
         Assert.Contains("zhandouguochang", ShowAnswer(run, 1));                                  // 108's battle effect
