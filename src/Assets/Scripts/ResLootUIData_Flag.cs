@@ -1,7 +1,9 @@
 // flags other screens set on the resource loot screen (the ResLootFlag numbers ResLootUI checks, group 0)
 public partial class ResLootUIData
 {
-    public const int HIDEREVENGEINFO = (int)ResLootFlag.CLOSE;
+    // set by the 675 reply (the attack accepted): ResLootUI leaves the map for the attack's battle (its RETURN_MAIN
+    // handler, the only one that loads from the pad; the battle's exit closes the pad with CLOSE)
+    public const int HIDEREVENGEINFO = (int)ResLootFlag.RETURN_MAIN;
 
     public enum ResLootUI_Flag : uint
     {
