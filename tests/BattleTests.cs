@@ -74,7 +74,7 @@ public class BattleTests
         Assert.Contains("Star  sprite=BigStar", run.Player);
     }
 
-    static void OwnJaina(string dir)
+    internal static void OwnJaina(string dir)
     {
         string login = Path.Combine(dir, "0101.json");
         string s = File.ReadAllText(login);

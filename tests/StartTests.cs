@@ -472,22 +472,47 @@ public class StartTests
     [Theory]
     [InlineData(23, 30, "Battle", "UI_CampaignUI(Clone)", "click UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel/Center/Map/2\nwait 1\n" +
         "click UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel/Detail/Child/Attack\nwait 4\n", "\"guildId\":23,\"step\":7}")]
-    [InlineData(28, 14, "Discovery", "LineUpPanel", "tap LevelScreen/scene/Ditu/SM_zhanyi01_ditu/502\nwait 1\n" + GuideTap +
-        "click UI Root/UI_LEVEL/UI_LevelUI/OpenFogPad/OK\nwait 3\nclick UI Root/UI_LEVEL/UI_LevelUI/OpenFogResultPad/OK\nwait 3\n" +
-        GuideTap + GuideTap + "wait 1\n", "fogId\":68}\n[GameServer] http -> -651 fog.C0651_MapOpenFogStartRespMessage\n" +
-        "[GameServer] http <- 103 user_login.C0103_RoleGuideReqMessage {\"guildId\":28,\"step\":8}")]
     public void ALevelGuideIsPassedOnByTheOpeningMap(int guide, int level, string button, string map, string act, string passed)
     {
-        // guides 23 (the campaign) and 28 (the air ship, the world map): a picture, the button (step 1), a step the
-        // opening level map passes (LevelUI, step 2), pictures; then 23's Attack, whose line-up's hero panel moving in
-        // passes step 7, a last picture; and 28's fogged cell [5][2], whose fog pad scaling in passes step 7 (a tap on the
-        // guide box at step 8 is refused), its OK the 651 whose reply passes step 8; the air ship arrives (2 s) and the
-        // cell opens with its outpost (map building 502, NPC-held); a picture, the outpost's tip (step 10) opens its NPC
-        // pad, whose opening passes step 11, and the pad's Attack (step 12) opens the line-up
+        // guide 23 (the campaign): a picture, the button (step 1), a step the opening level map passes (LevelUI, step 2),
+        // pictures; then its Attack, whose line-up's hero panel moving in passes step 7, a last picture (guide 28, which the
+        // opening world map passes on the same way, goes on to a battle: its own test below)
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + GuideTap + "show UI Root/UI_GRUID\n" + GuideTap + "wait 2\n" +
-            string.Concat(Enumerable.Repeat(GuideTap, 4)) + act + GuideTap + "show UI Root/UI_GRUID\nshow UI Root/UI_LEVEL", dir =>
+            string.Concat(Enumerable.Repeat(GuideTap, 4)) + act + GuideTap + "show UI Root/UI_GRUID\nshow UI Root/UI_LEVEL",
+            dir => GuideRole(dir, guide, level));
+
+        Assert.Contains("TalkSpecial  text=\"Tap " + button + "\"", ShowAnswer(run, 0));
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":" + guide + ",\"step\":2}", run.Server);   // passed by LevelUI
+        Assert.Contains(passed, run.Server);                                                     // step 7 passed
+        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":" + guide + ",\"step\":-1}", run.Server);
+        Assert.Equal("", ShowAnswer(run, 1).Trim());                                             // the guide is over
+        Assert.Contains(map, ShowAnswer(run, 2));                                                // over the map
+    }
+
+    [Fact]
+    public void TheAirShipGuideLeadsToTheOutpostItOpensWhoseGuardsAreBeatenAndTheOutpostTaken()
+    {
+        // guide 28 (level 14): a picture, Discovery (step 1), the opening world map passes step 2, pictures; the fogged cell
+        // [5][2], whose fog pad scaling in passes step 7 (a tap on the guide box at step 8 is refused), its OK the 651 whose
+        // reply passes step 8; the air ship arrives (2 s) and the cell opens with its outpost (map building 502, NPC-held);
+        // a picture, the outpost's tip (step 10) opens its pad with the two guards, whose opening passes step 11, its Attack
+        // (12) the line-up; a picture (13); at 14 the guide puts both heroes on the line-up, a tap beside its Fight is
+        // refused; the Fight (675) loads the outpost's battle, won on auto: its end (680, the outpost taken) passes 15, the
+        // last; the battle's Finish leads back to the world map: fireworks (the win, 680's lootResult 2), and the outpost
+        // has no guards' tip any more
+        const string Loot = "UI Root/UI_LEVEL/UI_ResLootUI(Clone)/Panel/CenterOffset/MainContents/Bg1/Sprite";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + GuideTap + GuideTap + "wait 2\n" +
+            string.Concat(Enumerable.Repeat(GuideTap, 4)) + "tap LevelScreen/scene/Ditu/SM_zhanyi01_ditu/502\nwait 1\n" + GuideTap +
+            "click UI Root/UI_LEVEL/UI_LevelUI/OpenFogPad/OK\nwait 3\nclick UI Root/UI_LEVEL/UI_LevelUI/OpenFogResultPad/OK\nwait 3\n" +
+            GuideTap + GuideTap + "wait 1\nshow " + Loot + "\nshow UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer\n" + GuideTap + GuideTap +
+            "click UI Root/UI_GRUID/UI_Guide/Mark\nwait 1\nshow UI Root/UI_GRUID\n" + GuideTap + "wait 8\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 40\n" +
+            "click UI Root/UI_BATTLE/UI_BattleUI/Context/Center/ResultPanel/ResLoot/Finish\nwait 3\n" +
+            "show LevelScreen/scene/Ditu/SM_zhanyi01_ditu/ui_yanhua02\nwait 5\n" +
+            "show UI Root/UI_LEVEL/UI_LevelUI/MapSelectPanel\nshow UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer", dir =>
         {
-            GuideRole(dir, guide, level);
+            GuideRole(dir, 28, 14);
+            BattleTests.OwnJaina(dir);
             File.WriteAllText(Path.Combine(dir, "0650.json"), File.ReadAllText(Path.Combine(dir, "0650.json"))
                 .Replace("\"eventItemList\": [", "\"eventItemList\": [{\"eventId\": 502, \"state\": 0}, "));
             File.WriteAllText(Path.Combine(dir, "0651.json"), "[{\"cmd\": -651, \"type\": \"fog.C0651_MapOpenFogStartRespMessage\", " +
@@ -496,12 +521,21 @@ public class StartTests
                 "\"fields\": {\"result\": 1, \"openRemainTime\": 0, \"openingFogId\": 68}}]");
         });
 
-        Assert.Contains("TalkSpecial  text=\"Tap " + button + "\"", ShowAnswer(run, 0));
-        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":" + guide + ",\"step\":2}", run.Server);   // passed by LevelUI
-        Assert.Contains(passed, run.Server);                                                     // step 7 (and 28's 8) passed
-        Assert.Contains("C0103_RoleGuideReqMessage {\"guildId\":" + guide + ",\"step\":-1}", run.Server);
-        Assert.Equal("", ShowAnswer(run, 1).Trim());                                             // the guide is over
-        Assert.Contains(map, ShowAnswer(run, 2));                                                // over the map (28: its line-up)
+        Assert.Contains("fogId\":68}\n[GameServer] http -> -651 fog.C0651_MapOpenFogStartRespMessage\n" +
+            "[GameServer] http <- 103 user_login.C0103_RoleGuideReqMessage {\"guildId\":28,\"step\":8}", run.Server);
+        Assert.Contains("Head1  sprite=9001", ShowAnswer(run, 0));                               // the two guards
+        Assert.Contains("Head2  sprite=9002", ShowAnswer(run, 0));
+        Assert.Contains("\n  502\n", ShowAnswer(run, 1));                                        // the outpost's tip
+        Assert.Contains("TalkSpecial  text=\"Fight for the outpost\"", ShowAnswer(run, 2));      // the mistake: still at 14
+        Assert.Contains("C0675_ResPointLootStartReqMessage {\"eventId\":502,\"lineup\":[0,0,0,1,2,0]}", run.Server);
+        Assert.Contains("C0680_ResPointLootEndReqMessage {\"eventId\":502,\"lootResult\":2,", run.Server);   // won
+        Assert.Contains("\"sceneId\":\"S_chengshi01\"", run.Server);                                 // the outpost's scene
+        string steps = string.Join(",", Regex.Matches(run.Server, "\"guildId\":28,\"step\":(-?\\d+)").Select(m => m.Groups[1].Value));
+        Assert.Equal("0,1,2,3,4,5,6,7,8,9,10,11,12,13,14,-1", steps);                             // each step once, then over
+        Assert.True(run.Server.IndexOf("-680 resloot") < run.Server.IndexOf("\"guildId\":28,\"step\":-1"));   // at the battle's end
+        Assert.StartsWith("LevelScreen/scene/Ditu/SM_zhanyi01_ditu/ui_yanhua02", ShowAnswer(run, 3));   // the win's fireworks
+        Assert.Contains("ZhanBaoBtn", ShowAnswer(run, 4));                                       // back on the world map
+        Assert.DoesNotContain("\n  502\n", ShowAnswer(run, 5) + "\n");                            // the outpost is the player's
     }
 
     [Fact]
