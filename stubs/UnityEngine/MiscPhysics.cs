@@ -147,19 +147,23 @@ namespace UnityEngine
                     if (c.enabled && !receivers.Contains(c)) receivers.Add(c);
             }
             if (receivers.Count == 0) { s_Touching.Clear(); return; }
-            List<Collider2D> all = new List<Collider2D>();
+            Dictionary<Collider2D, Vector2[]> all = new Dictionary<Collider2D, Vector2[]>();
             foreach (Object o in Scene.FindAll(typeof(Collider2D)))
-                if (((Collider2D)o).enabled) all.Add((Collider2D)o);
+                if (((Collider2D)o).enabled) all[(Collider2D)o] = Corners((Collider2D)o);
             HashSet<KeyValuePair<Collider2D, Collider2D>> now = new HashSet<KeyValuePair<Collider2D, Collider2D>>();
             foreach (Collider2D r in receivers)
-                foreach (Collider2D other in all)
+            {
+                Vector2[] rCorners;
+                if (!all.TryGetValue(r, out rCorners)) rCorners = Corners(r);
+                foreach (KeyValuePair<Collider2D, Vector2[]> other in all)
                 {
-                    if (other == r || !Overlap(Corners(r), Corners(other))) continue;
-                    KeyValuePair<Collider2D, Collider2D> pair = new KeyValuePair<Collider2D, Collider2D>(r, other);
+                    if (other.Key == r || !Overlap(rCorners, other.Value)) continue;
+                    KeyValuePair<Collider2D, Collider2D> pair = new KeyValuePair<Collider2D, Collider2D>(r, other.Key);
                     now.Add(pair);
                     if (!s_Touching.Contains(pair) && r.gameObject.IsLive)
-                        r.gameObject.SendMessage("OnTriggerEnter2D", other, SendMessageOptions.DontRequireReceiver);
+                        r.gameObject.SendMessage("OnTriggerEnter2D", other.Key, SendMessageOptions.DontRequireReceiver);
                 }
+            }
             s_Touching.Clear();
             s_Touching.UnionWith(now);
         }
