@@ -108,17 +108,23 @@ public class StartTests
         Assert.Equal(2, Regex.Matches(run.Server, "<- 120 ").Count);
     }
 
+    const string Campaign = "UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel";
+    const string LineUp = "UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel";
+
+    // from the main screen's Battle: the campaign's level at map place N attacked with Arthas (the 250 reply's 990909)
+    static string CampaignFight(int place)
+    {
+        return "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_battle\nwait 3\n" +
+            "click " + Campaign + "/Center/Map/" + place + "\nwait 1\nclick " + Campaign + "/Detail/Child/Attack\nwait 3\n" +
+            "click " + LineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\nclick " + LineUp + "/BottomInfo/FightButton\nwait 5\n";
+    }
+
     [Fact]
     public void ARolePastTheSecondLevelReachesTheMainCityAndWinsABattle()
     {
         // 10001 and 10002 cleared, 10003 once with 1 star: the role's last level is 10003, whose city level the home scene holds
-        const string Campaign = "UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel";
-        const string LineUp = "UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel";
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "show UI Root/UI_LOADING\n" +
-            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_battle\nwait 3\n" +
-            "click " + Campaign + "/Center/Map/2\nwait 1\nclick " + Campaign + "/Detail/Child/Attack\nwait 3\n" +
-            "click " + LineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\n" +
-            "click " + LineUp + "/BottomInfo/FightButton\nwait 5\n" +
+            CampaignFight(2) +
             "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 60\nshow UI Root/UI_BATTLE/UI_BattleUI/Context/Center", dir =>
         {
             string login = Path.Combine(dir, "0101.json");
@@ -325,7 +331,6 @@ public class StartTests
     {
         // the first charge's hero gift shows the hero's tip; stamina tapped with a potion in the depot: the
         // add-attribute box uses one; the campaign opens behind the cloud; a level's drop shows the goods info box
-        const string Campaign = "UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel";
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
             "click UI Root/UI_MAIN/UI_MainUI/TopRight/Top/Panel/1802\nwait 1\nclick UI Root/UI_FIRSTPAY/UI_ActiveFirstPay/Tips\n" +
             "wait 1\nshow UIRoot3\nclick UIRoot3/UI_GoodActorTipUI(Clone)/Obj/LeftTopOffset/Close\nwait 1\n" +
@@ -592,12 +597,8 @@ public class StartTests
         // on the win panel (City, step 0), leads through the function panel to the library (a tap beside the target at step 2
         // is refused) and a hero's full soul stones (Jaina's), whose show passes step 4; its Close, a picture (the summon
         // screen closes), Heroes; the hero screen passes step 8, the last
-        const string Campaign = "UI Root/UI_LEVEL/UI_CampaignUI(Clone)/Panel";
-        const string LineUp = "UI Root/UI_LEVEL/UI_LevelUI/LineUpPanel";
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
-            "click UI Root/UI_MAIN/UI_MainUI/TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_battle\nwait 3\n" +
-            "click " + Campaign + "/Center/Map/1\nwait 1\nclick " + Campaign + "/Detail/Child/Attack\nwait 3\n" +
-            "click " + LineUp + "/HeroHead_AllHero/ScrollPanel/AllHero/990909\nwait 2\nclick " + LineUp + "/BottomInfo/FightButton\nwait 5\n" +
+            CampaignFight(1) +
             "click UI Root/UI_BATTLE/UI_BattleUI/Context/BottomLeft/Auto\nwait 40\nshow UI Root/UI_GRUID\n" + GuideTap + "wait 10\n" +
             GuideTap + "click UI Root/UI_GRUID/UI_Guide/Mark\nwait 1\nshow UI Root/UI_GRUID\n" + GuideTap + "wait 2\n" + GuideTap +
             "wait 3\nshow UI Root/UI_MAIN/UI_MainUI/ShowHero\n" + string.Concat(Enumerable.Repeat(GuideTap, 3)) + "wait 3\n" +
