@@ -390,4 +390,35 @@ public class CityTests
         Assert.Contains("plan(Clone)", Section(run, Cells + "2", 2));                             // the next cell's fog plane
         Assert.Equal("", Section(run, Level + "OpenFogResultPad", 3).Trim());
     }
+
+    // From the start, a fog opened from the map (fog 44, cell (3,4)) ends with the air ship gone, so the full tower 59 is
+    // reaped from its pad (659) in the same session; the cells around it get their fog planes (map_world: a fog row for
+    // every cell, (3,5) too) and a second fog next to the first (57, (4,4)) opens as well (651/652 replies: the Nth fog).
+    [Fact]
+    public void AFogOpenedFromTheMapLeavesTheTowerToReapAndTheNextFogToOpen()
+    {
+        const string Level = "UI Root/UI_LEVEL/UI_LevelUI/";
+        const string Open = "wait 1\nclick " + Level + "OpenFogPad/OK\nwait 3\nclick " + Level + "OpenFogResultPad/OK\nwait 3\n";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenMap +
+            "tap " + Cells + "304\n" + Open + "show " + Cells + "AirShip\n" +
+            "click " + MapTips + "59\nwait 2\nclick " + Loot + "Bg6/OK\nwait 1\n" +
+            "tap " + Cells + "404\n" + Open + "show " + Cells + "404", dir =>
+            {
+                int[] fogs = { 44, 57 };
+                for (int n = 1; n <= fogs.Length; n++)
+                {
+                    File.WriteAllText(Path.Combine(dir, "0651." + n + ".json"), "[{\"cmd\": -651, \"type\": \"fog.C0651_MapOpenFogStartRespMessage\", " +
+                        "\"fields\": {\"result\": 1, \"openFogId\": " + fogs[n - 1] + ", \"openLastTime\": 2}}]");
+                    File.WriteAllText(Path.Combine(dir, "0652." + n + ".json"), "[{\"cmd\": -652, \"type\": \"fog.C0652_MapOpenFogEndRespMessage\", " +
+                        "\"fields\": {\"result\": 1, \"openRemainTime\": 0, \"openingFogId\": " + fogs[n - 1] + "}}]");
+                }
+            });
+
+        Assert.Equal("", Section(run, Cells + "AirShip").Trim());                               // the ship has left
+        Assert.Contains("C0659_MapResReapReqMessage {\"eventId\":59}", run.Server);
+        Assert.Contains("C0651_MapOpenFogStartReqMessage {\"fogId\":57}", run.Server);
+        Assert.Equal(2, Regex.Matches(run.Server, "<- 652 ").Count);
+        Assert.Contains("no object " + Cells + "404", run.Player);                              // opened
+        Assert.DoesNotContain("Exception", run.Player);
+    }
 }
