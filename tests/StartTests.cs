@@ -395,7 +395,8 @@ public class StartTests
             "click UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nwait 1\n" +
             "click " + Head + "HeadUIOffset/HeadUI_ChangeName/Bg\nwait 1\n" +
             "type " + Head + "ChangeName/InputLabel Arthas\nclick " + Head + "ChangeName/ConfirmButton\nwait 1\n" +
-            "click " + Head + "HeadUIOffset/HeadUI_ChangeHead/Bg\nwait 1\nclick " + Head + "ChangeHead/ScrollView/2\nwait 1\n" +
+            "click " + Head + "HeadUIOffset/HeadUI_ChangeHead/Bg\nwait 1\nclick " + Head + "ChangeHead/ScrollView/3\nwait 0.5\n" +
+            "show " + Head + "ExplainLabel\nclick " + Head + "ChangeHead/ScrollView/2\nwait 1\n" +   // locked head 3, then head 2
             "click " + Head + "HeadUIOffset/HeadUI_System\nwait 1\n" +
             "click " + Head + "SystemSetting/GraphicsSetting_Button/Line0/Qulity3\nwait 1\n" +
             "show " + Head + "SystemSetting/GraphicsSetting_Button/Line0\n" +
@@ -414,12 +415,13 @@ public class StartTests
         });
 
         Assert.Contains("C0113_RoleModifyNameReqMessage {\"roleName\":\"Arthas\"}", run.Server);
+        Assert.Contains("ExplainLabel  text=\"获得Jaina后可解锁\"", ShowAnswer(run, 0));   // head 3 waits for hero 2102
         Assert.Contains("C0115_RoleModifySystemSetReqMessage {\"type\":0,\"value\":2}", run.Server);   // head 2
-        Assert.Contains("  Qulity3\n    Bg  sprite=circleLight\n    Press\n", ShowAnswer(run, 0));      // the chosen quality
+        Assert.Contains("  Qulity3\n    Bg  sprite=circleLight\n    Press\n", ShowAnswer(run, 1));      // the chosen quality
         Assert.Equal("text=\"Arthas\"", GameRun.Shown(run, "MainUI_Name"));
         Assert.Equal("sprite=2", GameRun.Shown(run, "MainUI_Icon"));
         Assert.Contains("C1150_GiftCodeVerificationReqMessage {\"codeNumber\":\"WELCOME2026\"}", run.Server);
-        Assert.Contains("Contents  text=\"Gift received: 100 diamonds\"", ShowAnswer(run, 2));   // the answer's text
+        Assert.Contains("Contents  text=\"Gift received: 100 diamonds\"", ShowAnswer(run, 3));   // the answer's text
     }
 
     // Guides of issue 19 (Guide_config): a role whose login reply marks the guide not done (step 0) at the given level
