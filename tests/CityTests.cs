@@ -365,9 +365,11 @@ public class CityTests
     public void AFogCellTappedOnTheMapIsOpenedToItsEnd()
     {
         const string Level = "UI Root/UI_LEVEL/UI_LevelUI/";
+        // tapped where a player sees cell 102 (row 1, column 2: (-0.24, 0.30) between the corners, 0.06 apart): the map
+        // camera looks 45 degrees down at the map's middle from 0.9 away (60 degree view), so it is at (422, 552) on screen
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenMap +
             "show " + Cells + "2\n" +
-            "tap " + Cells + "102\nwait 1\nshow " + Level + "OpenFogPad\n" +
+            "tap 422 552\nwait 1\nshow " + Level + "OpenFogPad\n" +
             "click " + Level + "OpenFogPad/OK\nwait 0.5\nshow " + Level + "OpenFogResultPad\nwait 3\n" +
             "show " + Level + "OpenFogResultPad\n" +
             "click " + Level + "OpenFogResultPad/OK\nwait 5\n" +

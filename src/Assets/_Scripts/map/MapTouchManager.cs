@@ -17,7 +17,7 @@ public class MapTouchManager : MonoBehaviour
     public Transform Target;
     public float mDegX = 0f;
     public float mDegY = 45f;
-    public float mCurDistance = 10f;
+    public float mCurDistance = 0.9f;   // from the map's middle: the whole map (0.84 across) is in view
     public float BattlePosNearOffset = 0f;
 
     private Vector3 m_SwitchFrom;
