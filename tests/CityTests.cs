@@ -357,6 +357,19 @@ public class CityTests
     }
 
     const string Cells = "LevelScreen/scene/Ditu/SM_zhanyi01_ditu/";
+    const string Level = "UI Root/UI_LEVEL/UI_LevelUI/";
+
+    // The replies to the Nth fog opening of a run (from 1): 651 (the air ship 2 s away) and 652 (the fog open) for fogs[N-1].
+    public static void FogReplies(string dir, params int[] fogs)
+    {
+        for (int n = 1; n <= fogs.Length; n++)
+        {
+            File.WriteAllText(Path.Combine(dir, "0651." + n + ".json"), "[{\"cmd\": -651, \"type\": \"fog.C0651_MapOpenFogStartRespMessage\", " +
+                "\"fields\": {\"result\": 1, \"openFogId\": " + fogs[n - 1] + ", \"openLastTime\": 2}}]");
+            File.WriteAllText(Path.Combine(dir, "0652." + n + ".json"), "[{\"cmd\": -652, \"type\": \"fog.C0652_MapOpenFogEndRespMessage\", " +
+                "\"fields\": {\"result\": 1, \"openRemainTime\": 0, \"openingFogId\": " + fogs[n - 1] + "}}]");
+        }
+    }
 
     // A map cell next to the open ones shows its fog plane; a tap on it offers its fog to open (map_world fog 16: 100 gold).
     // OK sends 651; the air ship flies there (651 reply: 2 s left) and on its arrival the "fog opened" pad asks to end it
@@ -364,7 +377,6 @@ public class CityTests
     [Fact]
     public void AFogCellTappedOnTheMapIsOpenedToItsEnd()
     {
-        const string Level = "UI Root/UI_LEVEL/UI_LevelUI/";
         // tapped where a player sees cell 102 (row 1, column 2: (-0.24, 0.30) between the corners, 0.06 apart): the map
         // camera looks 45 degrees down at the map's middle from 0.9 away (60 degree view), so it is at (422, 552) on screen
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenMap +
@@ -373,13 +385,7 @@ public class CityTests
             "click " + Level + "OpenFogPad/OK\nwait 0.5\nshow " + Level + "OpenFogResultPad\nwait 3\n" +
             "show " + Level + "OpenFogResultPad\n" +
             "click " + Level + "OpenFogResultPad/OK\nwait 5\n" +
-            "show " + Cells + "102\nshow " + Cells + "2\nshow " + Level + "OpenFogResultPad", dir =>
-            {
-                File.WriteAllText(Path.Combine(dir, "0651.json"), "[{\"cmd\": -651, \"type\": \"fog.C0651_MapOpenFogStartRespMessage\", " +
-                    "\"fields\": {\"result\": 1, \"openFogId\": 16, \"openLastTime\": 2}}]");
-                File.WriteAllText(Path.Combine(dir, "0652.json"), "[{\"cmd\": -652, \"type\": \"fog.C0652_MapOpenFogEndRespMessage\", " +
-                    "\"fields\": {\"result\": 1, \"openRemainTime\": 0, \"openingFogId\": 16}}]");
-            });
+            "show " + Cells + "102\nshow " + Cells + "2\nshow " + Level + "OpenFogResultPad", dir => FogReplies(dir, 16));
 
         Assert.Contains("no object " + Cells + "2", run.Player);                                 // not yet next to an open cell
         string pad = Section(run, Level + "OpenFogPad");
@@ -399,22 +405,11 @@ public class CityTests
     [Fact]
     public void AFogOpenedFromTheMapLeavesTheTowerToReapAndTheNextFogToOpen()
     {
-        const string Level = "UI Root/UI_LEVEL/UI_LevelUI/";
         const string Open = "wait 1\nclick " + Level + "OpenFogPad/OK\nwait 3\nclick " + Level + "OpenFogResultPad/OK\nwait 3\n";
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenMap +
             "tap " + Cells + "304\n" + Open + "show " + Cells + "AirShip\n" +
             "click " + MapTips + "59\nwait 2\nclick " + Loot + "Bg6/OK\nwait 1\n" +
-            "tap " + Cells + "404\n" + Open + "show " + Cells + "404", dir =>
-            {
-                int[] fogs = { 44, 57 };
-                for (int n = 1; n <= fogs.Length; n++)
-                {
-                    File.WriteAllText(Path.Combine(dir, "0651." + n + ".json"), "[{\"cmd\": -651, \"type\": \"fog.C0651_MapOpenFogStartRespMessage\", " +
-                        "\"fields\": {\"result\": 1, \"openFogId\": " + fogs[n - 1] + ", \"openLastTime\": 2}}]");
-                    File.WriteAllText(Path.Combine(dir, "0652." + n + ".json"), "[{\"cmd\": -652, \"type\": \"fog.C0652_MapOpenFogEndRespMessage\", " +
-                        "\"fields\": {\"result\": 1, \"openRemainTime\": 0, \"openingFogId\": " + fogs[n - 1] + "}}]");
-                }
-            });
+            "tap " + Cells + "404\n" + Open + "show " + Cells + "404", dir => FogReplies(dir, 44, 57));
 
         Assert.Equal("", Section(run, Cells + "AirShip").Trim());                               // the ship has left
         Assert.Contains("C0659_MapResReapReqMessage {\"eventId\":59}", run.Server);

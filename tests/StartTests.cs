@@ -523,10 +523,7 @@ public class StartTests
             BattleTests.OwnJaina(dir);
             File.WriteAllText(Path.Combine(dir, "0650.json"), File.ReadAllText(Path.Combine(dir, "0650.json"))
                 .Replace("\"eventItemList\": [", "\"eventItemList\": [{\"eventId\": 502, \"state\": 0}, "));
-            File.WriteAllText(Path.Combine(dir, "0651.json"), "[{\"cmd\": -651, \"type\": \"fog.C0651_MapOpenFogStartRespMessage\", " +
-                "\"fields\": {\"result\": 1, \"openFogId\": 68, \"openLastTime\": 2}}]");
-            File.WriteAllText(Path.Combine(dir, "0652.json"), "[{\"cmd\": -652, \"type\": \"fog.C0652_MapOpenFogEndRespMessage\", " +
-                "\"fields\": {\"result\": 1, \"openRemainTime\": 0, \"openingFogId\": 68}}]");
+            CityTests.FogReplies(dir, 68);
         });
 
         Assert.Contains("fogId\":68}\n[GameServer] http -> -651 fog.C0651_MapOpenFogStartRespMessage\n" +
