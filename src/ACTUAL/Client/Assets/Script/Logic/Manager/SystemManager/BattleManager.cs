@@ -338,7 +338,7 @@ public class BattleManager
         }
         s_NpcMoney = s_BattleGold / (s_AllBattleNpc + 1);
         s_BossMoney = s_BattleGold - s_NpcMoney * (s_AllBattleNpc - 1);
-        int t_Size = BattleUIData.s_BattleGoods.Count;
+        int t_Size = BattleUIData.s_BattleGoods != null ? BattleUIData.s_BattleGoods.Count : 0;
         if (t_Size == 0)
         {
         }
