@@ -185,7 +185,7 @@ public class Main : MonoBehaviour
 
         mFunctionWindow = gameObject.AddComponent<FuncitonWindow>();
         mFunctionWindow.Init(StaticWindowID.Left_FunctionWindow, new Rect(Screen.width * 0.15f, Screen.height * 0.38f, Screen.width * 0.15f, Screen.height * 0.32f), "操作");
-        WindowList.Add(mEnemyEffectWindow);
+        WindowList.Add(mFunctionWindow);
 
         mSkillWindow = gameObject.AddComponent<SkillWindow>();
         mSkillWindow.Init(StaticWindowID.Left_SkillWindow, new Rect(0, Screen.height * 0.38f, Screen.width * 0.15f, Screen.height * 0.32f), "技能");
