@@ -108,7 +108,7 @@ public class OtherCityUI : MonoBehaviour
 				
 				BuildData build = BuildDataManager.Instance().GetBuildData((short)data.ID);
 				
-				if(build.m_FunctionType == "17")
+				if(build.m_FunctionType == "17" && index < m_TowerIcons.size)
 				{
 					m_TowerIcons[index].gameObject.SetActive(true); 
 					
