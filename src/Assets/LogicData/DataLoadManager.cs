@@ -1589,6 +1589,8 @@ public class DataManager
         try
         {
             int length = br.ReadInt32();
+            if (ReadStringBuffer == null || ReadStringBuffer.Length < length)
+                ReadStringBuffer = new byte[length];
             br.Read(ReadStringBuffer, 0, length);
             m_String = UTF8Encoding.UTF8.GetString(ReadStringBuffer, 0, length);
             if (needCode && m_String.Trim().StartsWith("Str_"))
@@ -3136,12 +3138,13 @@ public class DataManager
                     string[] _base = m_s.Split(',');
                     if (_base != null && _base.Length > 0)
                     {
-                        if (_base[0].Length == 0)
-                            break;
-                        _G.gainChapterIDs = new int[_base.Length];
-                        for (int j = 0; j < _base.Length; j++)
+                        if (_base[0].Length != 0)
                         {
-                            _G.gainChapterIDs[j] = int.Parse(_base[j]);
+                            _G.gainChapterIDs = new int[_base.Length];
+                            for (int j = 0; j < _base.Length; j++)
+                            {
+                                _G.gainChapterIDs[j] = int.Parse(_base[j]);
+                            }
                         }
                     }
                 }
