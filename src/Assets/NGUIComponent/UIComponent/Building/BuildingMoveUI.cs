@@ -38,7 +38,7 @@ public class BuildingMoveUI : MonoBehaviour {
         if (OnClickButton) return;
         OnClickButton = true;
         AudioManager.Instance().PlayUIAudio("ButtonOK");
-        if (GuideManager.CheckGuideRuning()) return;
+        if (GuideManager.CheckGuideRuning()) { OnClickButton = false; return; }
         TouchManager.sTouchManager.SetMoveCancel();
         UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_MOVE);
     }
