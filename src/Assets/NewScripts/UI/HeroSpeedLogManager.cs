@@ -26,7 +26,7 @@ public class HeroSpeedLogManager : UIWrapContent
 			for(int i = 0,max = MaxSize;i<max;i++){
 				if(i >= this.transform.childCount)
 					break;
-				if(i > InCount)
+				if(i >= InCount)
 				{
 					if(this.transform.GetChild(i) != null)
 					{
