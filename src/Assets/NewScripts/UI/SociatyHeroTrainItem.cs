@@ -30,7 +30,7 @@ public class OtherHeroSpeedManager : UIWrapContent
 				for(int i = 0,max = MaxSize;i<max;i++){
 					if(i >= this.transform.childCount)
 						break;
-					if(i > InCount)
+					if(i >= InCount)
 					{
 						if(this.transform.GetChild(i) != null)
 						{
