@@ -174,9 +174,8 @@ public class SocialTests
             "click " + Hall + "NoticeChange\nwait 1\ntype " + Guild + "InfoPanel/InfoInput Train at nine\n" +
             "click " + Guild + "InfoPanel/Button\nwait 1\nclick " + Town + "GongGaoPai\nwait 1\nshow " + Guild + "InfoPanel\n" +
             "click " + Guild + "InfoPanel/Close\nclick " + Hall + "ButtonJoinManager/ButtonBG\nwait 1\n" +
-            // the code binds "Refuse" to accepting and "Agree" to refusing
-            "click " + Manager + "Join/SociatyList/Table/Item/Refuse/ButtonBG\nwait 1\n" +
-            "click " + Manager + "Join/SociatyList/Table/Item/Agree/ButtonBG\nwait 1\nclick " + Manager + "Close\nwait 1\n" +
+            "click " + Manager + "Join/SociatyList/Table/Item/Agree/ButtonBG\nwait 1\n" +
+            "click " + Manager + "Join/SociatyList/Table/Item/Refuse/ButtonBG\nwait 1\nclick " + Manager + "Close\nwait 1\n" +
             "show " + Hall + "TopMessage\nclick " + Hall + "ButtonManager/ButtonBG\nwait 1\n" +
             "click " + Manager + "Manager/SociatyList/Table/Item/Button1/ButtonBG\nwait 1\n" + Ok +             // Alice leads
             "show " + Manager + "Manager\nclick " + Manager + "Manager/SociatyList/Table/Item/Button2/ButtonBG\nwait 1\n" + Ok,

@@ -21,9 +21,9 @@ public class SociatyJoinItem : MonoBehaviour
 		mLevel      = transform.FindChild("Level").GetComponent<UILabel>();
 		mIcon       = transform.FindChild("Icon").GetComponent<UISprite>();
 		GameObject mGameObject      = transform.FindChild("Agree/ButtonBG").gameObject;
-		mGameObject.AddComponent<UIEventListener>().onClick = OnClickRefuse;
+		mGameObject.AddComponent<UIEventListener>().onClick = OnClickAgree;
 		GameObject mCancelGameObject      = transform.FindChild("Refuse/ButtonBG").gameObject;
-		mCancelGameObject.AddComponent<UIEventListener>().onClick = OnClickAgree;
+		mCancelGameObject.AddComponent<UIEventListener>().onClick = OnClickRefuse;
 	}
 	/// <summary>
 	/// 拒绝按钮
