@@ -199,6 +199,8 @@ public class HeroUIGlyphsInfo2 : BaseUI
                 base.transform.localPosition = new Vector3 (342, 312, 0);
                 go_CCAndXQButton.SetActive (true);
                 go_XiangQianButton.SetActive (true);
+                MessageHandle.instance().UnRegisterMessage((int)GameMessageID.MSG_GLYPHS_XQ, OnMessage504);
+                MessageHandle.instance().RegisterMessage((int)GameMessageID.MSG_GLYPHS_XQ, OnMessage504);
             }
             else
             {
@@ -263,7 +265,7 @@ public class HeroUIGlyphsInfo2 : BaseUI
         {
             Debug.LogError(TextIndex.HEROUIGLYPHSITEM_106_0);
             int level = goods_glyphsConfigManager.GetSingleton().GetOpenLevel(m_RaltavioGlyphs.ConfigData.holeId);
-            if (HeroData.s_heroData.m_Diamond < m_RaltavioGlyphs.ConfigData.apartGoldMoney)
+            if (HeroData.s_heroData.m_Diamond < HeroGlyphsUIRoot.src_Glyphs.currentSelectGly.ConfigData.apartGoldMoney)
             {
                 MainUIData.Instance().EnterDiamondPromptUI();
             }
