@@ -1210,7 +1210,7 @@ public class UIManager
             if (bShowFrontUI)
             {
                 GAMEUI showui = m_UIStack[m_UIStack.size - 1];
-                if(showui == GAMEUI.UI_TASK || showui == GAMEUI.UI_Summon || showui == GAMEUI.UI_Source)
+                if((showui == GAMEUI.UI_TASK || showui == GAMEUI.UI_Summon || showui == GAMEUI.UI_Source) && m_UIStack.size > 1)
                 {
                     GAMEUI showui1 = m_UIStack[m_UIStack.size - 2];
                     ShowUI(showui1, HidenUIType.NO);
