@@ -91,13 +91,14 @@ public class UIShakeControl : MonoBehaviour
 	
 	private void ShakeOnceUpdate(){
 		m_curCameraTime += Time.deltaTime;
-		pre = Mathf.Sin(Mathf.Deg2Rad*m_curCameraTime*90/OnceShakeStep);
+		pre = Mathf.Sin(Mathf.Deg2Rad*m_curCameraTime*180/OnceShakeStep);
 		if(pre > 1)
 			pre = 1;
 		m_CurPosition = Mathf.Lerp(m_DefaultPosition,m_ChangePosition,pre);
 		m_CurVector3.y = m_CurPosition;
 		this.transform.localPosition = m_CurVector3;
 		if(m_curCameraTime >= OnceShakeStep){
+			m_CurVector3.y = m_DefaultPosition;
 			this.transform.localPosition = m_CurVector3;
 			this.enabled = false;
 		}
