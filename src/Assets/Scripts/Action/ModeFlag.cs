@@ -425,6 +425,8 @@ public class ModeFlag : MonoBehaviour {
                     m_BakeMesh.Clear();
 
                     CombineInstance[] combine = new CombineInstance[_render.Length];
+                    if (m_TmpMeshs == null || m_TmpMeshs.Length < _render.Length)
+                        System.Array.Resize(ref m_TmpMeshs, _render.Length);
                     int _c = 0;
                     foreach (SkinnedMeshRenderer mesh in _render)
                     {
