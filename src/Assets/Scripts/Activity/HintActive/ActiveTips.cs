@@ -85,6 +85,11 @@ public class ActiveTips : MonoBehaviour
     {      
         if (ActiveTipsData.Instance().CheckFlag(1, 0))
         {
+            foreach (menu.MenuItem tip in ActiveTipsData.Instance().TipsMenuList)
+            {
+                ActiveTipsItem.DestroyActive(tip.menuId);
+            }
+
             if (mGrid.transform.childCount < 8)
             {
                 if (ActiveTipsData.Instance().TipsMenuList.Count > 7)
@@ -153,6 +158,7 @@ public class ActiveTips : MonoBehaviour
         if (current != null)
         {
             current.mItemList.Remove(obj);
+            obj.transform.parent = null;
             Destroy(obj);
             current.mGrid.repositionNow = true;
         }
