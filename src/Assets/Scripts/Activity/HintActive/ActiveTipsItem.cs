@@ -1,8 +1,10 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class ActiveTipsItem : MonoBehaviour 
 {
     static private ActiveTipsItem current;//当前对象
+    static private List<ActiveTipsItem> items = new List<ActiveTipsItem>();
     private menu.MenuItem mDatas;
     private UISprite Icon;
 
@@ -16,6 +18,19 @@ public class ActiveTipsItem : MonoBehaviour
         mDatas = _data;      
         Icon.spriteName = _data.iconId.ToString();
         current = this;
+        if (!items.Contains(this))
+        {
+            items.Add(this);
+        }
+    }
+
+    void OnDestroy()
+    {
+        items.Remove(this);
+        if (current == this)
+        {
+            current = null;
+        }
     }
    
     void OnPress(bool ispress)
@@ -38,9 +53,12 @@ public class ActiveTipsItem : MonoBehaviour
 
     public static void DestroyActive(int mendId)
     {
-        if (current != null && current.mDatas.menuId == mendId)
+        for (int i = items.Count - 1; i >= 0; i--)
         {
-            current.DestroyData();
+            if (i < items.Count && items[i].mDatas.menuId == mendId)
+            {
+                items[i].DestroyData();
+            }
         }
     }
 
