@@ -17,6 +17,7 @@ public class TarotCardUI : MonoBehaviour
     int changeFee;
     int NiuTouId = 1;
     int showIndex;
+    List<int> m_FlipIndices = new List<int>();
     TarotCard[] m_Cards;
     Rewards[] m_Rewards;
     List<UITweener> m_Tween1 = new List<UITweener>();
@@ -231,9 +232,12 @@ public class TarotCardUI : MonoBehaviour
 
         List<UITweener> list = new List<UITweener>();
         showIndex = 0;
+        m_FlipIndices.Clear();
 
         if (m_ShowAllCards)
         {
+            for (int i = 0; i < m_Cards.Length; i++)
+                m_FlipIndices.Add(i);
             for (int i = 0; i < m_Cards.Length && i < cards.Count; i++)
             {
                 m_Cards[i].ImageId = cards[i];
@@ -254,6 +258,7 @@ public class TarotCardUI : MonoBehaviour
                 {
                     m_Cards[i].RestImage();
                     list.Add(m_Cards[i].TweenRot);
+                    m_FlipIndices.Add(i);
                 }
                 m_Cards[i].ImageId = cards[i];
             }
@@ -269,9 +274,9 @@ public class TarotCardUI : MonoBehaviour
 
     void ChangeCard()
     {
-        if (showIndex < m_Cards.Length)
+        if (showIndex < m_FlipIndices.Count)
         {
-            m_Cards[showIndex].SetImage();
+            m_Cards[m_FlipIndices[showIndex]].SetImage();
             showIndex++;
         }
     }
