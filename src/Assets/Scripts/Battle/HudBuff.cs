@@ -54,16 +54,18 @@ public class HudBuff : MonoBehaviour
                 {
                     m_EffectStep = 0;
                     m_EffectTime = 0;
-                    transform.localScale = Vector3.one;
-                    m_Time.alpha = 1;
-                    m_Icon.alpha = 1;
-                    m_IconBG.alpha = 1;
-                    m_Nums.alpha = 1;
+                    transform.localScale = isShow ? Vector3.one : Vector3.one * 0.3f;
+                    float _end = isShow ? 1 : 0;
+                    m_Time.alpha = _end;
+                    m_Icon.alpha = _end;
+                    m_IconBG.alpha = _end;
+                    m_Nums.alpha = _end;
                 }
                 else
                 {
-                    this.transform.localScale = Vector3.one * Mathf.Lerp(0.3f, 1, _per);
-                    float _value = Mathf.Lerp(0.3f, 1, _per);
+                    float _p = isShow ? _per : 1 - _per;
+                    this.transform.localScale = Vector3.one * Mathf.Lerp(0.3f, 1, _p);
+                    float _value = isShow ? Mathf.Lerp(0.3f, 1, _per) : 1 - _per;
                     m_Time.alpha = _value;
                     m_Icon.alpha = _value;
                     m_Nums.alpha = _value;
