@@ -1857,6 +1857,7 @@ public class SkillContext
 				hpModify.m_Type = HPModifyType.BuffRIt;
 				hpModify.m_wave = 0;
 				_defender.m_buffRitList.Add(hpModify);
+				return;
 			}
 		}
 		else
@@ -1949,6 +1950,7 @@ public class SkillContext
 				hpModify.m_Type = HPModifyType.BuffRIt;
 				hpModify.m_wave = 0;
 				_defender.m_buffRitList.Add(hpModify);
+				return;
 			}
 		}
 		else
