@@ -52,6 +52,8 @@ public class BattleInviteUI : MonoBehaviour
 
     void OnFight(GameObject pObj)
     {
+        if (m_MoneyType >= BattleInviteUIData.s_MoneyList.Count)
+            return;
         BattleInviteUIData.s_InviteManifesto = m_Input.value;
         BattleInviteUIData.s_inviteMoney = BattleInviteUIData.s_MoneyList[m_MoneyType];
         BattleInviteUIData.SendPvpUiMsg(UnionRaidSocketMSG.CONNECT);
