@@ -118,6 +118,6 @@ public class ChatData : IComparable<ChatData>
 
     public int CompareTo(ChatData data)
     {
-        return Convert.ToInt32(this.Data - data.Data);
+        return this.Data.CompareTo(data.Data);
     }
 }
