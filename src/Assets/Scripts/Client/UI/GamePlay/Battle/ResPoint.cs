@@ -154,7 +154,7 @@ public partial class ResPoint : MonoBehaviour
 		{
 			if(m_Team != BattleMap.Instance().m_HeroTeam)
 			{
-				if((mTrans.position - BattleMap.Instance().m_Hero.mTrans.position).sqrMagnitude >= BattleMap.Instance().m_resDis * BattleMap.Instance().m_resDis * 1.2f)
+				if(BattleMap.Instance().m_Hero == null || (mTrans.position - BattleMap.Instance().m_Hero.mTrans.position).sqrMagnitude >= BattleMap.Instance().m_resDis * BattleMap.Instance().m_resDis * 1.2f)
 				{
 					SetState(4);
 				}
