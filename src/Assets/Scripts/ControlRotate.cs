@@ -69,8 +69,11 @@ public class ControlRotate : MonoBehaviour {
 	private TweenPosition tp;
 	
 	private int CurGoldNum = 0;
+	private int goldScore = 0;
 	private int CurDiamondNum = 0;
+	private int diamondScore = 0;
 	private int CurBoxNum = 0;
+	private int boxScore = 0;
 	private int CurPropId = 0;
 
 	private Vector3 mTortoisePos;
@@ -134,8 +137,11 @@ public class ControlRotate : MonoBehaviour {
 		}
 
 		CurGoldNum = 0;
+		goldScore = 0;
 		CurDiamondNum = 0;
+		diamondScore = 0;
 		CurBoxNum = 0;
+		boxScore = 0;
 		mShowGoldLable.text = ConfigMainUIValue (CurGoldNum);
 		mShowDiamondLable.text = ConfigMainUIValue (CurDiamondNum);
 		mShowBoxLable.text = ConfigMainUIValue (CurBoxNum);
@@ -776,18 +782,22 @@ public class ControlRotate : MonoBehaviour {
 			if(CurPropId == GoldenMinerData.Instance().data[0].id)//大金子
 			{
 				refreshGold = true;
+				goldScore += score;
 			}
 			else if(CurPropId == GoldenMinerData.Instance().data[1].id)//小金子
 			{
 				refreshGold = true;
+				goldScore += score;
 			}
 			else if(CurPropId == GoldenMinerData.Instance().data[2].id)//钻石
 			{
 				refreshDiamond = true;
+				diamondScore += score;
 			}
 			else if(CurPropId == GoldenMinerData.Instance().data[3].id)//宝箱
 			{
 				refreshBox = true;
+				boxScore += score;
 			}
 		}
 	}
@@ -801,7 +811,8 @@ public class ControlRotate : MonoBehaviour {
 			GoldTime += Time.deltaTime;
 			if(GoldTime >= 0.5)
 			{
-				CurGoldNum += score;
+				CurGoldNum += goldScore;
+				goldScore = 0;
 
 				mShowGoldLable.text = ConfigMainUIValue (CurGoldNum);
 				refreshGold = false;
@@ -809,7 +820,7 @@ public class ControlRotate : MonoBehaviour {
 			else
 			{
 				float timeRate = GoldTime / 0.5f;
-				float displayValue = Mathf.Lerp(CurGoldNum*1f, (score + CurGoldNum)*1f, timeRate);
+				float displayValue = Mathf.Lerp(CurGoldNum*1f, (goldScore + CurGoldNum)*1f, timeRate);
 				mShowGoldLable.text = ConfigMainUIValue ((int)(displayValue));
 				
 				timeRate *= 2;
@@ -830,7 +841,8 @@ public class ControlRotate : MonoBehaviour {
 			GoldTime += Time.deltaTime;
 			if(GoldTime >= 0.5)
 			{
-				CurDiamondNum += score;
+				CurDiamondNum += diamondScore;
+				diamondScore = 0;
 
 				mShowDiamondLable.text = ConfigMainUIValue (CurDiamondNum);
 				refreshDiamond = false;
@@ -838,7 +850,7 @@ public class ControlRotate : MonoBehaviour {
 			else
 			{
 				float timeRate = GoldTime / 0.5f;
-				float displayValue = Mathf.Lerp(CurDiamondNum*1f, (score + CurDiamondNum)*1f, timeRate);
+				float displayValue = Mathf.Lerp(CurDiamondNum*1f, (diamondScore + CurDiamondNum)*1f, timeRate);
 				mShowDiamondLable.text = ConfigMainUIValue ((int)(displayValue));
 				
 				timeRate *= 2;
@@ -859,7 +871,8 @@ public class ControlRotate : MonoBehaviour {
 			GoldTime += Time.deltaTime;
 			if(GoldTime >= 0.5)
 			{
-				CurBoxNum += score;
+				CurBoxNum += boxScore;
+				boxScore = 0;
 
 				mShowBoxLable.text = ConfigMainUIValue (CurBoxNum);
 				refreshBox = false;
@@ -867,7 +880,7 @@ public class ControlRotate : MonoBehaviour {
 			else
 			{
 				float timeRate = GoldTime / 0.5f;
-				float displayValue = Mathf.Lerp(CurBoxNum*1f, (score + CurBoxNum)*1f, timeRate);
+				float displayValue = Mathf.Lerp(CurBoxNum*1f, (boxScore + CurBoxNum)*1f, timeRate);
 				mShowBoxLable.text = ConfigMainUIValue ((int)(displayValue));
 				
 				timeRate *= 2;
