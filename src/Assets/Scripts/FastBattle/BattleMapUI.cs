@@ -187,7 +187,7 @@ public class BattleMapUI : MonoBehaviour
 
 	    m_Head2 = m_KillMSG.transform.FindChild("Head2").GetComponent<UISprite>();
 
-        m_Bar2 = m_Head1.transform.FindChild("Bar1").GetComponent<UISprite>();
+        m_Bar2 = m_Head2.transform.FindChild("Bar1").GetComponent<UISprite>();
 
 	    m_KillTan = m_KillMSG.transform.FindChild("Tan").gameObject;
 
