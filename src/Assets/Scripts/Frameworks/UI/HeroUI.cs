@@ -278,8 +278,8 @@ public partial class HeroUI : BaseUI
                 }
                 currentNum -= strengthGoodsCount[i];
             }
-            strengthGoodsCount[0] = currentNum;
-            totalNum = 4 * strengthGoods.Count;
+            strengthGoodsCount[0] = Math.Min(strengthGoodsCount[0], currentNum);
+            totalNum = 4 * strengthGoods.Count - currentNum + strengthGoodsCount[0];
         }
 
         int childCount = gr_MaterialsList.transform.childCount;
@@ -467,6 +467,7 @@ public partial class HeroUI : BaseUI
                     else
                     {
                         levelData = CardEquipDataManager.Instance().GetStrengthAtt(m_CurEquipData.position, currentLevel);
+                        break;
                     }
                 }
             }
