@@ -2413,6 +2413,11 @@ public class GuideManager : MonoBehaviour
             }
         }
 
+        if (temp == null)
+        {
+            SetGuideOver();
+            return;
+        }
         mGuideBox.size = temp.size;
         mGuideBox.center = temp.center;
 
