@@ -35,7 +35,7 @@ public class HeroExpBarUI : MonoBehaviour
         if ( m_CurLevel > 0 )
         {
             int MaxExp = ActorDataManager.Instance().GetMaxExp(m_CurLevel, m_ExpType);
-            m_BarSprite.width = m_barWidth * m_CurExp / MaxExp;
+            m_BarSprite.width = MaxExp <= 0 ? 10 : m_barWidth * m_CurExp / MaxExp;
         }
         else
             m_BarSprite.width = 0;
