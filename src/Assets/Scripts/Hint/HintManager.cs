@@ -514,6 +514,10 @@ public class HintManager
 					SociatyUIData.Instance().mRedPoint.RemoveAt(num);
 				}
 			}
+			else
+			{
+				SociatyUIData.Instance().mRedPoint.Remove(obj.id);
+			}
 			SociatyUIData.Instance().SetFlag(1048576, 0);
 		}
 		if (obj.id == HintManager.Hint_Guild_Tech || obj.id == HintManager.Hint_Guild_Mercenary || obj.id == HintManager.Hint_Guild_Hero_Train)
