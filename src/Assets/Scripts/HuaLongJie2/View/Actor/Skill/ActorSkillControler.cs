@@ -322,7 +322,7 @@ public class ActorSkillControler
 			}
 			else
 			{
-				mSelfEffectItems.Add(mCurEffectEnemy.list[j]);
+				mEnemyEffectItems.Add(mCurEffectEnemy.list[j]);
 			}
 		}
 		if (mCurStepMessage.mEndType == EffectEndType.ANIM)
