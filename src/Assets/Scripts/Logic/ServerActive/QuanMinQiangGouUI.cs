@@ -325,7 +325,7 @@ public class QuanMinQiangGouUI : MonoBehaviour
                 }
                 else
                 {
-                    GameObject go = Instantiate(QuanMinQiangGouUIData.Instance().mLeftItemList[i].gameObject) as GameObject;
+                    GameObject go = Instantiate(QuanMinQiangGouUIData.Instance().mLeftItemList[0].gameObject) as GameObject;
                     go.transform.parent = mLeftScrollParent;
                     go.transform.localPosition = Vector3.zero;
                     go.transform.localEulerAngles = Vector3.zero;
@@ -426,7 +426,7 @@ public class QuanMinQiangGouUI : MonoBehaviour
             }
             else
             {
-                GameObject go = Instantiate(QuanMinQiangGouUIData.Instance().mRightItemList[i].gameObject) as GameObject;
+                GameObject go = Instantiate(QuanMinQiangGouUIData.Instance().mRightItemList[0].gameObject) as GameObject;
                 go.transform.parent = mRightScrollParent;
                 go.transform.localPosition = Vector3.zero;
                 go.transform.localEulerAngles = Vector3.zero;
@@ -470,7 +470,7 @@ public class QuanMinQiangGouUI : MonoBehaviour
         if (mItemData.sumBet >= mItemData.maxBet)
             mTouZhuTotalIcon.spriteName = "ICON_QMQG10";
         else
-            mTouZhuTotalIcon.spriteName = "ICON_QMQG" + (mItemData.sumBet * mItemData.maxBet / mItemData.maxBet / 100);
+            mTouZhuTotalIcon.spriteName = "ICON_QMQG" + ((long)mItemData.sumBet * 10 / mItemData.maxBet);
 
         if (QuanMinQiangGouUIData.Instance().mCurRightItem.mOpenType == 1)
         {
@@ -527,6 +527,9 @@ public class QuanMinQiangGouUI : MonoBehaviour
             temp = ServerTargetDatasManager.Instance().TimeCountdown(QuanMinQiangGouUIData.Instance().mEndTimeSingle);
             if (temp == null)
             {
+                QuanMinRightItem cur = QuanMinQiangGouUIData.Instance().mCurRightItem;
+                cur.Init(cur.mData);
+                cur.Select();
                 InitInfo();
             }
             else
@@ -730,7 +733,7 @@ public class QunMinShopItemManager : UIWrapContent
             {
                 if (i >= this.transform.childCount)
                     break;
-                if (i > InCount)
+                if (i >= InCount)
                 {
                     if (this.transform.GetChild(i) != null)
                         this.transform.GetChild(i).gameObject.SetActive(false);
