@@ -165,6 +165,7 @@ public class EffectManager
         if (s_FreeEffectList.size > 0)
         {
             effect = s_FreeEffectList.Pop();
+            effect.gameObject.SetActive(true);
             effect.isReleased = false;
             effect.m_Mode.name = effectName;
         }
@@ -227,6 +228,7 @@ public class EffectManager
         if (s_FreeEffectList.size > 0)
         {
             effect = s_FreeEffectList.Pop();
+            effect.gameObject.SetActive(true);
             effect.isReleased = false;
             effect.m_Mode.name = effectName;
         }
@@ -319,6 +321,7 @@ public class EffectManager
         if (s_FreeEffectList.size > 0)
         {
             effect = s_FreeEffectList.Pop();
+            effect.gameObject.SetActive(true);
             effect.isReleased = false;
             effect.m_Mode.name = effectName;
         }
