@@ -262,7 +262,7 @@ public class GameManager : MonoBehaviour
                 lastTime += temp;
             }
         }
-       return  str.Substring(0,str.Length-2);
+       return  str.Length > 0 ? str.Substring(0,str.Length-1) : str;
     }
     void SetGameRemind()
     {
