@@ -1077,6 +1077,7 @@ public class ChatUI : MonoBehaviour
         else
         {
             #region 实例化的chatuser缓存代码（达到最多聊天条数后，实例化预设时只对坐标进行修改）
+            ChatUIData.s_GameObjectCount = chatUserParentObjChildCount;
             for (int i = 1; i < ChatUIData.s_GameObjectCount; i++)
             {
                 _GameObjectArray[i].transform.localPosition = new Vector3(_GameObjectArray[i - 1].transform.localPosition.x, _GameObjectArray[i - 1].transform.localPosition.y - grid.cellHeight, _GameObjectArray[i - 1].transform.localPosition.z);
@@ -1096,7 +1097,7 @@ public class ChatUI : MonoBehaviour
             _GameObjectArray[ChatUIData.s_GameObjectCount - 1] = temp;
 
             //将超出最大值的消息删除
-            ChatData.WorldChatDataList.Remove(ChatData.WorldChatDataList[0]);
+            dateList.Remove(dateList[0]);
 
             mChatUserUI.UpdateChatUIList(_GameObjectArray);
             #endregion
