@@ -69,7 +69,7 @@ public class SingleEffectWindow : EffectWindow
 		item.mLoop = mLoop;
 		item.mStartTime = float.Parse(mTime);
 		item.mDurationTime = float.Parse(mEffectTime);
-		item.mDelayResTime = float.Parse(mMessage_DelayResTime);
+		item.mDelayResTime = string.IsNullOrEmpty(mMessage_DelayResTime) ? 0 : float.Parse(mMessage_DelayResTime);
 		item.mAngle = float.Parse(mMessage_Angle);
 		item.mSoundName = mMessage_Sound;
 		item.mHitType = Tools.GetHitType(mMessage_HitType);
@@ -368,7 +368,9 @@ public class SingleEffectWindow : EffectWindow
         string temp = GUI.TextField(mDurationTimeRect,mTime);
         if(!temp.Equals(mTime))
         {
-        	mScrollValue = float.Parse(temp);
+        	float parsedTime;
+        	if(float.TryParse(temp, out parsedTime))
+        		mScrollValue = parsedTime;
         	mTime = temp;
         }
         mSoundValue = GUI.HorizontalSlider(mSoundTimeScrollRect,mSoundValue, 0, mActorTime);
@@ -376,7 +378,9 @@ public class SingleEffectWindow : EffectWindow
         temp = GUI.TextField(mSoundStartRect,mSound);
         if(!temp.Equals(mSound))
         {
-        	mSoundValue = float.Parse(temp);
+        	float parsedSound;
+        	if(float.TryParse(temp, out parsedSound))
+        		mSoundValue = parsedSound;
         	mSound = temp;
         }
         mMessage_HurtCount = GUI.TextField(mWaveCount,mMessage_HurtCount);
