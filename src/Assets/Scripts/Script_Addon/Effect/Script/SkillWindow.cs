@@ -21,7 +21,11 @@ public class SkillWindow : EffectWindow
             effectFileMessage.mSkillType = Tools.GetSkillType(mMessage_SkillType);
             effectFileMessage.mSkillAttackType = Tools.GetEffectSkillType(mMessage_SkillAttackType);
             effectFileMessage.mMoveStep = mMessage_SkillMoveStep;
-            effectFileMessage.mSpaceTime = float.Parse(mTimeSpace);
+            float spaceTime;
+            if (float.TryParse(mTimeSpace, out spaceTime))
+            {
+                effectFileMessage.mSpaceTime = spaceTime;
+            }
 
             FileWindow._sFileWindow.mCurEffectMessage = effectFileMessage;
         }
