@@ -56,6 +56,7 @@ public class LuckDataManager
 			m_PerLuckTypes = new NList<int>();
 		}
 		
+		m_PerLuckTypes.Clear();
 		int luckType = -1;
 		foreach(PerLuckData dt in m_PerLuckDatas)
 		{
