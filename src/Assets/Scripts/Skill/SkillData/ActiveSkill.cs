@@ -796,7 +796,7 @@ public class ActiveSkill : SkillBase
                     s_sb.Append(UtilTools.GetProName(_e.m_ProBase, false));
                     s_sb.Append("x" + UtilTools.GetFloatSring(_propre) + "%");
                 }
-                if (_defaultvalue > 0)
+                if (_defaultvalue != 0)
                 {
                     if (_propre > 0)
                     {
