@@ -1199,6 +1199,19 @@ public class TouchManager : MonoBehaviour
         if (NewCreate == true)
         {
             build.SetMove(false);
+            if (UsePoolBuild)
+            {
+                UsePoolBuild = false;
+                for (int i = 0; i < OtherCityManager.sNewBuildPool.Count; i++)
+                {
+                    OtherBuildManager otherBuild = OtherCityManager.sNewBuildPool[i].GetComponent<OtherBuildManager>();
+                    if (otherBuild.mData.ID == build.mBuildData.m_BuildID)
+                    {
+                        OtherCityManager.sNewBuildPool.RemoveAt(i);
+                        break;
+                    }
+                }
+            }
             GameObject.Destroy(MoveObj);
             NewCreate = false;
         }
@@ -1289,7 +1302,7 @@ public class TouchManager : MonoBehaviour
         }
         else if (array[0] == build.GetFinalMapIndex()[0] && array[2] == build.GetFinalMapIndex()[2])
         {
-            sTouchManager.SetMoveNotComplent(build.mBuildData.m_BuildID);
+            sTouchManager.SetMoveNotComplent(build.mInstanceID);
             UIManager.Instance().CloseUI(GAMEUI.UI_BUILDING_MOVE);
         }
         else
