@@ -724,7 +724,7 @@ public partial class MainUIData : Flagable
 				Star[i].SetActive(true);
 				if(count % 2 == 0)
 				{
-					switch (i)
+					switch (i + 1)
 					{
 						case 1:
 						{
@@ -750,7 +750,7 @@ public partial class MainUIData : Flagable
 				}
 				else
 				{
-					switch (i)
+					switch (i + 1)
 					{
 					
 						case 1:
