@@ -45,6 +45,17 @@ public class ActiveSendUI : MonoBehaviour {
 				mList.Add(mTemplentItem.AddComponent<ActiveSendItem>());
 			}
 		}
+		for(int i = mList.Count; i < mData.pushItems.Count; i++)
+		{
+			GameObject obj = Instantiate(mTemplentItem,mTemplentItem.transform.position,mTemplentItem.transform.rotation) as GameObject;
+			obj.transform.parent = mParent;
+			obj.transform.localPosition = Vector3.zero;
+			obj.transform.localEulerAngles = Vector3.zero;
+			obj.transform.localScale = Vector3.one;
+			mList.Add(obj.AddComponent<ActiveSendItem>());
+		}
+		for(int i = 0; i < mList.Count; i++)
+			mList[i].gameObject.SetActive(i < mData.pushItems.Count);
 		for(int i = 0; i < mData.pushItems.Count; i++)
 			mList[i].Init(mData.pushItems[i]);
 		mScrollerView.ResetPosition();
