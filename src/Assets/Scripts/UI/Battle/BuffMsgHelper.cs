@@ -301,7 +301,7 @@ public class BuffMsgHelper
 					{
 						SkillDataBase skillData = SkillDataManager.Instance().GetSkillData(skillID);
 						PassiveSkillData passiveSkillData = (PassiveSkillData)skillData;
-						BuffMsgHelper.s_sb.Append(SkillPassive.GetOnlyEffectDes(passiveSkillData, _Level));
+						BuffMsgHelper.s_sb.Append(SkillPassive.GetOnlyEffectDes(passiveSkillData, num8));
 					}
 					break;
 				}
