@@ -298,7 +298,7 @@ public class CampaignDetailUI : MonoBehaviour
                         }
                         else
                         {
-                            MessageSendManager.Instance().SendProto353(CampaignDetailUI.s_SelectLevelID, 50, 1);
+                            MessageSendManager.Instance().SendProto353(CampaignDetailUI.s_SelectLevelID, t_SweepNum, 1);
                         }
                     }
                     else
