@@ -318,7 +318,7 @@ public partial class HeroUI : BaseUI
         string ButtonName = Button.name;
         if (ButtonName == "GlyphsButton")
         {
-            return EQUIP;
+            return GLYPHS;
         }
         else if (ButtonName == "SkillButton")
         {
