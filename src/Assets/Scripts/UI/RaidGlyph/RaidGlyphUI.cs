@@ -487,7 +487,7 @@ public class RaidGlyphUI : MonoBehaviour
             this.m_BattleInfoSweepNum.text = v.ToString();
         }
         // 设置扫荡按钮状态
-        if (RaidGlyphUIdata.IsBattleOpen(RaidGlyphUIdata.s_SelectBattle.id))
+        if (RaidGlyphUIdata.s_SelectBattle != null && RaidGlyphUIdata.IsBattleOpen(RaidGlyphUIdata.s_SelectBattle.id))
         {
             if (RaidGlyphUIdata.s_SelectBattle.star == 3)
             {
