@@ -23,7 +23,7 @@ public class SmallFunctionUI : MonoBehaviour
 	}
 	private void InitFunction(int type)
 	{
-		if (mItems.ContainsKey(33) || mItems.ContainsKey(35))
+		if (((int)DataManager.APP_SWITCH_TYPE.HERO_EQUIPPMENT == type && mItems.ContainsKey(33)) || ((int)DataManager.APP_SWITCH_TYPE.HERO_TALENT == type && mItems.ContainsKey(35)))
 		{
             return;
 		}
