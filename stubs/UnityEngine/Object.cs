@@ -73,6 +73,10 @@ namespace UnityEngine
             foreach (Object o in Scene.FindAll(type)) return o;
             return null;
         }
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            return (T)FindObjectOfType(typeof(T));
+        }
         // an array of the type asked for, as Unity gives
         public static Object[] FindObjectsOfType(Type type)
         {

@@ -12,7 +12,11 @@ public class LevelLineUpTouchManager : MonoBehaviour
     {
         if (_instance == null)
         {
-            _instance = new LevelLineUpTouchManager();
+            _instance = FindObjectOfType<LevelLineUpTouchManager>();
+            if (_instance == null)
+            {
+                _instance = new GameObject(typeof(LevelLineUpTouchManager).Name).AddComponent<LevelLineUpTouchManager>();
+            }
 
             if (_instance == null)
             {
@@ -47,8 +51,8 @@ public class LevelLineUpTouchManager : MonoBehaviour
 
         Ray ray;
         Vector3 scrPos = Vector3.zero;
-        scrPos.x = Input.touches[0].position.x;
-        scrPos.y = Input.touches[0].position.y;
+        scrPos.x = Input.mousePosition.x;
+        scrPos.y = Input.mousePosition.y;
         scrPos.z = 0.0f;
 
         ray = Camera.main.ScreenPointToRay(scrPos);
@@ -73,8 +77,8 @@ public class LevelLineUpTouchManager : MonoBehaviour
         LevelUIData.Instance().s_LevelUI.StartMoveLineUpCamera();
 
         Vector3 scrPos = Vector3.zero;
-        scrPos.x = Input.touches[0].position.x;
-        scrPos.y = Input.touches[0].position.y;
+        scrPos.x = Input.mousePosition.x;
+        scrPos.y = Input.mousePosition.y;
         scrPos.z = 0.0f;
         if (bPressd)
         {
@@ -133,8 +137,8 @@ public class LevelLineUpTouchManager : MonoBehaviour
         if (mPress)
         {
             Vector3 scrPos = Vector3.zero;
-            scrPos.x = Input.touches[0].position.x;
-            scrPos.y = Input.touches[0].position.y;
+            scrPos.x = Input.mousePosition.x;
+            scrPos.y = Input.mousePosition.y;
             scrPos.z = 0.0f;
 
             mPressTick += Time.deltaTime;
