@@ -66,7 +66,7 @@ public class MapOtherCityUI : MonoBehaviour
     //返回
     void OnCloseAll()
     {
-      ResLootUIData.Instance().SetFlag(1, 0);//关闭界面
+      MapOtherCityUIData.Instance().SetFlag(1, 0);//关闭界面
       LevelUIData.Instance().SetFlag(1, 1);//开启相机等
       m_Bg1ObjAlpha.enabled = false;
       m_Bg1Obj.GetComponent<UISprite>().alpha = 1;
