@@ -479,7 +479,7 @@ public class SweepCampaign : MonoBehaviour
                 {
                     SweepCampaign.good_info CurInfo = (good_info)m_ExpGoods[GoodID];
                     goods_base CurGoods = ((goods_base)DataManager.s_goods[CurInfo.id]);
-                    if (null != CurGoods)
+                    if (null != CurGoods && nExpIndex < SweepExpItemFrame.Length)
                     {
                         SweepExpItemFrame[nExpIndex].gameObject.SetActive(true);
                         SweepExpItemIcon[nExpIndex].spriteName = CurGoods.imageId.ToString();
