@@ -421,7 +421,7 @@ public class SocialTests
 
         Assert.Equal(2, Regex.Matches(run.Server, "http <- 2000 ").Count);              // the panel, again after the battle
         Assert.Equal(3, Regex.Matches(run.Player, "Name  text=\"Bandit Chief\"").Count);   // the boss, its detail, again
-        Assert.Contains("Value  text=\"25.0%\"", run.Player);                           // 150 of its 600 hp taken
+        Assert.Equal(3, Regex.Matches(run.Player, "Value  text=\"25.00%\"").Count);      // 150 of its 600 hp taken: the panel, its detail, again
         Assert.Contains("C2001_GuildCopyDetailReqMessage {\"battleId\":30001}", run.Server);
         Assert.Contains("LeftTime  text=\"2/3\"", run.Player);                          // attacks left today
         Assert.Contains("0  text=\"Iron Wolves\"", run.Player);                         // the guilds' progress

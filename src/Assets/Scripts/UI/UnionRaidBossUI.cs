@@ -123,7 +123,7 @@ public class UnionRaidBossUI : MonoBehaviour
 
                     int percent = Mathf.RoundToInt(10000.0f * ((float)info.LifePercent / (float)npcData.m_MaxHp));
                     percent = Mathf.Clamp(percent, 0, 10000);
-                    m_ProgressValue.text = (percent / 100).ToString() + "." + (percent % 100).ToString() + "%";
+                    m_ProgressValue.text = (percent / 100).ToString() + "." + (percent % 100).ToString("00") + "%";
                     m_ProgressBar.width = 75 * percent / 10000;
 
                     m_DialogValue.text = battle.npcTalk;
