@@ -2521,13 +2521,13 @@ public class LevelUI : MonoBehaviour
 		}
 		//排序
 		s_ShowLevelGroups.Clear();
-		for (int i = 0; i < s_LevelGroups.size; ++i)
+		for (int i = 0; i < s_LevelGroupCount; ++i)
 		{
 			LevelGroupData itemData = s_LevelGroups[i];
 			bool isHandle = false;
-			for (int j = 0; j < s_LevelGroups.size; ++j)
+			for (int j = 0; j < s_ShowLevelGroups.size; ++j)
 			{
-				if (s_LevelGroups[j].m_GroupQulity < itemData.m_GroupQulity)
+				if (s_ShowLevelGroups[j].m_GroupQulity < itemData.m_GroupQulity)
 				{
 					isHandle = true;
 					s_ShowLevelGroups.Insert(j, itemData);
