@@ -34,8 +34,11 @@ public class ActivityListItem : MonoBehaviour
         {
             this.mGameObject.spriteName = "normalblock";
             this.mArrow.SetActive(false);
-            ActivityListItem.lastClick.mName.applyGradient = false;
-            ActivityListItem.lastClick.mName.color = new Color(0.5019608f, 0.5019608f, 0.5019608f);
+            if (ActivityListItem.lastClick != null)
+            {
+                ActivityListItem.lastClick.mName.applyGradient = false;
+                ActivityListItem.lastClick.mName.color = new Color(0.5019608f, 0.5019608f, 0.5019608f);
+            }
         }
     }
 
