@@ -78,6 +78,17 @@ public class ActivityListItemManager : MonoBehaviour
         }
         else
         {
+            for (int k = 0; k < base.transform.childCount; k++)
+            {
+                Transform child2 = base.transform.GetChild(k);
+                child2.gameObject.SetActive(true);
+                ActivityListItem activityListItem3 = child2.gameObject.GetComponent<ActivityListItem>();
+                if (activityListItem3 == null)
+                {
+                    activityListItem3 = child2.gameObject.AddComponent<ActivityListItem>();
+                }
+                activityListItem3.SetInfo(ActivityManageData.Instance().OperateActiveNList[k]);
+            }
             for (int j = base.transform.childCount; j < ActivityManageData.Instance().OperateActiveNList.size; j++)
             {
                 GameObject gameObject = UnityEngine.Object.Instantiate(this.mListObj) as GameObject;
