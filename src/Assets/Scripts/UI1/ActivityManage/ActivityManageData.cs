@@ -76,7 +76,7 @@ public class ActivityManageData : Flagable
                 ActivityManageData.Instance().InitActivityID = c1300_OperateActiveListRespMessage.activeId;
             }
         }
-        if (c1300_OperateActiveListRespMessage.activeId == 0 && !GoToDataManager.Instance().IsOpenServerLoginAward)
+        if (c1300_OperateActiveListRespMessage.activeId == 0 && !GoToDataManager.Instance().IsOpenServerLoginAward && c1300_OperateActiveListRespMessage.operateActiveList.Count > 0)
         {
             ActivityManageData.Instance().InitActivityID = c1300_OperateActiveListRespMessage.operateActiveList[0].activeId;
         }
