@@ -55,7 +55,9 @@ public class FirstRechargeActivity : MonoBehaviour
 		for(int i=1; i<=childCount; i++)
 		{
 			GameObject PackChild = mPackages.transform.FindChild("Package"+i).gameObject;
-			PackageGoods Package = PackChild.AddComponent<PackageGoods>();
+			PackageGoods Package = PackChild.GetComponent<PackageGoods>();
+			if(Package == null)
+				Package = PackChild.AddComponent<PackageGoods>();
 			Package.SetInfo();
 		}
 	}
@@ -108,7 +110,6 @@ public class FirstRechargeActivity : MonoBehaviour
 
 	void Update()
 	{
-		InitPackageDatas();
 	}
 
 	void SetText(int states)
