@@ -93,6 +93,7 @@ public class GoldPromptUI : MonoBehaviour
 	void OnClickPrompt(GameObject obj)
 	{
 		MainUIData.Instance().SetFlag(131072, 0);
+		mVIPPromptBG.transform.parent = transform;
 		UIManager.Instance().CloseUI (GAMEUI.UI_GOLDPROMPT, true, false);
 	}
 
