@@ -157,7 +157,7 @@ public class RechargeUIData : Flagable
         _rechargeScroll.gameObject.name = (10000 + _index) + "";
 
         ++m_GoodsIndex;
-        if (m_GoodsIndex == goodsList.size - 1)
+        if (m_GoodsIndex == goodsList.size)
         {
             for (int i = 0; i < RechargeUI.ScrollView.transform.childCount; i++)
             {
