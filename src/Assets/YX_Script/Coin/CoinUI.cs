@@ -27,7 +27,8 @@ public class CoinUI : MonoBehaviour {
 	}
     void OnClickClose(GameObject button)
     {
-        CoinData.Instance().IsSavePos = true;
+        if (!mStartBg.activeSelf)
+            CoinData.Instance().IsSavePos = true;
         mStartBg.SetActive(true);
         mEndLeftBg.SetActive(true);
         mGameLeftBg.SetActive(false);
