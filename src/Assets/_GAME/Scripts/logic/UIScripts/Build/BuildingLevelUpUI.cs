@@ -208,7 +208,7 @@ public class BuildLevelUpUI : MonoBehaviour
 					mNeedLevel.text = "[E8CB69]" + TextIndex.BUILDLEVELUPUI_165_0 + "[-][05C92F]"  + NextLevelMessage.needLevel + TextIndex.BUILDLEVELUPUI_165_1;
 				}
 			}else{
-				mNeedLevel.text = "[E8CB69]" + TextIndex.BUILDLEVELUPUI_165_0 + "[-][05C92F]"  + NextLevelMessage.needLevel + TextIndex.BUILDLEVELUPUI_165_1;
+				mNeedLevel.text = "[E8CB69]" + TextIndex.BUILDLEVELUPUI_165_0 + "[-][05C92F]"  + curLevelMessage.needLevel + TextIndex.BUILDLEVELUPUI_165_1;
 			}
 		}else{
 			if(NextLevelMessage != null){
@@ -220,7 +220,7 @@ public class BuildLevelUpUI : MonoBehaviour
 					mNeedLevel.text = "[E8CB69]" + TextIndex.BUILDLEVELUPUI_181_0 + "[-][05C92F]"  + NextLevelMessage.mainCityLevel + TextIndex.BUILDLEVELUPUI_165_1;
 				}
 			}else{
-				mNeedLevel.text = "[E8CB69]" + TextIndex.BUILDLEVELUPUI_181_0 + "[-][05C92F]"  + NextLevelMessage.mainCityLevel + TextIndex.BUILDLEVELUPUI_165_1;
+				mNeedLevel.text = "[E8CB69]" + TextIndex.BUILDLEVELUPUI_181_0 + "[-][05C92F]"  + curLevelMessage.mainCityLevel + TextIndex.BUILDLEVELUPUI_165_1;
 			}
 		}
 	}
@@ -282,6 +282,7 @@ public class BuildLevelUpUI : MonoBehaviour
                 else
                 {
                     MessageSendManager.Instance().SendProto301(BuildingListUI.sBuilding.mInstanceID);
+                    ConfirmationUI.sConfirmationUI.clickEvent -= HandleMessage;
                 }
             }
             else
