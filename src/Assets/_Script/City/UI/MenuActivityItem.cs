@@ -5,6 +5,7 @@ using System.Collections.Generic;
 public class MenuActivityItem : MonoBehaviour
 {
     public static MenuActivityItem current;
+    private static readonly List<MenuActivityItem> s_items = new List<MenuActivityItem>();
     private UILabel mActivityName;
     private int Id;
     private int ActiviteId;
@@ -43,6 +44,11 @@ public class MenuActivityItem : MonoBehaviour
         mEffect = transform.FindChild("ui_huodonganniu").gameObject;
         mEffect1 = transform.FindChild("ui_chongzhianniu").gameObject;
         mEffect2 = transform.FindChild("ui_shenmishangdian").gameObject;
+    }
+
+    private void OnDestroy()
+    {
+        s_items.Remove(this);
     }
     //参数：name为活动名字；id为菜单的ID（用于发送协议）；IconName图片名字；timer剩余时间
     public void SetInfo(int index, string name, int id, int IconName, int time, int state,int type)
@@ -95,6 +101,10 @@ public class MenuActivityItem : MonoBehaviour
         }
 
         current = this;
+        if (!s_items.Contains(this))
+        {
+            s_items.Add(this);
+        }
 
         if (Receivetime > 0)
         {
@@ -440,11 +450,11 @@ public class MenuActivityItem : MonoBehaviour
 
     public static void DisTime(int id)
     {
-        if (current != null)
+        foreach (MenuActivityItem item in s_items.ToArray())
         {
-            if (current.Id == id)
+            if (item != null && item.Id == id && item.Receivetime > 0 && item.gameObject.activeSelf)
             {
-                current.TimeCountdown();
+                item.TimeCountdown();
             }
         }
     }
@@ -454,14 +464,14 @@ public class MenuActivityItem : MonoBehaviour
         DateTime Timer = DateTime.Now;
         TimeSpan span = Timer.Subtract(SaveTime);
         int Time = Receivetime - (int)span.TotalSeconds;
-        TimeSpan spn = new TimeSpan(0, 0, Time);
-        if (spn.Hours < 10)
+        TimeSpan spn = new TimeSpan(0, 0, Math.Max(Time, 0));
+        if ((int)spn.TotalHours < 10)
         {
-            Hour = "0" + spn.Hours.ToString();
+            Hour = "0" + ((int)spn.TotalHours).ToString();
         }
         else
         {
-            Hour = spn.Hours.ToString();
+            Hour = ((int)spn.TotalHours).ToString();
         }
         if (spn.Minutes < 10)
         {
@@ -479,7 +489,7 @@ public class MenuActivityItem : MonoBehaviour
         {
             Seconds = spn.Seconds.ToString();
         }
-        if (spn.Hours == 0 && spn.Minutes == 0 && spn.Seconds == 0)
+        if (Time <= 0)
         {
             Receivetime = 0;
             DisplayTime.gameObject.SetActive(false);
@@ -497,7 +507,7 @@ public class MenuActivityItem : MonoBehaviour
                 ActiveTipsItem.DestroyActive(Id);
             }
         }
-        if (spn.Hours > 0)
+        if (spn.TotalHours >= 1)
         {
             DisplayTime.text = Hour + ":" + Minutes + ":" + Seconds;
         }
