@@ -15,7 +15,10 @@ public class TimeCountDown : MonoBehaviour
 		{
 			Text = transform.gameObject.GetComponent<UILabel>();
 		}
-		StartTime = Time.realtimeSinceStartup;
+		if (StartTime <= 0f)
+		{
+			StartTime = Time.realtimeSinceStartup;
+		}
 	}   
 	
 	public void Reset()
