@@ -329,6 +329,10 @@ public partial class HeroUI : BaseUI
     }
     private void OnClickGoods(GameObject _G)
     {
+        if (m_GoodsIDs == null || m_GoodsCounts == null)
+        {
+            return;
+        }
         int Qulity_index = int.Parse(_G.name);
         UIManager.Instance().ShowSourceUI(m_GoodsIDs[Qulity_index], m_GoodsCounts[Qulity_index]);
     }
