@@ -647,6 +647,7 @@ public class MapSystem : MonoBehaviour
         if (pGameObj == null && pObj != null)
         {
             pGameObj = pObj;
+            s_pMapGridObject[nRow][nColumn] = pObj;
         }
         else if (pGameObj != null && pObj == null)
         {
