@@ -821,6 +821,7 @@ public class TeamUI : MonoBehaviour
                     int tType = tRewardData.m_ReWardType[i];
                     int tID = tRewardData.m_ReWardID[i];
                     m_BarClipCount[tIndex].text = "X" + tRewardCount;
+                    m_BarClipCount[tIndex].gameObject.SetActive(true);
                     if (tType == 0)
                     {
                         m_BarD[tIndex].gameObject.SetActive(false);
