@@ -363,6 +363,7 @@ public class LineUpUIData : Flagable
 				levelSelectData2.m_HireAble = current2.hire;
 				levelSelectData2.m_HireInfo = current2.hireNotInfo;
 				levelSelectData2.m_HireRoleID = current2.roleId;
+				levelSelectData2.m_HireFight = current2.combat;
 				LevelSelectDataManager.m_LevelSelectGuildData.Add(levelSelectData2.m_CaseID, levelSelectData2);
 			}
 		}
