@@ -58,6 +58,7 @@ public class PropExchangeItem : MonoBehaviour
 					mGetRewardLable.text=TextIndex.POWERPACKAGE_65_0;
 				    mNeedGoodsIcon[0].gameObject.SetActive(false);
 				}
+				else
         		mGetRewardLable.text=TextIndex.GROWTHFUNDACTIVITY_28_1;
 
                 for (int mIndex = 1; mIndex < mNeedGoodsIcon.Length; mIndex++)
@@ -86,7 +87,7 @@ public class PropExchangeItem : MonoBehaviour
                         mGetReward.transform.localPosition=new Vector3(mGetReward.transform.localPosition.x,5.4f,mGetReward.transform.localPosition.z);
                         mGetRewardLable.text=TextIndex.POWERPACKAGE_65_0;
                         mNeedGoodsIcon[i].gameObject.SetActive(false);
-                        return;
+                        continue;
                     }
                     mGetRewardLable.text=TextIndex.GROWTHFUNDACTIVITY_28_1;
                 }
