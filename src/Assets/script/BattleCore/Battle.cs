@@ -3671,7 +3671,7 @@ public class Battle : MonoBehaviour
 
                         Actor _actor1 = _ac.GetActor();
                         Transform _bindTransform = _ac.GetActor().transform;
-                        if (_actor1.m_ModeFlag.m_DefensePoint != null && _actor1.m_ModeFlag.m_DefensePoint != null)
+                        if (_actor1.m_ModeFlag != null && _actor1.m_ModeFlag.m_DefensePoint != null)
                         {
                             _bindTransform = _actor1.m_ModeFlag.m_DefensePoint.transform;
                         }
@@ -3746,7 +3746,7 @@ public class Battle : MonoBehaviour
                             s_FightQueue.Remove(_ac);
                         }
                     }
-                    UIManager.Instance().m_Huds[i].SetTime(_ac.m_ZhaoHuanTime);
+                    UIManager.Instance().m_Huds[_index].SetTime(_ac.m_ZhaoHuanTime);
                 }
                 if (_ac.CheckActorBuffState(BuffState.MaoTou))
                 {
@@ -3759,7 +3759,7 @@ public class Battle : MonoBehaviour
                 }
                 _ac.m_Info.UpdateBuff(m_MoveBarTime * 10f);
                 // update hud
-                UIManager.Instance().m_Huds[i].RefreshBuffs();
+                UIManager.Instance().m_Huds[_index].RefreshBuffs();
 
                 _ac.UpdatePassiveSkill(PassiveSkillTrigger.EveryRound);
             }
@@ -4503,9 +4503,8 @@ public class Battle : MonoBehaviour
                         if (_isloop)
                         {
                             _actor.UpdatePassiveSkill(PassiveSkillTrigger.WhenTaunt, _actor, _attacker);
+                            break;
                         }
-
-                        break;
                     }
                 }
             }
