@@ -635,6 +635,10 @@ public class Hud : MonoBehaviour {
 		if ( _actor == null || _actor.IsActorCanShowHud() == false || bForceHiden )
 		{
 			SetState( HUDState.Hidden );
+			if ( _actor == null )
+			{
+				return;
+			}
 		}
 		else
 		{
