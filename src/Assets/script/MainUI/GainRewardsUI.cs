@@ -233,8 +233,9 @@ public class GainRewardsUI : MonoBehaviour
 
         if (m_OnClose != null)
         {
-            m_OnClose();
+            OnCloseDelegate onClose = m_OnClose;
             m_OnClose = null;
+            onClose();
         }
     }
 
@@ -408,6 +409,9 @@ public class GainRewardsUI : MonoBehaviour
 		//ХаЖЯ
 		if(displayIndex == 0)
 		{
+			b_isActive = false;
+			gameObject.SetActive(false);
+			m_OnClose = null;
 			if (onClose != null)
 				onClose();
 			
