@@ -107,6 +107,6 @@ public class DiamondPromptUI : MonoBehaviour {
     void OnClickPrompt(GameObject obj)
     {
         GoToDataManager.Instance().RechargeUI(GAMEUI.UI_ACTIVITY,0);
-        UIManager.Instance().CloseUI(GAMEUI.UI_DIAMONDPROMPT, true, false);
+        CloseVIPPromptUI();
     }
 }
