@@ -491,6 +491,7 @@ public class MapBuiding : MonoBehaviour
 			if(this.m_pBuildInfo.type !=0)
 			{
 				if(!(this.m_pBuildInfo.type == 3 
+				    && this.m_pBuildInfo.resPoint != null
 				    && this.m_pBuildInfo.resPoint.state == 1 
 				    && ResLootUIData.GetResPointFromeEvent(this.m_pBuildInfo.resPoint.eventId).type == 1))
                 MapTouchManager.SwitchToMapBuilding(this.gameObject);
