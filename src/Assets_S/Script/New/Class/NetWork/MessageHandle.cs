@@ -385,7 +385,6 @@ public class MessageHandle
                 CDManager.AddCDEvent(CD_Event_Type.ArenaCD, Message.arenaDareCd / 1000, new OnCDTimeOut(ArenaUIData.Instance().OnCDTimeOut));
 
                 AssetBundleManager.Instance().s_Url = Message.clientDataUrlList;
-                AssetBundleManager.Instance().s_Url.Add("http://updates.example/war3/test/updatetest/");
                 AssetBundleManager.Instance().VersionNumber = Message.clientDataVersion;
 
                 EntryUI.SavaEntryGameCurrentIndex();
@@ -1584,7 +1583,8 @@ public class MessageHandle
             }
             else
             {
-                TouchManager.sTouchManager.SetCreateNotComplent();
+                if (TouchManager.sTouchManager != null)
+                    TouchManager.sTouchManager.SetCreateNotComplent();
                 UIManager.Instance().ShowErrorUI(Message.info);
             }
         }
@@ -1671,7 +1671,6 @@ public class MessageHandle
             }
         }
 
-        MessageObject.RelaseMessageObject(Obj);
     }
 
     private void ConfigMix400ToMax500Message(int id, MessageObject Obj)
@@ -2350,7 +2349,7 @@ public class MessageHandle
             }
             if (BuildFunctionPanel.sNormalFreeCD > 0 || AltarUIData.Instance().normalCount == AltarManager.Instance().mAltarBase.mFreeCounts)
             {
-                if (BuildFunctionPanel.sHeroicFreeCD > 0 || BuildFunctionPanel.sHeroCount <= 0)
+                if ((BuildFunctionPanel.sHeroicFreeCD > 0 || BuildFunctionPanel.sHeroCount <= 0) && BuildFunctionPanel._instance != null)
                 {
                     BuildFunctionPanel._instance.CloseCardFunction();
                 }
