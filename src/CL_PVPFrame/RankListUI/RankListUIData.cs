@@ -162,6 +162,7 @@ public class RankListUIData : Flagable
         if (m_pPlayerDetails[pMsg.roleId] != null)
         {
             theDetail = (RankItemDetail)m_pPlayerDetails[pMsg.roleId];
+            theDetail.m_pRankPlayerLineUP.Clear();
         }
         else
         {
