@@ -45,6 +45,8 @@ public class DiaoXiangItemUI : MonoBehaviour
 
     void OnClickItem(GameObject obj)
     {
+        if (mData == null)
+            return;
         DiaoXiangUIData.Instance().mCurSelectDiaoXiang = mData;
         if (!DiaoXiangUIData.Instance().StatuesIncludeID(mData.mStatueId))
         {
@@ -62,6 +64,7 @@ public class DiaoXiangItemUI : MonoBehaviour
     {
         if(data == null)
         {
+            mData = null;
             mAdd.gameObject.SetActive(true);
             mName.gameObject.SetActive(false);
             mUsing.gameObject.SetActive(false);
