@@ -31,7 +31,7 @@ public class DiaoXiangListManager : UIWrapContent
                     break;
                 }
 
-                if (i > InCount)
+                if (i >= InCount)
                 {
                     if (transform.GetChild(i) != null)
                     {
