@@ -166,6 +166,7 @@ public class HeroUIGlyphsXiLian : BaseUI
                     {
                         lbl[j].text = TextIndex.HEROUIGLYPHSXILIAN_139_0;
                         perfectNum++;
+                        attriParam += attris[i].attriValue - m_RaltavioGlyphs.GlyphsAttriList[i].attriValue;
                         lbl[j].color = Color.white;
                     }
                     else
