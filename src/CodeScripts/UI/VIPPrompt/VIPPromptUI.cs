@@ -112,6 +112,6 @@ public class VIPPromptUI : MonoBehaviour
 	private void OnClickPrompt(GameObject obj)
 	{
 		GoToDataManager.Instance().RechargeUI(GAMEUI.UI_ACTIVITY,1);
-		UIManager.Instance().CloseUI(GAMEUI.UI_VIPPROMPT,true);
+		CloseVIPPromptUI ();
 	}
 }
