@@ -27,6 +27,8 @@ public class VIPPromptUIData
 	public void GetVIPData(VIPType type)
 	{
 		isShow = true;
+		value1 = 0;
+		value2 = 0;
 		
 		if(RechargeUIData.Instance().vipLevel < DataManager.s_vip_config_base.Length - 1)
 		{
@@ -126,6 +128,8 @@ public class VIPPromptUIData
 		case VIPType.arenaCdReduceSec:
 			break;
 		case VIPType.sociaty:
+			value1 = RechargeUIData.Instance().vipLevel;
+			value2 = SociatyDataManager.Instance().mVipLevel;
 			break;
 		}
 		
