@@ -205,11 +205,11 @@ public class DownLoadManager
     {
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            return "file://" + Application.dataPath + "/Raw/";
+            return Application.persistentDataPath + "/";
         }
         else if (Application.platform == RuntimePlatform.Android)
         {
-            return Application.streamingAssetsPath + "/";
+            return Application.persistentDataPath + "/";
         }
         else
         {
