@@ -103,6 +103,11 @@ public class DownLoadThread
             {
                 Repeat();
             }
+            else
+            {
+                Debug.LogError(e.ToString());
+                Repeat();
+            }
         }
     }
 
@@ -138,6 +143,19 @@ public class DownLoadThread
         catch (System.Exception e)
         {
             Debug.LogError(e.ToString());
+            try
+            {
+                RequestState failedState = (RequestState)result.AsyncState;
+                if (failedState != null && failedState.m_streamResponse != null)
+                {
+                    failedState.m_streamResponse.Close();
+                }
+                fileStream.Close();
+            }
+            catch (System.Exception closeError)
+            {
+                Debug.LogError(closeError.ToString());
+            }
         }
     }
     #endregion
