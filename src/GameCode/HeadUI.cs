@@ -436,6 +436,7 @@ public class HeadUI : MonoBehaviour {
         {
             HeadUIData.Instance().exit = 0;
             HintLabel.GetComponent<UILabel>().text = TextIndex.HEADUI_411_0 + HeroData.s_heroData.m_modifyNameCost.ToString();
+            HintLabel.SetActive(true);
             DiamondIcon.SetActive(true);
             AffirmLabel.SetActive(true);
             AffirmLabel.GetComponent<UILabel>().text = AffirmLabel2.GetComponent<UILabel>().text;
@@ -680,6 +681,10 @@ public class HeadUI : MonoBehaviour {
 
 	public void RefreshOut()
 	{
+		if (GraphicsSetting_OutLine == null)
+		{
+			return;
+		}
 		if (QulitySetter.s_UseOutLineShader)
 		{
 			GraphicsSetting_OutLine.transform.FindChild("Press").gameObject.SetActive(true);
