@@ -1900,7 +1900,7 @@ public class ActorInfo
             HeroGlyphsItem tmpG = _lData.m_HeroGlyphItem[i];
             if (tmpG == null)
             {
-                return;
+                continue;
             }
 
             goods_glyphs tmpD = (goods_glyphs)DataManager.Instance().GetGoodsFromID(tmpG.goodsId);
@@ -4477,7 +4477,10 @@ public class ActorInfo
                 }
                 SkillDataBase tmpD = SkillDataManager.Instance().GetSkillData(tmpS.skillId);
 
-                _detail.m_FightingCapacity += (tmpS.level + ActorInfo.GetCurSkillLevelItem((int)tmpS.skillId) + tmpSkillID) * tmpD.m_FightScore + tmpD.m_ExFightScore;
+                if (tmpD != null)
+                {
+                    _detail.m_FightingCapacity += (tmpS.level + ActorInfo.GetCurSkillLevelItem((int)tmpS.skillId) + tmpSkillID) * tmpD.m_FightScore + tmpD.m_ExFightScore;
+                }
 
                 if (tmpSkillID > 0)
                 {
