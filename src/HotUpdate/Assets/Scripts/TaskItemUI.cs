@@ -458,7 +458,8 @@ public class TaskItemUI : MonoBehaviour {
                     BuildingListUI.sBuilding = TouchManager.GetBuilding(1003);
                     TouchManager.sTouchManager.HiddenBuildingFunction();
                     SceneManager.Instance().BackUpdateCurSceneCamera();
-                    BuildingListUI.sBuilding.SetBuildCamera(Build_Camera_BuildType.ALTAR, Build_Camera_Move_Type.ALTAR, 1.0f, 0.78f);
+                    if (BuildingListUI.sBuilding != null)
+                        BuildingListUI.sBuilding.SetBuildCamera(Build_Camera_BuildType.ALTAR, Build_Camera_Move_Type.ALTAR, 1.0f, 0.78f);
                     break;
                 case 11: //攻打符印副本
                     UIManager.Instance().CloseUI(GAMEUI.UI_TASK, false, false);
