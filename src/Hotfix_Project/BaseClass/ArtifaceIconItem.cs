@@ -41,7 +41,8 @@ public class ArtifaceIconItem : MonoBehaviour
 
     private void OnClickIcon(GameObject obj)
     {
-        if (ArtifaceUIData.Instance().mArtifaceListData.artifactList.Count + 1 < mID)
+        List<ArtifactItem> artifactList = ArtifaceUIData.Instance().mArtifaceListData.artifactList;
+        if ((artifactList == null ? 0 : artifactList.Count) + 1 < mID)
         {
             return;
         }
