@@ -25,6 +25,7 @@ public abstract class BaseUI : MonoBehaviour
 					if (UI.ContainsKey(UITransform[i].name))
 					{
 						Debug.LogError(UITransform[i]);
+						continue;
 					}
 					UI.Add(UITransform[i].name, UITransform[i].gameObject);
 				}
