@@ -56,7 +56,7 @@ public class MemberSelectManager2 : MonoBehaviour
             {
                 GameObject _go = GameObject.Instantiate(mTemplet, mTemplet.transform.position, mTemplet.transform.rotation) as GameObject;
                 _go.transform.parent = transform;
-                _go.transform.localPosition = new Vector3((i + 1) * 85, 0, 0);
+                _go.transform.localPosition = new Vector3((curc + i) * 85, 0, 0);
                 _go.transform.localEulerAngles = Vector3.zero;
                 _go.transform.localScale = Vector3.one * 0.9f;
                 _go.name = (curc + i).ToString();
