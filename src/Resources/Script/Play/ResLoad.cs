@@ -60,6 +60,7 @@ public class ResLoad : UnityEngine.MonoBehaviour
                 mListRes.Add(name, _www);
                 Object _obj = _www.assetBundle.Load(name, typeof(GameObject));
                 NotifyResLoaded(type, _obj,Param);
+                mListRes.Remove(name);
 
                 _www.assetBundle.Unload(false);
                 
@@ -86,6 +87,7 @@ public class ResLoad : UnityEngine.MonoBehaviour
                 mListRes.Add(name, _www);
                 Object _obj = _www.assetBundle.Load(name, typeof(AudioClip));
                 NotifyResLoaded(type, _obj, Param);
+                mListRes.Remove(name);
 
                 _www.assetBundle.Unload(false);
 
@@ -112,6 +114,7 @@ public class ResLoad : UnityEngine.MonoBehaviour
                 mListRes.Add(name, _www);
                 Object _obj = _www.assetBundle.Load(name, typeof(GameObject));
                 NotifyResLoaded(type, _obj, Param);
+                mListRes.Remove(name);
 
                 _www.assetBundle.Unload(false);
             }
