@@ -58,7 +58,9 @@ public class RoleEffectWindow : EffectWindow
             return;
 
         StepWindow._sStepWindow.mCurStepMessage.mEndType = Tools.GetEffectEndType(mMessage_EndType);
-        StepWindow._sStepWindow.mCurStepMessage.mEndTime = float.Parse(mEndTime);
+        float endTime;
+        if (float.TryParse(mEndTime, out endTime))
+            StepWindow._sStepWindow.mCurStepMessage.mEndTime = endTime;
         StepWindow._sStepWindow.mCurStepMessage.mSelftEffect.loop = mActionLoop;
 
         if (mCurItem == null)
@@ -295,6 +297,9 @@ public class RoleEffectWindow : EffectWindow
 
     public void SetAnim()
     {
+        if (mRoleControll == null)
+            return;
+
         Dictionary<string, string> list = mCombox[1].mDictionary;
 
         foreach (KeyValuePair<string, string> i in list)
@@ -357,6 +362,8 @@ public class RoleEffectWindow : EffectWindow
         }
 
         mButtonSelect = GUI.Toolbar(mToolsRect, mButtonSelect, mToolsName);
+        if (StepWindow._sStepWindow.mCurStepMessage == null)
+            mButtonSelect = -1;
         switch (mButtonSelect)
         {
             case 0:
