@@ -401,6 +401,8 @@ public class GuideSendMessage : MonoBehaviour
                     mFindTime = 0.5f;
                     return;
                 }
+                if (GuideManager.sGuideType != GuideType.GUide_NewGuide25)
+                    return;
             }
             mEventListener.onClick = OnClickInvalid;
             if (TargetObj == null && GuideManager.sGuideType == GuideType.GUide_NewGuide25)
@@ -631,9 +633,11 @@ public class GuideSendMessage : MonoBehaviour
                     mFindTime = 0.5f;
                     return;
                 }
+                return;
             }
             mEventListener.onClick = OnClickInvalid;
-            mTargetListener.OnClickFormGuide();
+            if (mTargetListener != null)
+                mTargetListener.OnClickFormGuide();
             mTargetListener = TargetObj.GetComponent<UIEventListener>();
             mTargetListener.OnClickFormGuide();
             GuideManager.sGuideManager.Next();
@@ -685,6 +689,7 @@ public class GuideSendMessage : MonoBehaviour
                 {
                     mEventListener.onClick = OnClickInvalid;
                     GuideManager.sGuideManager.Next();
+                    return;
                 }
             } 
         }
