@@ -87,7 +87,8 @@ public class HelpUnionRaid : MonoBehaviour
             if (reWardInfo == null)
             {
                 t.gameObject.SetActive(false);
-                break;
+                index++;
+                continue;
             }
             t.gameObject.SetActive(true);
 
