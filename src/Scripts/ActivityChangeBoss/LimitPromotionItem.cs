@@ -239,6 +239,11 @@ public class LimitPromotionItem : MonoBehaviour
                         ActivityManageData.Instance().IsUpdateListItem = false;
                     }
                 }
+
+                if (m_Datas.condAttrs[i].attriType == 17 || m_Datas.condAttrs[i].attriType == 8)
+                {
+                    break;
+                }
             }
         }
         else 
@@ -324,7 +329,7 @@ public class LimitPromotionItem : MonoBehaviour
         haveGet = false;
         nowPrice = m_Datas.discountPrice;
 
-        if (mCurrentRoleBuyNum == 0 || 
+        if ((mCurrentRoleBuyNum == 0 && m_Datas.roleLimitNum != 0) || 
             mCurrentServerBuyNum == 0 || 
             m_Datas.serverLimitNum != 0 && (m_Datas.serverLimitNum - m_Datas.curServerBuyNum == 0))
         {
