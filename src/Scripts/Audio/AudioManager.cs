@@ -42,6 +42,7 @@ public class AudioManager
         }
     }
     private ActorSkillControler m_SkillControler;
+    private Dictionary<SkillSound, ActorSkillControler> m_PendingSkillControlers = new Dictionary<SkillSound, ActorSkillControler>();
     public AudioSource m_GuideSound;
     /**
      * 初始化函数
@@ -194,6 +195,7 @@ public class AudioManager
         m_SkillControler = skill;
         if (_object == null)
         {
+            m_PendingSkillControlers[sound] = skill;
             ResManager.Instance().LoadAudioClip2("Sound/SkillSound/" + sound.name, sound);
         }
         else
@@ -346,6 +348,12 @@ public class AudioManager
         _object.GetComponent<AudioSource>().Play(); 
         m_audioList.Add(_object);
         _object.transform.position = CameraManager.Instance().m_Camera.gameObject.transform.position;
+        ActorSkillControler _skill = null;
+        if (m_PendingSkillControlers.TryGetValue(_sound, out _skill))
+        {
+            m_PendingSkillControlers.Remove(_sound);
+        }
+        m_SkillControler = _skill;
         if (_sound.loop)
         {
             if (m_SkillControler != null)
