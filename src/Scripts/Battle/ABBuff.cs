@@ -249,14 +249,14 @@ public class ABBuff : Flagable
 				BuffEffect buffEffect = m_Data.m_Effects[j];
 				if (buffEffect.m_Type != BuffEffectType.ModifyAtt && buffEffect.m_Type != BuffEffectType.ModifySkill)
 				{
-					return;
+					continue;
 				}
 				if (buffEffect.m_Type == BuffEffectType.ModifyAtt)
 				{
 					ModifyAttBEffect modifyAttBEffect = (ModifyAttBEffect)buffEffect;
 					if (modifyAttBEffect.m_Att == 0 || modifyAttBEffect.m_Att == 1 || modifyAttBEffect.m_Att == -7)
 					{
-						return;
+						continue;
 					}
 				}
 				DoEffect(buffEffect, true);
