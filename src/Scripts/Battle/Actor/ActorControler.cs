@@ -1868,8 +1868,8 @@ public class ActorControler : Flagable
                 if (this.m_AmState != null)
                 {
                     this.m_AmState.time = UnityEngine.Random.Range(0f, this.m_AmTime / 4f);
+                    this.m_AmTime -= this.m_AmState.time;
                 }
-                this.m_AmTime -= this.m_AmState.time;
                 if (Battle.s_PrePareTime < this.m_AmTime)
                 {
                     Battle.s_PrePareTime = this.m_AmTime;
@@ -2170,7 +2170,6 @@ public class ActorControler : Flagable
                         }
                         if (flag)
                         {
-                            Battle.s_BattleBox++;
                             if (!Battle.s_isAutoToEnd)
                             {
                                 GoldShow.AddGoldShow(actor, 1, 1);
@@ -3355,7 +3354,7 @@ public class ActorControler : Flagable
                         actorControler2.ClearFlag(AF.RealDeath, 0);
                         actorControler2.ClearFlag(AF.Die, 0);
                         actorControler2.m_actor.RemoveCorpse();
-                        this.m_TempleType = actorControler.m_TempleType;
+                        actorControler2.m_TempleType = actorControler.m_TempleType;
                         actorControler2.GetActor().InitBianShenMode(mode, this.m_Index >= 6, 1f);
                         actorControler2.SetAnim("idle", false, false, 1f);
                         actorControler2.SummonOrReborn(true);
