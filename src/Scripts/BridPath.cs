@@ -59,7 +59,7 @@ public class BridPath : MonoBehaviour {
 			TargetPoint = BridPoint[Random.Range(0,BridPoint.Count)];
 			for (int i=0;i< Brids.Count; i++)
 			{
-				Brids[i].transform.LookAt(TargetPoint); 
+				Brids[i].transform.right = (TargetPoint - Brid.gameObject.transform.position).normalized; 
 			}
 		}
 	}
