@@ -17,10 +17,15 @@ public class CDManager
                     break;
                 }
             }
-            if (_cd == null)
+            CDClass _old = _cd;
+            _cd = new CDClass();
+            if (_old == null)
             {
-                _cd = new CDClass();
                 s_CD.Add(_cd);
+            }
+            else
+            {
+                s_CD[s_CD.IndexOf(_old)] = _cd;
             }
             _cd.m_EventType = pType;
             _cd.m_Time = time;
