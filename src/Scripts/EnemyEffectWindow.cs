@@ -264,8 +264,11 @@ public class EnemyEffectWindow : EffectWindow
             if(item.Value.Equals(mMessage_Action))
             {
                 mActor.SetAnim(item.Value,mActionLoop,false,1);
-                mRoleControll.SetAnim(item.Key);
-                mActorTime = mRoleControll.GetAnimTotalTime(item.Key);
+                if(mRoleControll != null)
+                {
+                    mRoleControll.SetAnim(item.Key);
+                    mActorTime = mRoleControll.GetAnimTotalTime(item.Key);
+                }
                 break;
             }
         }
@@ -307,6 +310,8 @@ public class EnemyEffectWindow : EffectWindow
 
     
         mButtonSelect = GUI.Toolbar(mToolsRect,mButtonSelect,mToolsName);
+        if(StepWindow._sStepWindow.mCurStepMessage == null)
+            mButtonSelect = -1;
         if(mButtonSelect != -1)
         {
             switch(mButtonSelect)
