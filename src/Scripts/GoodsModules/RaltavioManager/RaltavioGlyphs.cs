@@ -227,7 +227,7 @@ public class RaltavioGlyphs : RaltavioBase, IComparable<RaltavioGlyphs>
                         {
                             if(!isBase && _lData != null)
                             {
-                                if (!_lData.HasSkill(skillid))
+                                if (!_lData.HasSkill(aData.m_Skills[j]))
                                     continue;
                             }
                             SkillDataBase pSkillData = SkillDataManager.Instance().GetSkillData(aData.m_Skills[j]);
