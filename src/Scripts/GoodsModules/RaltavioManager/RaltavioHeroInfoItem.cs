@@ -35,8 +35,8 @@ public class RaltavioHeroInfoItem : RaltavioBase
             if (m_GlyphsList[i].ConfigData.holeId == mItem.ConfigData.holeId)
             {
                 //先解除上阵英雄中这个孔位上的符文
+                RaltavioGlobal.GetSingleton().RemoveHeroGlyphs(m_GlyphsList[i].ID);
                 m_GlyphsList.RemoveAt(i);
-                RaltavioGlobal.GetSingleton().RemoveHeroGlyphs(InGlyphs.id);
                 RaltavioGlobal.GetSingleton().AddHeroGlyphs(mItem);
                 break;
             }
