@@ -650,7 +650,7 @@ public class SciencePanel : MonoBehaviour
 
     void OnClickClose(GameObject gobj)
     {
-        ViewItem last = UIStack.Pop();
+        ViewItem last = UIStack.Count > 0 ? UIStack.Pop() : new ViewItem();
 
         if (UIStack.Count == 0)
         {
