@@ -237,7 +237,7 @@ public class ResManager
 
 	public void LoadLevelColorPal(string dataPath)
 	{
-		GameManager.Instance().StartCoroutine(this.StartLoad(dataPath, 77, typeof(GameObject), 0, 0));
+		GameManager.Instance().StartCoroutine(this.StartLoad(dataPath, 77, typeof(Texture2D), 0, 0));
 	}
 
 	public void LoadAudioClip(string dataPath, int nParam)
@@ -658,6 +658,7 @@ public class ResManager
 	private IEnumerator StartLoad(string uiName, int _Type, Type type, object _param, int heroType = 0)
 	{
 		UnityEngine.Object _LoadedAss = null;
+		WWW pWWW = null;
 		string _Name = uiName.Substring(uiName.LastIndexOf("/") + 1);
 		if (this.m_resTable[_Type] != null)
 		{
@@ -667,12 +668,13 @@ public class ResManager
 		{
 			if (ResManager.s_DownLoadedData.Contains(uiName))
 			{
-				this.m_WWWS[_Type] = new WWW(uiName);
-				while (!this.m_WWWS[_Type].isDone)
+				pWWW = new WWW(uiName);
+				this.m_WWWS[_Type] = pWWW;
+				while (!pWWW.isDone)
 				{
 					yield return null;
 				}
-				AssetBundleRequest AR = this.m_WWWS[_Type].assetBundle.LoadAsync(_Name, type);
+				AssetBundleRequest AR = pWWW.assetBundle.LoadAsync(_Name, type);
 				while (!AR.isDone)
 				{
 					yield return null;
@@ -698,10 +700,13 @@ public class ResManager
 			}
 		}
 		this.NotifyResLoaded(_Type, _LoadedAss, _Name, _param, heroType);
-		if (this.m_WWWS[_Type] != null)
+		if (pWWW != null)
 		{
-			this.m_WWWS[_Type].assetBundle.Unload(false);
-			this.m_WWWS[_Type] = null;
+			pWWW.assetBundle.Unload(false);
+			if (this.m_WWWS[_Type] == pWWW)
+			{
+				this.m_WWWS[_Type] = null;
+			}
 		}
 	}
 
@@ -846,7 +851,7 @@ public class ResManager
 		yield return pAr;
 		UnityEngine.Object _LoadedAss = pAr.asset;
 		GameObject pObj = _LoadedAss as GameObject;
-		UISprite[] pSprites = pObj.GetComponentsInChildren<UISprite>(true);
+		UISprite[] pSprites = (pObj != null) ? pObj.GetComponentsInChildren<UISprite>(true) : new UISprite[0];
 		foreach (UISprite pSprite in pSprites)
 		{
 			if (pSprite.atlas != null && pSprite.atlas.spriteMaterial.mainTexture == null && !this.s_UIHashTable.ContainsKey(pSprite.atlas.spriteMaterial.name))
