@@ -27,6 +27,11 @@ public class ServenTargetListItemManager : MonoBehaviour {
         }
         else
         {
+            for (int i = 0; i < objList.Count; i++)
+            {
+                GameObject.Destroy(objList[i]);
+            }
+            objList.Clear();
             InstanceObj();
         }
     }
