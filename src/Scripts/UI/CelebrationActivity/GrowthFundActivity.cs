@@ -100,6 +100,10 @@ public class GrowthFundActivity : MonoBehaviour {
     void OnEnable()
     {
         GrowFundDatas.Instance().IsSwitchState = false;
+        mButtonLeft.spriteName = "blueblock";
+        mButtonRight.spriteName = "yellowblock";
+        mButtonLeft.transform.localScale = Vector3.right + Vector3.up + Vector3.forward;
+        mButtonRight.transform.localScale = Vector3.right + Vector3.up + Vector3.forward;
         //  截图界面的红点控制
         this.mButtonLeft.transform.FindChild("red").gameObject.SetActive(false);
         this.mButtonRight.transform.FindChild("red").gameObject.SetActive(false);
