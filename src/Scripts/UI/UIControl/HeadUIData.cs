@@ -147,10 +147,23 @@ public class HeadUIData : Flagable
 
         info.m_Info = _info;
         HeadList.Add(info);
-        if (HeadList.size == DataManager.s_system_setup_icons.Length)
+        if (HeadList.size == LoadableIconCount())
         {
             Instance().SetFlag(4);
         }
+    }
+
+    private static int LoadableIconCount()
+    {
+        int count = 0;
+        for (int i = 0; i < DataManager.s_system_setup_icons.Length; i++)
+        {
+            if (DataManager.s_system_setup_icons[i] != null)
+            {
+                count++;
+            }
+        }
+        return count;
     }
 
     public void NotifyHeroBorderLoaded(GameObject _heroBorder, int _key)
