@@ -102,8 +102,11 @@ public class SceneManager
 	}
 	public void LoadBattleScene()
 	{
-		string music = ((battle_info)DataManager.s_Battle_Info[ActorDataManager.CurBattleID]).Music;
-		AudioManager.Instance().PlaySceneMusic(music);
+		if (DataManager.s_Battle_Info.ContainsKey(ActorDataManager.CurBattleID))
+		{
+			string music = ((battle_info)DataManager.s_Battle_Info[ActorDataManager.CurBattleID]).Music;
+			AudioManager.Instance().PlaySceneMusic(music);
+		}
 		if (this.m_BattleSceneObject != null)
 		{
 			UnityEngine.Object.DestroyImmediate(this.m_BattleSceneObject);
