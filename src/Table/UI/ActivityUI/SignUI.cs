@@ -1029,7 +1029,7 @@ public class SignUI : MonoBehaviour
 		SignUIData.AwardItem[] rewards = SignUIData.Instance().Award[0].rewards;
 		for (int i = 0; i < SignUIData.Instance().Award.Length; i++)
 		{
-			if (SignUIData.Instance().Award[SignUIData.Instance().Award.Length - 1].signTotalDays < SignUIData.Instance().TotalReceiveAwardDays)
+			if (SignUIData.Instance().Award[SignUIData.Instance().Award.Length - 1].signTotalDays <= SignUIData.Instance().TotalReceiveAwardDays)
 			{
 				rewards = SignUIData.Instance().Award[SignUIData.Instance().Award.Length - 1].rewards;
 				num = SignUIData.Instance().Award[SignUIData.Instance().Award.Length - 1].signTotalDays;
