@@ -566,7 +566,7 @@ public class SocialRedPackUI : MonoBehaviour
             
             if(SocialRedPackUIData.Instance().m_RankType==0)
             {
-                m_Title.text = TextIndex.SOCIATY_RANK1;
+                m_RankTitle.text = TextIndex.SOCIATY_RANK1;
                 m_HongBaoTitle.SetActive(true);
                 m_HaoTitle.SetActive(false);
                 m_HongBaoList.SetActive(true);
@@ -595,7 +595,7 @@ public class SocialRedPackUI : MonoBehaviour
             }
             else
             {
-                m_Title.text = TextIndex.SOCIATY_RANK2;
+                m_RankTitle.text = TextIndex.SOCIATY_RANK2;
                 m_HongBaoTitle.SetActive(false);
                 m_HaoTitle.SetActive(true);
                 m_HaoList.SetActive(true);
