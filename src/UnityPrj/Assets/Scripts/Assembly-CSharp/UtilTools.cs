@@ -767,7 +767,7 @@ public partial class UtilTools
         for (int i = 0; i < count; ++i)
         {
             Transform childTrans = _Obj.transform.GetChild(i);
-            SetLayer(childTrans.gameObject, layer, true);
+            SetLayer(childTrans.gameObject, layer, true, ignoreLayer);
         }
     }
 
@@ -1575,6 +1575,7 @@ public partial class UtilTools
     public static void ResizeHeroStar(GameObject pParent, int count)
     {
         int i = 0;
+        if (Stars.Length != pParent.transform.childCount) Stars = new GameObject[pParent.transform.childCount];
         foreach (Transform t in pParent.transform) Stars[i++] = t.gameObject;
         ResizeHeroStar(Stars, count);
     }
