@@ -115,12 +115,16 @@ public class SpeedSetWindow : EffectWindow
                 mButtonSelect = -1;
                 break;
             case 1:
-                mCurTimeItem.startTime = mStartScrollValue;
-                mCurTimeItem.endTime = mEndScrollValue;
-                mCurTimeItem.timePer = float.Parse(mPreMessage);
-                StepWindow._sStepWindow.mCurStepMessage.mSelftEffect.timelist = mListItem;
+                float per;
+                if (mCurTimeItem != null && float.TryParse(mPreMessage, out per))
+                {
+                    mCurTimeItem.startTime = mStartScrollValue;
+                    mCurTimeItem.endTime = mEndScrollValue;
+                    mCurTimeItem.timePer = per;
+                    StepWindow._sStepWindow.mCurStepMessage.mSelftEffect.timelist = mListItem;
+                    Main._sMain.Save();
+                }
                 mButtonSelect = -1;
-                Main._sMain.Save();
                 break;
             case 2:
                 mListItem.Remove(mCurTimeItem);
@@ -148,17 +152,19 @@ public class SpeedSetWindow : EffectWindow
         mStartScrollValue = GUI.HorizontalSlider(mStartTimeScrollRect, mStartScrollValue, 0, mActorTime);
         mStartTimeMessage = mStartScrollValue + "";
         string tempStartMsg = GUI.TextField(mStartTime, mStartTimeMessage);
-        if (!mStartTimeMessage.Equals(tempStartMsg))
+        float startVal;
+        if (!mStartTimeMessage.Equals(tempStartMsg) && float.TryParse(tempStartMsg, out startVal))
         {
-            mStartScrollValue = float.Parse(tempStartMsg);
+            mStartScrollValue = startVal;
             mStartTimeMessage = tempStartMsg;
         }
         mEndScrollValue = GUI.HorizontalSlider(mEndTimeScrollRect, mEndScrollValue, 0, mActorTime);
         mEndTimeMessage = mEndScrollValue + "";
         string tempEndMsg = GUI.TextField(mEndTime, mEndTimeMessage);
-        if (!mEndTimeMessage.Equals(tempEndMsg))
+        float endVal;
+        if (!mEndTimeMessage.Equals(tempEndMsg) && float.TryParse(tempEndMsg, out endVal))
         {
-            mEndScrollValue = float.Parse(tempEndMsg);
+            mEndScrollValue = endVal;
             mEndTimeMessage = tempEndMsg;
         }
     }
