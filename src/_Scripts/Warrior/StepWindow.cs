@@ -70,7 +70,8 @@ public class StepWindow : EffectWindow{
                 mButtonSelect = -1;
                 break;
             case 2:
-                int num = int.Parse(mWindowName.Substring(2));
+                int num;
+                int.TryParse(mWindowName.Substring(2), out num);
                 for (int i = 0; i < mStepList.Count;i++)
                 {
                     if (i == num-1)
@@ -97,8 +98,8 @@ public class StepWindow : EffectWindow{
                     {
                         RoleEffectWindow._sRoleEffectWindow.SaveRoleEffectMessage();
                         EnemyEffectWindow._sEnemyEffectWindow.SaveEnemyEffectMessage();
-                        mStepList[int.Parse(mWindowName.Substring(mWindowName.Length - 1)) - 1].mSelftEffect = mCurStepMessage.mSelftEffect;
-                        mStepList[int.Parse(mWindowName.Substring(mWindowName.Length - 1)) - 1].mEnemyEffect = mCurStepMessage.mEnemyEffect;
+                        mStepList[int.Parse(mWindowName.Substring(2)) - 1].mSelftEffect = mCurStepMessage.mSelftEffect;
+                        mStepList[int.Parse(mWindowName.Substring(2)) - 1].mEnemyEffect = mCurStepMessage.mEnemyEffect;
                     }
                     mWindowName = "阶段" + (i);
                     mCurStepMessage = mStepList[i-1];
