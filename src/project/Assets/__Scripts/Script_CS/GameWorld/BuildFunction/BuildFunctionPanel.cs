@@ -98,6 +98,7 @@ public class BuildFunctionPanel : MonoBehaviour
 	{
 		_instance = this;
 		mList = new NList<BuildFunciton>();
+		sRealTime = Time.realtimeSinceStartup;
 	}
 	
 	void Start()
