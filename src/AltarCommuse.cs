@@ -33,7 +33,7 @@ public class AltarWrapContentManager:UIWrapContent
 				{
 					if(i>= base.transform.childCount)
 						break;
-					if(i > InCount)
+					if(i >= InCount)
 					{
 						if(base.transform.GetChild(i) !=null)
 							base.transform.GetChild(i).gameObject.SetActive( false );
