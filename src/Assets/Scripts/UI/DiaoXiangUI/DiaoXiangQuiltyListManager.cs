@@ -33,7 +33,7 @@ public class DiaoXiangQuiltyListManager : UIWrapContent
                 if (i >= this.transform.childCount)
                     break;
 
-                if (i > InCount)
+                if (i >= InCount)
                 {
                     if (this.transform.GetChild(i) != null)
                     {
