@@ -168,6 +168,26 @@ public class CityTests
         Assert.DoesNotContain("Exception", run.Player);
     }
 
+    // The city hall at its top level (2, build_levelUp): its menu's level up opens the panel, which says so and shows the
+    // role level its level needed.
+    [Fact]
+    public void TheLevelUpPanelOfACityHallAtItsTopLevelShowsItsNeededLevel()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "tap City/SM_zhucheng01\nwait 1\nclick " + Menu + "Function5\nwait 1\n" +
+            "show UI Root/UI_CITY/UI_BUILD_LEVELUP_PANEL/UI_BuildLevelUp/Center", dir =>
+            {
+                string login = Path.Combine(dir, "0101.json");
+                File.WriteAllText(login, File.ReadAllText(login)
+                    .Replace("\"buildTId\": 1000, \"buildLevel\": 1", "\"buildTId\": 1000, \"buildLevel\": 2"));
+            });
+
+        string panel = Section(run, "UI Root/UI_CITY/UI_BUILD_LEVELUP_PANEL/UI_BuildLevelUp/Center");
+        Assert.Contains("Name  text=\"City Hall已升至满级\"", panel);
+        Assert.Contains("NeedLevel  text=\"[E8CB69]需要领主等级[FF0000] [-][05C92F]1级[-]\"", panel);
+        Assert.DoesNotContain("Exception", run.Player);
+    }
+
     const string Tech = "UI Root/UI_CITY/UI_BuildTech_Panel/UI_BuildTech/";
 
     // The academy's sign opens its techs; tech 1 is at level 1 (login's tech list) and its level 2 costs 1000 gold.
