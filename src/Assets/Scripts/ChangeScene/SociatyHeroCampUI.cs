@@ -35,7 +35,7 @@ public class SelfHeroCampManager : UIWrapContent
                 if (i >= transform.childCount)
                     break;
 
-                if (i > InCount)
+                if (i >= InCount)
                 {
                     if (transform.GetChild(i) != null)
                     {
@@ -174,7 +174,7 @@ public class AllHeroCampManager : UIWrapContent
                 if (i >= transform.childCount)
                     break;
 
-                if (i > InCount)
+                if (i >= InCount)
                 {
                     if (transform.GetChild(i) != null)
                     {
@@ -273,7 +273,7 @@ public class SelfUsingHeroCampManager : UIWrapContent
                 if (i >= transform.childCount)
                     break;
 
-                if (i > InCount)
+                if (i >= InCount)
                 {
                     if (transform.GetChild(i) != null)
                     {
