@@ -33,7 +33,7 @@ public class HeroSelectManager : UIWrapContent
             for (int i = 0, imax = MaxSize; i < imax; i++)
             {
                 if (i >= transform.childCount) { break; }
-                if (i > InCount)
+                if (i >= InCount)
                 {
                     if (transform.GetChild(i) != null)
                     {
