@@ -33,7 +33,7 @@ public class NotSociatyItemManager : UIWrapContent
                 if (i >= transform.childCount)
                     break;
 
-                if (i > InCount)
+                if (i >= InCount)
                 {
                     if (transform.GetChild(i) != null)
                     {
