@@ -31,7 +31,7 @@ public class ArtifaceListManager : UIWrapContent
 				{
 					if(i>= base.transform.childCount)
 						break;
-					if(i > InCount)
+					if(i >= InCount)
 					{
 						if(base.transform.GetChild(i) !=null)
 							base.transform.GetChild(i).gameObject.SetActive( false );
