@@ -365,6 +365,7 @@ public class SocialTests
         Assert.Contains("http <- 939 ", run.Server);
         Assert.Equal(new[] { "Alice", "player1" }, Texts(run, "Name").Where(n => n == "Alice" || n == "player1").Take(2).ToArray());
         Assert.Contains("MySendCount  text=\"80\"", run.Player);
+        Assert.Contains("Title  text=\"壕排行榜\"", run.Player);                     // the rank panel's own title
         Assert.Contains("http <- 940 ", run.Server);
         Assert.Contains("C0941_LuckyPersonalReqMessage {\"id\":\"p1\"}", run.Server);
         Assert.Equal("1/5", Texts(run, "Count").Last(c => c.EndsWith("/5")));                       // grabbed today
