@@ -386,4 +386,29 @@ public class PvpTests
         Assert.Contains("tcp <- 1253 pvp_1v1.C1253_Pvp1v1ResultReqMessage", run.Server);  // fought to its end
         Assert.NotNull(GameRun.Shown(run, "Win"));
     }
+
+    // A kill on the war's map (1423): the winner's bar in my camp's colour, the loser's in the other's.
+    [Fact]
+    public void WarGulchKillNoticeShowsTheWinnerAndTheLoserEachWithTheirCampsBar()
+    {
+        const string Gulch = "UI Root/UI_LEVEL/UI_PvPBattleUI(Clone)/Panel/CenterOffset/MainContents/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click " + MainUI + "TopRight/BottomOffset/MainUI_ArrowPanel/MainUI_discovery\nwait 3\n" +
+            "click UI Root/UI_LEVEL/UI_LevelUI/MapTipContainer/53\nwait 2\nclick " + Gulch + "Bg2/Fight\nwait 10\n" +
+            "show UI Root/UI_BATLEMAP/UI_MapBattleUI/Context/TopCenter/Msg/Kill", dir =>
+        {
+            string apply = Path.Combine(dir, "1402.json");
+            File.WriteAllText(apply, File.ReadAllText(apply).TrimEnd().TrimEnd(']') +
+                ", {\"cmd\": -1358, \"type\": \"scene.C1358_SceneSwitchNotifyMessage\", \"fields\": {\"sceneId\": 1}}]");
+            string enter = Path.Combine(dir, "1350.json");    // the map entered (1350, 1404), then a kill on it
+            File.WriteAllText(enter, File.ReadAllText(enter).TrimEnd().TrimEnd(']') + ", {\"cmd\": -1423, \"type\": " +
+                "\"wargulch.C1423_WarGulchKillNoticeRespMessage\", \"fields\": {\"winner\": {\"icon\": 101, \"campType\": 1, " +
+                "\"roleName\": \"player1\"}, \"loser\": {\"icon\": 102, \"campType\": 2, \"roleName\": \"raider1\"}}}]");
+        });
+
+        string kill = run.Player.Replace("\r", "");
+        Assert.Contains("KillStr  text=\"player1击杀了raider1\"", kill);
+        Assert.Contains("Head1  sprite=101\n    Bar1  sprite=Blue\n", kill);     // the winner, of my camp (1)
+        Assert.Contains("Head2  sprite=102\n    Bar1  sprite=redBg\n", kill);    // the loser, of the other
+    }
 }
