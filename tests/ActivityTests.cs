@@ -39,6 +39,17 @@ public class ActivityTests
     }
 
     [Fact]
+    public void TheActivityBarCountsDownMoreThanADayInHours()
+    {
+        string bar = "UI Root/UI_MAIN/UI_MainUI/TopRight/Top/Panel/1003";       // PvP Best, the 1450 reply's fourth entry
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + "wait 1\nshow " + bar, dir =>
+            File.WriteAllText(Path.Combine(dir, "1450.json"), File.ReadAllText(Path.Combine(dir, "1450.json"))
+                .Replace("\"beforeTimes\": 0, \"menuType\": 9", "\"beforeTimes\": 90061, \"menuType\": 9")));   // 25 h 1 min left
+
+        Assert.Contains("time  text=\"25:0", Block(run, bar));
+    }
+
+    [Fact]
     public void ShopOpensFromTheActivityBarBuysAndRefreshes()
     {
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop +
