@@ -343,6 +343,21 @@ public class ActivityTests
     }
 
     [Fact]
+    public void FlashSaleWithAVipAndALevelConditionBuysOncePerClick()
+    {
+        string page = Page + "UI_ActiveLimitTimePromotion/PanelPage/SubPanelPage/PromotionPackage/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(7) + "click " + page + "0/GetReward\nwait 1", dir =>
+            {
+                Replies("flashsale")(dir);
+                File.WriteAllText(Path.Combine(dir, "1301.json"), File.ReadAllText(Path.Combine(dir, "1301.json"))   // VIP 0 and level 10 asked: both met
+                    .Replace("\"condAttrs\": [], \"curServerBuyNum\": 0}", "\"condAttrs\": [{\"attriType\": 17, \"attriValue\": 0}, {\"attriType\": 8, \"attriValue\": 10}], \"curServerBuyNum\": 0}"));
+            });
+
+        Assert.Contains("C1331_LimitPromoteBuyReqMessage {\"activeId\":108,\"commodityId\":1}", run.Server);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(run.Server, "<- 1331 "));
+    }
+
+    [Fact]
     public void SlotMachineShowsTheReelsAndSpinsAFreeTurn()
     {
         string page = Page + "UI_ActiveSlotMachine/PanelPage/Tigermachine/";
