@@ -254,7 +254,7 @@ public class ActivityManageUI : MonoBehaviour
 
     private void DataDeal()
     {
-        if (ActivityManageData.Instance().InitActivityID == 0)
+        if (ActivityManageData.Instance().InitActivityID == 0 && ActivityManageData.Instance().OperateActiveNList.size > 0)
         {
             this.AddComponentData(ActivityManageData.Instance().OperateActiveNList[0].activeId, ActivityManageData.Instance().OperateActiveNList[0].activeType);
         }
