@@ -50,6 +50,17 @@ public class ActivityTests
     }
 
     [Fact]
+    public void AnEmptyActivityListOpensThePage()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuActivities + "show UI Root/UI_ACTIVITY", dir =>   // no activity open
+            File.WriteAllText(Path.Combine(dir, "1300.json"), "[{\"cmd\": -1300, \"type\": \"operate_active.C1300_OperateActiveListRespMessage\", " +
+                "\"fields\": {\"activeId\": 0, \"operateActiveList\": []}}]"));
+
+        Assert.Contains("ActivityWindow", Block(run, "UI Root/UI_ACTIVITY"));        // the page opens, with no entry
+        Assert.DoesNotContain("Exception", run.Player);
+    }
+
+    [Fact]
     public void ShopOpensFromTheActivityBarBuysAndRefreshes()
     {
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity + MenuShop +
