@@ -121,6 +121,24 @@ public class BattleTests
         Assert.Equal("text=\"2\"", GameRun.Shown(run, "Num"));
     }
 
+    // The sweep's extra goods of six kinds: the award panel has five slots for them and fills the first five.
+    [Fact]
+    public void SweepWithSixKindsOfExtraGoodsFillsTheFiveSlots()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenCampaign +
+            "click " + Campaign + "/Center/Map/1\nwait 1\n" +
+            "click " + Campaign + "/Detail/Child/Sweep/SweepOnce/SweepOnce\nwait 3\n" +
+            "show UI Root/UI_LEVEL/UI_LevelUI/SweepClearing", dir =>
+            {
+                string raids = Path.Combine(dir, "0353.json");
+                File.WriteAllText(raids, File.ReadAllText(raids).Replace("\"raidsGoodsItems\": []", "\"raidsGoodsItems\": [{\"goodsId\": 2001, \"num\": 1}, " +
+                    "{\"goodsId\": 2002, \"num\": 1}, {\"goodsId\": 2003, \"num\": 1}, {\"goodsId\": 8000, \"num\": 1}, {\"goodsId\": 7100, \"num\": 1}, {\"goodsId\": 7200, \"num\": 1}]"));
+            });
+
+        Assert.DoesNotContain("IndexOutOfRangeException", run.Player);
+        Assert.Contains("SweepItemFrame  sprite=7100", run.Player);                  // an extra good in the award panel
+    }
+
     // Forest Road (10001) has two waves (battle_info group 2): the wolves, then the chief on Battle1's grids. Killing the
     // first wave brings the next instead of the win; the win comes with the last.
     [Fact]
