@@ -424,6 +424,25 @@ public class StartTests
         Assert.Contains("Contents  text=\"Gift received: 100 diamonds\"", ShowAnswer(run, 3));   // the answer's text
     }
 
+    [Fact]
+    public void PaidRenameAfterTheExitPromptShowsItsCost()
+    {
+        const string Head = "UI Root/UI_CITY/UI_HEADUI/UI_HeadUI/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
+            "click UI Root/UI_MAIN/UI_MainUI/TopLeft/TopOffset\nwait 1\n" +
+            "click " + Head + "HeadUIOffset/ExitButton\nwait 1\nclick " + Head + "ExitPanel/ExitWindow/CancelButton\nwait 1\n" +
+            "click " + Head + "HeadUIOffset/HeadUI_ChangeName/Bg\nwait 1\n" +
+            "type " + Head + "ChangeName/InputLabel Arthas\nclick " + Head + "ChangeName/ConfirmButton\nwait 1\n" +
+            "show " + Head + "ExitPanel", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace("\"roleName\": \"player1\",", "\"roleName\": \"player1\", \"modifyNameGoldMoney\": 100,"));
+        });
+
+        Assert.Contains("HintLabel  text=\"改名需要花费100\"", ShowAnswer(run, 0));             // the rename's cost
+        Assert.DoesNotContain("C0113_RoleModifyNameReqMessage", run.Server);
+    }
+
     // Guides of issue 19 (Guide_config): a role whose login reply marks the guide not done (step 0) at the given level
     const string GuideTap = "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\n";
 
