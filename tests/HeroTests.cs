@@ -317,6 +317,21 @@ public class HeroTests
         Assert.DoesNotContain("Glyph7001", run.Player.Substring(run.Player.LastIndexOf("> show " + Glyphs + "/GlyphsPanel/KW_0")));
     }
 
+    // The hero screen's glyphs tab (open from role level 15).
+    [Fact]
+    public void GlyphsTabOfTheHeroScreenOpensTheGlyphs()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + OpenHero +
+            "click " + Hero + "/BottomRight/HeroInfo/GlyphsButton\nwait 2\nshow " + Glyphs + "/GlyphsPanel", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace("{\"attriType\": 8, \"attriValue\": 10}", "{\"attriType\": 8, \"attriValue\": 15}"));
+        });
+
+        Assert.NotNull(GameRun.Shown(run, "KW_0"));                                    // the glyphs page, not the equipment
+        Assert.Contains("StateNum  sprite=checked_3", run.Player);                      // hole 2, locked at level 15
+    }
+
     // The artifacts (app_switch: open at role level 12), from the main screen's function panel.
     [Fact]
     public void ArtifactIsTrainedItsTrainingKeptAndASecondOneUnlocked()
