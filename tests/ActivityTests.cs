@@ -478,6 +478,26 @@ public class ActivityTests
     }
 
     [Fact]
+    public void TarotChangeTurnsTheChangedCardsFaceUp()
+    {
+        string tarot = "UI Root/UI_TarotGame/UI_TarotCards/";
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + Activity(5) +
+            "click " + Page + "UI_ActiveCollectPropExchange/PanelPage/Goods/GoodsBg0\nwait 1\n" +
+            "click UI Root/UI_Source/UI_Source/Content/ScrollView/Grid/0\nwait 1\n" +
+            "click " + tarot + "PlayButton\nwait 2\nclick " + tarot + "Result/ChangeButton\nwait 5\nshow " + tarot + "Result/Cards", dir =>
+        {
+            Replies("tarot")(dir);
+            string deal = File.ReadAllText(Path.Combine(dir, "2051.json")).Replace("\"changeFee\": 500", "\"changeFee\": 0");
+            File.WriteAllText(Path.Combine(dir, "2051.json"), deal);
+            File.WriteAllText(Path.Combine(dir, "2052.json"), deal.Replace("[3, 7, 7, 1, 9]", "[4, 2, 6, 1, 5]"));
+        });
+
+        string cards = Block(run, tarot + "Result/Cards");
+        Assert.Contains("<- 2052 ", run.Server);
+        Assert.Contains("Card4  sprite=Tarot5", cards);                                  // card 3 (the bull, 1) is kept, 0-2 and 4 turn
+    }
+
+    [Fact]
     public void GoldenMinerIsReachedFromAGoodsSourceCatchesGoldReportsTheRoundAndLaysTheGoldOutAgain()
     {
         string miner = "UI Root/UI_GoldenMinerGame/GoldenMinerGame/";
