@@ -199,7 +199,8 @@ public class GoToDataManager
         BuildingListUI.sBuilding = TouchManager.GetBuilding(1003);
         TouchManager.sTouchManager.HiddenBuildingFunction();
         SceneManager.Instance().BackUpdateCurSceneCamera();
-        BuildingListUI.sBuilding.SetBuildCamera(Build_Camera_BuildType.ALTAR, Build_Camera_Move_Type.ALTAR, 1f, 0.78f);
+        if (BuildingListUI.sBuilding != null)
+            BuildingListUI.sBuilding.SetBuildCamera(Build_Camera_BuildType.ALTAR, Build_Camera_Move_Type.ALTAR, 1f, 0.78f);
     }
 
     public void MercenaryUI(GAMEUI closeUI)
