@@ -279,7 +279,8 @@ public class SourceUI : BaseUI
 			BuildingListUI.sBuilding = TouchManager.GetBuilding(1003);
 			TouchManager.sTouchManager.HiddenBuildingFunction();
 			SceneManager.Instance().BackUpdateCurSceneCamera();
-			BuildingListUI.sBuilding.SetBuildCamera( Build_Camera_BuildType.ALTAR, Build_Camera_Move_Type.ALTAR,1,0.78f);
+			if (BuildingListUI.sBuilding != null)
+				BuildingListUI.sBuilding.SetBuildCamera( Build_Camera_BuildType.ALTAR, Build_Camera_Move_Type.ALTAR,1,0.78f);
 		break;
 		
 		case 17: //我要占卜
