@@ -309,7 +309,7 @@ public class CampaignDetailUI : MonoBehaviour
                         }
                         else
                         {
-                            MessageSendManager.Instance().SendProto353(CampaignDetailUI.s_SelectLevelID, t_Info.dayChallengeNum - t_Info.challengeNum, 1);
+                            MessageSendManager.Instance().SendProto353(CampaignDetailUI.s_SelectLevelID, t_SweepNum, 1);
                         }
 
                     }
