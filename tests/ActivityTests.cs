@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Issue 13: shop, sign-in, tasks, recharge and VIP, the operating activities; each run from the main city.
+// Shop, sign-in, tasks, recharge and VIP, the operating activities; each run from the main city.
 public class ActivityTests
 {
     const string MenuShop = "click UI Root/UI_MAIN/UI_MainUI/TopRight/Top/Panel/1000\nwait 1\n";   // the activity bar's shop button
@@ -626,7 +626,7 @@ public class ActivityTests
         Assert.Contains("JiFen  text=\"30\"", Block(run, rush + "JiFen"));
     }
 
-    // Issue 22b: a target's "go" button (state 2) goes where its forwardItem says (shipped: the campaign) (GoToDataManager.SwitchUI); the map gotos
+    // A target's "go" button (state 2) goes where its forwardItem says (shipped: the campaign) (GoToDataManager.SwitchUI); the map gotos
     // open the world map with MapSystem's function of that screen (FunctionType). The activity page's target 102, cond 2.
     static System.Action<string> GoTo(int forwardType)
     {

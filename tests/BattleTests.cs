@@ -2,7 +2,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Issue 8: the campaign (chapter map, level detail, line-up, the battle, its result) and the sweep, from the main city;
+// The campaign (chapter map, level detail, line-up, the battle, its result) and the sweep, from the main city;
 // then the rules the battle rests on, through the game's own battle classes.
 public class BattleTests
 {

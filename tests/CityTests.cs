@@ -2,7 +2,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Issue 9: the city's jobs (depot, buildings, building tech, world map), each from the main city.
+// The city's jobs (depot, buildings, building tech, world map), each from the main city.
 public class CityTests
 {
     const string Depot = "UI Root/UI_CITY/UI_BUILDING_DEPOT/UI_BuildingDepot/BottomRightOffset/";

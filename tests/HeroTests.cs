@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Issue 10: heroes (the hero screen from the main city: experience, quality, star, equipment, reborn).
+// Heroes (the hero screen from the main city: experience, quality, star, equipment, reborn).
 public class HeroTests
 {
     const string Hero = "UI Root/UI_HERO/UI_HeroUI";

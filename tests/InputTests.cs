@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Issue 17: touches reach the game (a tap on a city building through Camera.main and a ray), and a click that the
+// Touches reach the game (a tap on a city building through Camera.main and a ray), and a click that the
 // game refuses by switching a collider off sends nothing.
 public class InputTests
 {

@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Issue 6: requests the game sends through NetManger/HttpManager, answered by the server stand-in, back into MessageHandle.
+// Requests the game sends through NetManger/HttpManager, answered by the server stand-in, back into MessageHandle.
 public class NetworkTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Issue 12: arena and PvP jobs, from the main city.
+// Arena and PvP jobs, from the main city.
 public class PvpTests
 {
     const string MainUI = "UI Root/UI_MAIN/UI_MainUI/";

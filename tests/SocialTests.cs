@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Issue 11: mail, friends, chat, rank lists, guild, forum and the team copies, from the main city.
+// Mail, friends, chat, rank lists, guild, forum and the team copies, from the main city.
 public class SocialTests
 {
     const string Mail = "UI Root/UI_CITY/UI_POSTBOX/UI_PostboxUI/";

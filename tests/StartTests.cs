@@ -4,7 +4,7 @@ using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Issue 7: the start, from GameProxy to the main city.
+// The start, from GameProxy to the main city.
 public class StartTests
 {
     [Fact]
@@ -443,7 +443,7 @@ public class StartTests
         Assert.DoesNotContain("C0113_RoleModifyNameReqMessage", run.Server);
     }
 
-    // Guides of issue 19 (Guide_config): a role whose login reply marks the guide not done (step 0) at the given level
+    // Guides (Guide_config): a role whose login reply marks the guide not done (step 0) at the given level
     const string GuideTap = "click UI Root/UI_GRUID/UI_Guide/PanelBox/OnClick\nwait 1\n";
 
     static void GuideRole(string dir, int guide, int level)
