@@ -95,7 +95,7 @@ public class ArenaScoreUI : MonoBehaviour {
 		}
 		for(int i=0;i< ArenaUIData.s_ArenaScoreInfoList.Count;i++)
 		{
-			if(ArenaUIData.s_ArenaScoreInfoList[i]!=null)
+			if(ArenaUIData.s_ArenaScoreInfoList[i]!=null && ArenaUIData.s_ArenaChangeScores.Contains(ArenaUIData.s_ArenaScoreInfoList[i].Score))
 				ArenaUIData.s_ArenaScoreInfoList[i].State = 2;
 		}
 	}
