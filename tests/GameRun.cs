@@ -37,13 +37,20 @@ public static class GameRun
         string dir = Path.Combine(Path.GetTempPath(), "game-replies-" + Guid.NewGuid().ToString("N"));
         Copy(Path.Combine(Root, "stubs/GameServer/replies"), dir);
         if (replies != null) replies(dir);
-        StringBuilder serverLog = new StringBuilder();
-        int gateway = FreePort();
-        Process server = Start("GameServer.dll", "--replies \"" + dir + "\" --gateway " + gateway + " --game " + FreePort() +
-            " --tcp " + FreePort(), serverLog);
+        StringBuilder serverLog = null;
+        int gateway = 0;
+        Process server = null;
         try
         {
-            for (int i = 0; i < 300 && !Contains(serverLog, "listening"); i++) Thread.Sleep(100);
+            // a free port may be taken again before the server binds it: then the server stops, and starts on others
+            for (int tries = 0; tries < 5 && (server == null || server.HasExited); tries++)
+            {
+                serverLog = new StringBuilder();
+                gateway = FreePort();
+                server = Start("GameServer.dll", "--replies \"" + dir + "\" --gateway " + gateway + " --game " + FreePort() +
+                    " --tcp " + FreePort(), serverLog);
+                for (int i = 0; i < 300 && !server.HasExited && !Contains(serverLog, "listening"); i++) Thread.Sleep(100);
+            }
             StringBuilder playerLog = new StringBuilder();
             Process player = Start("player.dll", "", playerLog, "http://127.0.0.1:" + gateway + "/", dir);
             player.StandardInput.Write(script + "\nquit\n");
@@ -54,8 +61,11 @@ public static class GameRun
         }
         finally
         {
-            server.Kill(true);
-            server.WaitForExit();
+            if (server != null)
+            {
+                server.Kill(true);
+                server.WaitForExit();
+            }
             Directory.Delete(dir, true);
         }
     }
