@@ -40,17 +40,17 @@ public static class GameRun
         StringBuilder serverLog = null;
         int gateway = 0;
         Process server = null;
+        // a free port may be taken again before the server binds it: then the server stops, and starts on others
+        for (int tries = 0; tries < 5 && (server == null || server.HasExited); tries++)
+        {
+            serverLog = new StringBuilder();
+            gateway = FreePort();
+            server = Start("GameServer.dll", "--replies \"" + dir + "\" --gateway " + gateway + " --game " + FreePort() +
+                " --tcp " + FreePort(), serverLog);
+            for (int i = 0; i < 300 && !server.HasExited && !Contains(serverLog, "listening"); i++) Thread.Sleep(100);
+        }
         try
         {
-            // a free port may be taken again before the server binds it: then the server stops, and starts on others
-            for (int tries = 0; tries < 5 && (server == null || server.HasExited); tries++)
-            {
-                serverLog = new StringBuilder();
-                gateway = FreePort();
-                server = Start("GameServer.dll", "--replies \"" + dir + "\" --gateway " + gateway + " --game " + FreePort() +
-                    " --tcp " + FreePort(), serverLog);
-                for (int i = 0; i < 300 && !server.HasExited && !Contains(serverLog, "listening"); i++) Thread.Sleep(100);
-            }
             StringBuilder playerLog = new StringBuilder();
             Process player = Start("player.dll", "", playerLog, "http://127.0.0.1:" + gateway + "/", dir);
             player.StandardInput.Write(script + "\nquit\n");
@@ -61,11 +61,8 @@ public static class GameRun
         }
         finally
         {
-            if (server != null)
-            {
-                server.Kill(true);
-                server.WaitForExit();
-            }
+            server.Kill(true);
+            server.WaitForExit();
             Directory.Delete(dir, true);
         }
     }
