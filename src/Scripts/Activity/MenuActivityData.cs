@@ -71,7 +71,7 @@ public class MenuActivityData : Flagable
     /// </summary>
     /// <param name="receivetime">时间</param>
     /// <param name="disTime">文本</param>
-    public void TimeCountdown(int receivetime, string disTime)
+    public void TimeCountdown(ref int receivetime, ref string disTime)
     {
         System.DateTime mNow = System.DateTime.Now;
         System.TimeSpan time = mNow.Subtract(SaveTime);
