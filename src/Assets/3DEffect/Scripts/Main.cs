@@ -547,9 +547,13 @@ public class Main : MonoBehaviour
         if (FileWindow._sFileWindow.mCurEffectMessage != null)
         {
             FileWindow._sFileWindow.mCurEffectMessage.mDrak = DrakOpen;
-            FileWindow._sFileWindow.mCurEffectMessage.mDrakValue = float.Parse(DrakValue);
-            FileWindow._sFileWindow.mCurEffectMessage.mDrakStartTime = float.Parse(DrakStartTime);
-            FileWindow._sFileWindow.mCurEffectMessage.mDrakContinuTime = float.Parse(DrakContinuTime);
+            float value;
+            if (float.TryParse(DrakValue, out value))
+                FileWindow._sFileWindow.mCurEffectMessage.mDrakValue = value;
+            if (float.TryParse(DrakStartTime, out value))
+                FileWindow._sFileWindow.mCurEffectMessage.mDrakStartTime = value;
+            if (float.TryParse(DrakContinuTime, out value))
+                FileWindow._sFileWindow.mCurEffectMessage.mDrakContinuTime = value;
         }
     }
 
