@@ -260,6 +260,27 @@ public class HeroTests
         Assert.Contains("AwardName  text=\"Arthas Soul Stone\\n x5\"", ten.Player);   // the tenth item of the reply
     }
 
+    // Draw again at the diamond altar with 40 diamonds left (the 600 reply's 116) of the 50 a draw costs, no free draw and no
+    // scroll: refused and asked to recharge; no second draw is asked for.
+    [Fact]
+    public void AltarDiamondDrawAgainWithTooFewDiamondsIsRefused()
+    {
+        GameRun.Result run = GameRun.Play(GameRun.ToMainCity + ToAltar +
+            "click " + Altar + "/Right/PanelOne/RightOne/Button\nwait 4\n" +
+            "click " + Altar + "/ReceiveAward/AwardList/Show/AgainButton\nwait 4\n", dir =>
+        {
+            string login = Path.Combine(dir, "0101.json");
+            File.WriteAllText(login, File.ReadAllText(login).Replace("{\"attriType\": 4, \"attriValue\": 100}", "{\"attriType\": 4, \"attriValue\": 90}"));
+            File.WriteAllText(Path.Combine(dir, "0600.json"), "[{\"cmd\": -600, \"type\": \"drawcard.C0600_DrawCardDrawRespMessage\", " +
+                "\"fields\": {\"result\": 1, \"moduleType\": 1, \"itemList\": [{\"type\": 0, \"goodsItem\": {\"goodsId\": 2001, \"num\": 2}}]}}, " +
+                "{\"cmd\": -116, \"type\": \"role_attri.C0116_RoleAttriChangeRespMessage\", \"fields\": {\"roleId\": 1, \"items\": [{\"attriType\": 4, \"attriValue\": 40}]}}]");
+        });
+
+        Assert.Contains("C0600_DrawCardDrawReqMessage {\"id\":1,\"num\":1,", run.Server);                       // the first draw
+        Assert.Equal(run.Server.IndexOf("C0600_DrawCardDrawReqMessage"), run.Server.LastIndexOf("C0600_DrawCardDrawReqMessage"));
+        Assert.DoesNotContain("Exception", run.Player);
+    }
+
     // The glyphs of a level-15 role, reached from the daily task "strengthen a glyph" (daily_config condition 19).
     const string Glyphs = Hero + "/BottomRight/HeroInfo/HeroGlyphs/HeroUIGlyphs";
     const string Panels = Glyphs + "/BottomLeft/";

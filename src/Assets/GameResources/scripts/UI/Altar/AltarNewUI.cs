@@ -459,6 +459,7 @@ public class AltarNewUI : MonoBehaviour
                 }
                 break;
             case AltarType.DiamondOne:
+                canBuy = false;
                 if ((BuildFunctionPanel.sHeroicFreeCD <= 0) && (BuildFunctionPanel.sHeroCount > 0) || CheckHaveTools(0))
                 {
                     canBuy = true;
@@ -469,22 +470,23 @@ public class AltarNewUI : MonoBehaviour
                 }
                 if (!canBuy)
                 {
-                    if (!CheckDiamond(AltarManager.Instance().mAltarBase.mDiamondOneComuse, false))
+                    if (CheckDiamond(AltarManager.Instance().mAltarBase.mDiamondOneComuse, false))
                     {
-                        canBuy = false;
+                        canBuy = true;
                     }
                 }
                 break;
             case AltarType.DiamondTen:
+                canBuy = false;
                 if (CheckHaveTools(1))
                 {
                     canBuy = true;
                 }
                 if (!canBuy)
                 {
-                    if (!CheckDiamond(AltarManager.Instance().mAltarBase.mDiamondTenComuse, false))
+                    if (CheckDiamond(AltarManager.Instance().mAltarBase.mDiamondTenComuse, false))
                     {
-                        canBuy = false;
+                        canBuy = true;
                     }
                 }
                 break;
