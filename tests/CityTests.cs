@@ -174,7 +174,7 @@ public class CityTests
     public void TheLevelUpPanelOfACityHallAtItsTopLevelShowsItsNeededLevel()
     {
         GameRun.Result run = GameRun.Play(GameRun.ToMainCity +
-            "tap City/SM_zhucheng01\nwait 1\nclick " + Menu + "Function5\nwait 1\n" +
+            "tap City/SM_zhucheng01\nwait 1\nclick " + Menu + "Function6\nwait 1\n" +
             "show UI Root/UI_CITY/UI_BUILD_LEVELUP_PANEL/UI_BuildLevelUp/Center", dir =>
             {
                 string login = Path.Combine(dir, "0101.json");

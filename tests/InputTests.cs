@@ -27,9 +27,9 @@ public class InputTests
             "tap City/jinku\nwait 1\nshow " + Menu + "\n" +
             "tap 1270 710\nwait 1\nshow " + Menu + "\n");
 
-        string hall = Block(run, Menu);                           // the city hall: level up, info (build_config functions 0)
+        string hall = Block(run, Menu);                           // the city hall: level up (functions 0), no info (type 3)
         Assert.Contains("Word  sprite=word_shengji", hall);
-        Assert.Contains("Word  sprite=word_xiangqing", hall);
+        Assert.DoesNotContain("word_xiangqing", hall);
         Assert.DoesNotContain("word_yidong", hall);
         string mine = Block(run, Menu, 1);                        // the gold mine: collect, move, info (functions 9)
         Assert.Contains("Word  sprite=word_shouji", mine);

@@ -1017,9 +1017,9 @@ public class BuildDataManager
 				data.m_CanFood = Reader.ReadByte() == 0?false:true;
 
 
-				data.SetFunctions(str1);
-
 				data.m_Tpye = Reader.ReadInt32();
+
+				data.SetFunctions(str1);
 
 				data.m_IconID = DataManager.ReadStringFrombytesFile(Reader,true);
 				data.m_Tips = DataManager.ReadStringFrombytesFile(Reader,true);
