@@ -38,14 +38,13 @@ public class GameJoystick : MonoBehaviour
 	    if (m_backGround == null)
         {
             m_backGround = transform.FindChild("BG").GetComponent<UISprite>();
-            m_BGBound = m_backGround.CalculateBounds();
             m_Left = m_backGround.transform.FindChild("Left").GetComponent<UISprite>();
             m_Right = m_backGround.transform.FindChild("Right").GetComponent<UISprite>();
             m_Up = m_backGround.transform.FindChild("Up").GetComponent<UISprite>();
             m_Down = m_backGround.transform.FindChild("Down").GetComponent<UISprite>();
-
-	        m_Flag = transform.FindChild("Flag").gameObject;
         }
+        m_BGBound = m_backGround.CalculateBounds();
+        m_Flag = transform.FindChild("Flag").gameObject;
 		s_GameJoystick = this;
 	}
     void OnDestory()
